@@ -7,6 +7,29 @@ namespace pps
     internal class CErrorPdt
     { 
         /// <summary>
+        /// Success code of every PDT-COM call (EPdtErrors.COM_ERR_OK).
+        /// </summary>
+        public const int PDT_NO_ERROR = (int)EPdtErrors.COM_ERR_OK;
+
+        /// <summary>
+        /// Field codes CLuminaire.IsValid(out int) reports for the first check that fails, in the
+        /// order of its checks. All differ from PDT_NO_ERROR, which means "no field failed".
+        /// </summary>
+        public const int PDT_INVALID_LUMEN_OUTPUT = 1;
+        public const int PDT_INVALID_NUMBER_OF_LAMPS = 2;
+        public const int PDT_INVALID_MEASUREMENT_SYSTEM = 3;
+        public const int PDT_INVALID_LUMEN_BASIS = 4;
+        public const int PDT_INVALID_SYMMETRY_CONE_CODE = 5;
+        public const int PDT_INVALID_SYMMETRY_PLANE_CODE = 6;
+        public const int PDT_INVALID_PLANE_ANGLE = 7;
+        public const int PDT_INVALID_CONE_ANGLE = 8;
+        public const int PDT_INVALID_INTENSITY = 9;
+        public const int PDT_INVALID_B_ANGLE = 10;
+        public const int PDT_INVALID_CORRECTION_FACTOR = 11;
+        public const int PDT_INVALID_SECURITY_LEVEL = 12;
+        public const int PDT_INVALID_TILT_ANGLE = 13;
+
+        /// <summary>
         /// The argument is an int, so any value can arrive; a value with no named case, including
         /// one outside the enum, falls through to UNKNOWN rather than throwing.
         /// </summary>

@@ -16,6 +16,7 @@ namespace pps
         private CFileReaderIES ivFileReaderIES;
         private CFileReaderEulumdat ivFileReaderEulumdat;
         private CFileReaderTm14 ivFileReaderTm14;
+        private CFileReaderLtli ivFileReaderLtli;
 
         public CFileReaderAny(string aFileName, ArrayList aAllowedInputFormats, bool aRefNameWithFamily)
         {
@@ -24,6 +25,7 @@ namespace pps
             ivFileReaderIES = new CFileReaderIES(aFileName, aRefNameWithFamily);
             ivFileReaderEulumdat = new CFileReaderEulumdat(aFileName, aRefNameWithFamily);
             ivFileReaderTm14 = new CFileReaderTm14(aFileName, aRefNameWithFamily);
+            ivFileReaderLtli = new CFileReaderLtli(aFileName, aRefNameWithFamily);
         }
 
         /// <summary>
@@ -63,6 +65,12 @@ namespace pps
                 {
                     if (ivFileReaderTm14.RecognizeFile())
                         ivFileReaderTm14.ReadFile(aLuminaire);
+                }
+
+                if (ivAllowedInputFormats.Contains(CPPS.EInputFormat.Ltli))
+                {
+                    if (ivFileReaderLtli.RecognizeFile())
+                        ivFileReaderLtli.ReadFile(aLuminaire);
                 }
 
                 ((CLuminaire)aLuminaire).ForcePreconditionForCLuminaire();

@@ -838,6 +838,7 @@ namespace pps
 		// Angles and tilt are stored in radians in the model.
 		aLuminaire.Measurement.TiltAtMeasurement= this.ivEUL_TiltAtMeasurement / CONSTANTS.RAD_TO_DEGREE;
 		aLuminaire.Measurement.LumenBasis		= CONSTANTS.LAMPFLUX_TO_1000;
+		aLuminaire.Measurement.System			= EMeasurementSystem.C_GAMMA;	// Eulumdat data are C-gamma only
         aLuminaire.PhotometricProduct.CorrectionFactor = this.ivEUL_ConvFactor ;
 		aLuminaire.Measurement.SymmetryCodeCones= 4 ;
 		aLuminaire.Measurement.SymmetryCodePlanes = lSymmCone ;

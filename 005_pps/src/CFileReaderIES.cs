@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using pps.Files;
 using pps.Exceptions;
 using luminaire;
 namespace pps
@@ -17,6 +16,7 @@ namespace pps
             IES2002
         }
         private const int ivMaxLineLengthLabels = 512;
+        private const double dblAccuracy = 1.0E-6;
         private string ivIES_Header;
         private EIesVersion ivIES_Version;
         private long ivIES_LineLengthLabels;

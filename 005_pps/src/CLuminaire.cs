@@ -1,4 +1,4 @@
-namespace pps
+namespace luminaire
 {
     using System;
     using System.Data.OleDb;    // database connection
@@ -7,13 +7,14 @@ namespace pps
     using System.Drawing;       // Bitmap
     using System.Drawing.Imaging;
     using PDT_COMLib;
+    using pps;
 
 // CLuminaire:
 // - included Interface: ILuminaire
 // - contains all luminaire data of one PPS file
 // - also contains all luminaire data of one PDTCom interface
 
-class CLuminaire : ILuminaire
+public class CLuminaire : ILuminaire
 {
     //--definitions-----------------------------------------------------------
 
@@ -57,6 +58,14 @@ class CLuminaire : ILuminaire
         ivPhotometricPerformance = new CPhotometricPerformance();
         ivLamp = new CLamp();
         ivGeneralInfo = new CGeneralInfo();
+    }
+
+    /// <summary>
+    /// Creates an empty luminaire. The PDT-COM calls go through CPPS.PdtComInstance, which is the
+    /// instance every caller passes here (or null where PDT-COM is not needed).
+    /// </summary>
+    public CLuminaire(object aPdtComInstance) : this()
+    {
     }
 
     //--public methods--------------------------------------------------------
@@ -1981,6 +1990,34 @@ class CLuminaire : ILuminaire
         aErrorField = CErrorPdt.PDT_INVALID_TILT_ANGLE;
       }
       return lRes;
+    }
+
+    //--public IsValid -------------------------------------------
+    /// <summary>
+    /// Runs the checks of IsValid(out int) and names the first field that fails, as
+    /// CPPS.GetInvalidFieldErrorString expects it; EInvalidField.None when all pass.
+    /// </summary>
+    public EInvalidField IsValid()
+    {
+      int lErrorField;
+      IsValid(out lErrorField);
+      switch(lErrorField)
+      {
+      case CErrorPdt.PDT_INVALID_LUMEN_OUTPUT:        return EInvalidField.ipInvalidLuminous;
+      case CErrorPdt.PDT_INVALID_NUMBER_OF_LAMPS:     return EInvalidField.Code;
+      case CErrorPdt.PDT_INVALID_MEASUREMENT_SYSTEM:  return EInvalidField.NumberOfLamps;
+      case CErrorPdt.PDT_INVALID_LUMEN_BASIS:         return EInvalidField.LampFlux;
+      case CErrorPdt.PDT_INVALID_SYMMETRY_CONE_CODE:  return EInvalidField.LampPower;
+      case CErrorPdt.PDT_INVALID_SYMMETRY_PLANE_CODE: return EInvalidField.LampType;
+      case CErrorPdt.PDT_INVALID_PLANE_ANGLE:         return EInvalidField.LuminaireFlux;
+      case CErrorPdt.PDT_INVALID_CONE_ANGLE:          return EInvalidField.Width;
+      case CErrorPdt.PDT_INVALID_INTENSITY:           return EInvalidField.Height;
+      case CErrorPdt.PDT_INVALID_B_ANGLE:             return EInvalidField.Diameter;
+      case CErrorPdt.PDT_INVALID_CORRECTION_FACTOR:   return EInvalidField.Colour;
+      case CErrorPdt.PDT_INVALID_SECURITY_LEVEL:      return EInvalidField.Lor;
+      case CErrorPdt.PDT_INVALID_TILT_ANGLE:          return EInvalidField.Photometry;
+      default:                                        return EInvalidField.None;
+      }
     }
 
     //--public--SetGeoShapeToOptShapeIfUndef-------------------------------------

@@ -29,6 +29,19 @@ namespace pps
     , Ltli//defined by CPPS
     , Tm14//defined by CPPS
     , Export//defined by CPPS
+    , IES = Ies//spelling of RalteNix
+    , IES2002 = Ies//spelling of CLXProxy
+    , LTLI = Ltli//spelling of CLXProxy
+    , TM14 = Tm14//spelling of RalteNix
+    , ROLF//defined by CLXProxy
+    , XPHL//defined by CLXProxy
+    , Oz65//defined by PCat
+    , XLT7//defined by PCat
+    , XLT6//defined by PCat
+    , Xml//defined by PCat
+    , Xlt666//defined by PCat
+    , Itable//defined by RalteNix
+    , Relux//defined by RalteNix
     };
     private enum     EKeyFileStatus
     {
@@ -1013,13 +1026,14 @@ namespace pps
       }
     }
     /// <summary>
-    /// If Pdt_Com is not available then the instance is null.
+    /// If Pdt_Com is not available then the instance is null. The static constructor keeps an
+    /// instance only when it implements IOutput3 (and IData7, IExport4).
     /// </summary>
-    public static object PdtComInstance
+    public static PDT_COMLib.IOutput3 PdtComInstance
     {
       get
       {
-        return ivPdtComInstance;
+        return ivPdtComInstance as PDT_COMLib.IOutput3;
       }
     }
     public static string PdtComLanguageCode

@@ -4,7 +4,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Web.Script.Serialization;
 using System.Security.Cryptography;
-using LBase;
 using luminaire;
 
 

@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 using Microsoft.Win32;
 
 using luminaire;
+using PDT_COMLib;
 using pps;
 using pps.Exceptions;
 

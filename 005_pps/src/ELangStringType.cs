@@ -9,6 +9,8 @@ namespace pps
 		/// Which kind of language string file is meant.
 		/// </summary>
 		EErrorFile,
-		EDialogFile
+		EDialogFile,
+		ERR = EErrorFile,
+		DLG = EDialogFile
 	}
 }

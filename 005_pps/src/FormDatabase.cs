@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using data_transfer;
 
 using luminaire;
 
@@ -442,6 +441,17 @@ namespace pps
 			ivLblDimensionsValue.Text = "";
 			ivDbBallast.Enabled = false;
 			ivDbColour.Enabled = false;
+		}
+
+		/// <summary>
+		/// Draws the polar intensity diagram of aLuminaire and fills the values of the technical
+		/// specification; DisableLamp clears both again.
+		/// </summary>
+		private void DisplayPolarIntensityNormalDiagram(luminaire.ILuminaire aLuminaire)
+		{
+			ivPctPolar.Image = CLuminaireDisplay.PolarDiagram(aLuminaire, ivPctPolar.Width, ivPctPolar.Height);
+			CLuminaireDisplay.FillTechnicalValues(aLuminaire, ivLblLORValue, ivLblTotalLampFluxValue,
+				ivLblSystemFluxValue, ivLblSystemPowerValue, ivLblDimensionsValue);
 		}
 
 		protected override void DisablePicture()
@@ -955,7 +965,7 @@ namespace pps
 					    CPdtComException lEx;
 					    lEx = new CPdtComException(CPPS.ErrStrings[103]);
 				        lEx.Parameters = new string[1];
-				        lEx.Parameters[0] = ((EPdtErrors)lFPResult).ToString();
+				        lEx.Parameters = new string[] { ((EPdtErrors)lFPResult).ToString() };
 				        throw lEx;
 			        }
 				}
@@ -1055,7 +1065,7 @@ namespace pps
 					    CPdtComException lEx;
 					    lEx = new CPdtComException(CPPS.ErrStrings[103]);
 						lEx.Parameters = new string[1];
-						lEx.Parameters[0] = ((EPdtErrors)lFPResult).ToString();
+						lEx.Parameters = new string[] { ((EPdtErrors)lFPResult).ToString() };
 						throw lEx;
                     }
                 }

@@ -71,6 +71,8 @@ namespace pps
         private CheckBox ivCbCLO;
         private CheckBox ivCbNonCLO;
         private Label ivLblIncluded;
+        private LinkLabel ivLlSwitchSingleMultiple;
+        private myButton2 ivPbFamilyDescription;
         #endregion Fields
 
 		#region Events (1)
@@ -248,6 +250,20 @@ namespace pps
 			{
 				ivCbCLO.Text = CPPS.DlgStrings[299];
 			}
+
+			// The link offers the other selection mode.
+			int lSwitchString = 217;  //LumdbDialog.Multi selection mode
+			string lSwitchText = "Multiple selection mode";
+			if (ivLuminaireTypeSelector.MultipleFiles)
+			{
+				lSwitchString = 218;  //LumdbDialog.Single selection mode
+				lSwitchText = "Single selection mode";
+			}
+			if (CPPS.DlgStrings[lSwitchString] != null)
+			{
+				lSwitchText = CPPS.DlgStrings[lSwitchString];
+			}
+			ivLlSwitchSingleMultiple.Text = lSwitchText;
 
 			// These indices follow the order in which the constructor fills ivDbCriteria.
 			if (CPPS.DlgStrings[70] != null)  //LumdbDialog.Family Code
@@ -875,9 +891,9 @@ namespace pps
 					ivLastSettings.LastMarketGroup = ivMarketGroup;
 					ivLastSettings.SaveLastMarketGroup();
 				}
-				catch (CRegistryAccessException e)
+				catch (CRegistryAccessException lException)
 				{
-					e.ShowException();
+					lException.ShowException();
 				}
 				StartNewSelection();
 				this.Cursor = Cursors.Default;
@@ -1359,6 +1375,7 @@ namespace pps
 			int lID;
 			GetSingleFamilyCodeAndName(ivSelectedDbCriteria, out lSingleFamilyCode, out lSingleFamilyName, out lID);
 			ivSelectedFamilyDescription = GetSelectedFamilyDescription(lID);
+			ivPbFamilyDescription.Visible = (ivSelectedFamilyDescription != "");
 		}
 
 		/// <summary>
@@ -1557,6 +1574,7 @@ namespace pps
 				int lID;
 				GetSingleFamilyCodeAndName(ivSelectedDbCriteria, out lSingleFamilyCode, out lSingleFamilyName, out lID);
 				ivSelectedFamilyDescription = GetSelectedFamilyDescription(lID);
+				ivPbFamilyDescription.Visible = (ivSelectedFamilyDescription != "");
 
 				Cursor.Current = Cursors.Default;
 			}
@@ -1970,6 +1988,8 @@ namespace pps
             this.ivCbSendModelM3D = new System.Windows.Forms.CheckBox();
             this.ivCbLuminaireAsPoint = new System.Windows.Forms.CheckBox();
             this.ivLblIncluded = new System.Windows.Forms.Label();
+            this.ivLlSwitchSingleMultiple = new System.Windows.Forms.LinkLabel();
+            this.ivPbFamilyDescription = new pps.myButton2();
             this.ivPbExport = new pps.myButton2();
             this.ivPbClose = new pps.myButton2();
             this.ivPbAdd = new pps.myButton2();
@@ -2052,6 +2072,7 @@ namespace pps
             // ivGrpFilter
             // 
             this.ivGrpFilter.BackgroundImage = global::pps.Properties.Resources.refine_background;
+            this.ivGrpFilter.Controls.Add(this.ivLlSwitchSingleMultiple);
             this.ivGrpFilter.Controls.Add(this.ivLblIncluded);
             this.ivGrpFilter.Controls.Add(this.ivCbNonCLO);
             this.ivGrpFilter.Controls.Add(this.ivCbCLO);
@@ -2223,6 +2244,40 @@ namespace pps
             this.ivLblIncluded.TabIndex = 58;
             this.ivLblIncluded.Text = "Included:";
             // 
+            // ivLlSwitchSingleMultiple
+            // 
+            this.ivLlSwitchSingleMultiple.BackColor = System.Drawing.Color.Transparent;
+            this.ivLlSwitchSingleMultiple.Location = new System.Drawing.Point(691, 89);
+            this.ivLlSwitchSingleMultiple.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.ivLlSwitchSingleMultiple.Name = "ivLlSwitchSingleMultiple";
+            this.ivLlSwitchSingleMultiple.Size = new System.Drawing.Size(170, 20);
+            this.ivLlSwitchSingleMultiple.TabIndex = 59;
+            this.ivLlSwitchSingleMultiple.TabStop = true;
+            this.ivLlSwitchSingleMultiple.Text = "Multiple selection mode";
+            this.ivLlSwitchSingleMultiple.Click += new System.EventHandler(this.ivPbSwitchSingleMultiple_Click);
+            // 
+            // ivPbFamilyDescription
+            // 
+            this.ivPbFamilyDescription.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(164)))), ((int)(((byte)(216)))));
+            this.ivPbFamilyDescription.FocusRectangleEnabled = true;
+            this.ivPbFamilyDescription.ForeColor = System.Drawing.Color.White;
+            this.ivPbFamilyDescription.Image = null;
+            this.ivPbFamilyDescription.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ivPbFamilyDescription.Location = new System.Drawing.Point(868, 631);
+            this.ivPbFamilyDescription.Margin = new System.Windows.Forms.Padding(4);
+            this.ivPbFamilyDescription.MouseOver_Color = System.Drawing.Color.FromArgb(((int)(((byte)(106)))), ((int)(((byte)(98)))), ((int)(((byte)(243)))));
+            this.ivPbFamilyDescription.Name = "ivPbFamilyDescription";
+            this.ivPbFamilyDescription.OffsetPressedContent = true;
+            this.ivPbFamilyDescription.Size = new System.Drawing.Size(121, 28);
+            this.ivPbFamilyDescription.StretchImage = false;
+            this.ivPbFamilyDescription.TabIndex = 63;
+            this.ivPbFamilyDescription.Text = "Family description";
+            this.ivPbFamilyDescription.TextDropShadow = false;
+            this.ivPbFamilyDescription.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.ivPbFamilyDescription.UseVisualStyleBackColor = false;
+            this.ivPbFamilyDescription.Visible = false;
+            this.ivPbFamilyDescription.Click += new System.EventHandler(this.ivPbFamilyDescription_Click);
+            // 
             // ivPbExport
             // 
             this.ivPbExport.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(164)))), ((int)(((byte)(216)))));
@@ -2340,6 +2395,7 @@ namespace pps
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            this.Controls.Add(this.ivPbFamilyDescription);
             this.Controls.Add(this.ivPbExport);
             this.Controls.Add(this.ivCbLuminaireAsPoint);
             this.Controls.Add(this.ivCbSendModelM3D);

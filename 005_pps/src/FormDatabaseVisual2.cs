@@ -994,6 +994,20 @@ namespace pps
             }
     }
 
+    private void ivDataGridView_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
+    {
+      // A click on a row is handled by ivDataGridView_MouseClick and ivDataGridView_SelectionChanged,
+      // a click on a header by ivDataGridView_ColumnHeaderMouseClick, so a cell click needs nothing
+      // more.
+    }
+
+    private void ivDataGridView_RowPrePaint(object sender, System.Windows.Forms.DataGridViewRowPrePaintEventArgs e)
+    {
+      // The cells paint their own separator lines (myDataGridViewTextBoxCell, myDataGridViewImageCell);
+      // the focus rectangle of the current cell is left out, the selected row shows the selection.
+      e.PaintParts &= ~DataGridViewPaintParts.Focus;
+    }
+
     private void UpdateTechnicalInformation(int aIndex)
     {
         Cursor.Current = Cursors.WaitCursor;
@@ -1663,30 +1677,6 @@ namespace pps
         System.Diagnostics.Process.Start(ivCatalogLink);
     }
 
-    /// <summary>
-    /// Pairs a UI language code with the segment used in the catalogue link.
-    /// </summary>
-    public class TranslateLanguageCode
-    {
-        public TranslateLanguageCode(string aCode, string aTranslation)
-        {
-            ivCode =   aCode;
-            ivTranslation =  aTranslation;
-        }
-        private string ivCode;
-        public string Code
-        {
-            get { return ivCode; }
-            set { ivCode = value; }
-        }
-        private string ivTranslation;
-        public string Translation
-        {
-            get { return ivTranslation; }
-            set { ivTranslation = value; }
-        }
-        
-    }
 		#endregion
     #region form designer code
 

@@ -314,9 +314,9 @@ namespace pps
                 }
 
 
-                // The dialog is filled only when the read reported a Phillum file. Any other
-                // format, a missing file or a caught read error clears the dialog through
-                // InitLuminaireInfo.
+                // The dialog is filled only when the read reported a valid file (the out value of
+                // ReadLuminaireFile). A missing file or a caught read error clears the dialog
+                // through InitLuminaireInfo.
                 if (lFileIsPhillum && lFileExists != false)
                 {
                     // Copy keeps the same ivLuminaireToAdd instance, the working luminaire used by

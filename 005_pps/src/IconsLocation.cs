@@ -12,6 +12,9 @@ namespace pps
         /// </summary>
         public IconsLocation() {
             string lvRegistryKey = "Software\\Zentevik\\PPS";
+            // \Icons\ on Windows. The pictures are opened by GDI+ (Image.FromFile), which does not
+            // translate a '\' separator on other systems.
+            string lvIcons = System.IO.Path.DirectorySeparatorChar + "Icons" + System.IO.Path.DirectorySeparatorChar;
             // Opens HKLM read-only; if the key is missing, icons are looked for in the program's
             // startup folder.
             Microsoft.Win32.RegistryKey lvKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(lvRegistryKey);
@@ -21,13 +24,13 @@ namespace pps
                 // returned when that value is absent, and it selects the startup folder.
                 string lvLocation = (string)Microsoft.Win32.Registry.GetValue(lvKey.Name, "LangStringLocation", "---");
                 if (lvLocation == "---")
-                    ivIconsLocation = (Application.StartupPath + "\\Icons\\");
+                    ivIconsLocation = (Application.StartupPath + lvIcons);
                 else
-                    ivIconsLocation = (lvLocation + "\\Icons\\");
+                    ivIconsLocation = (lvLocation + lvIcons);
             }
             else
             {
-                ivIconsLocation = (Application.StartupPath + "\\Icons\\");
+                ivIconsLocation = (Application.StartupPath + lvIcons);
             }
         }
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Web.Script.Serialization;
 using System.Security.Cryptography;
-using LBase;
 using luminaire;
 
 namespace pps

@@ -6,9 +6,6 @@ using System.Drawing;
 
 using luminaire;
 using pps.Exceptions;
-using PPSReportCreator;
-
-using Millennium.PPS;
 
 namespace pps
 {
@@ -1174,6 +1171,53 @@ namespace pps
             ivFilterEventBusy = false;
 
             FillSelectedLuminaires(ivPreferredColour, false);
+        }
+
+        /// <summary>
+        /// Shows the luminaire chosen in the list of selected luminaires: reads it from the
+        /// database, draws its polar diagram, fills the technical specification and enables the
+        /// catalog and datasheet links for it.
+        /// </summary>
+        /// <param name="sender">object that fired the event</param>
+        /// <param name="e">status of the event</param>
+        private void ivLbSelectedLuminaires_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DisableLamp();
+            ivSelectedLuminaire = null;
+
+            // Several entries may share a listed reference name; the first flagged one is shown.
+            string refName = ivLbSelectedLuminaires.SelectedItem as string;
+            CSelectedLuminaire selected = null;
+            if (refName != null)
+                selected = ivSelectedLuminairesDB.Find(l => l.Selected && l.ReferenceName == refName);
+            if (selected == null)
+                return;
+
+            Cursor.Current = Cursors.WaitCursor;
+            try
+            {
+                Bitmap bmp = GetPictureFromDatabase(ivSelectedDbCriteria, selected.Housing, selected.Distributor, ivMaxPictureSize, ivMaxPictureSize);
+                ILuminaire lum = CDbQuery.ReadLuminaireFromDatabase(ivDatabase, ivDBVersion, ivMarketGroup, ivLuminaireTypeSelector.LanguageCode, ivSendModelM3D, ivSelectedDbCriteria, selected.Housing, selected.Distributor, selected.NrXLamp(), selected.Gear, selected.Colour, ivLuminaireTypeSelector.Caller.ClientRefNameWithFamily, bmp, ivDbTranslations, ivCLO, ivNonCLO);
+
+                ivSelectedLuminaire = lum;
+                ivPctPolar.Image = CLuminaireDisplay.PolarDiagram(lum, ivPctPolar.Width, ivPctPolar.Height);
+                CLuminaireDisplay.FillTechnicalValues(lum, ivLblLORValue, ivLblTotalLampFluxValue,
+                    ivLblSystemFluxValue, ivLblSystemPowerValue, ivLblDimensionsValue);
+                ivCatalogLink = CreateCatalogLink(lum);
+                ivLblCatalog.Enabled = true;
+                ivLblDatasheet.Enabled = true;
+            }
+            catch (CCommunicationException)
+            {
+                FormPPSMainTabs mf = ivParentForm as FormPPSMainTabs;
+                if (mf != null)
+                    mf.PressCommunicationPicture();
+            }
+            catch (CLuminaireDatabaseReadException exc)
+            {
+                exc.ShowException();
+            }
+            Cursor.Current = Cursors.Default;
         }
 
         private void ivFilter_SelectedIndexChanged(object sender, EventArgs e)

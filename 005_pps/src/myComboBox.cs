@@ -90,7 +90,8 @@ namespace pps
                 e.Graphics.FillRectangle(new SolidBrush(Color.White), r);
                 e.DrawFocusRectangle();
             }
-            g.Dispose();
+            // e.Graphics belongs to the combo box, which goes on drawing with it, so it is not
+            // disposed here.
         }
     }
 }

@@ -24,7 +24,11 @@ namespace pps
 			// Fill width scales with Value/Maximum, e.g. width 200 at 50 of 100 gives 96 after the
 			// 4 pixel border inset.
 			rec.Width = (int)(rec.Width * ((double)Value / Maximum)) - 4;
-			ProgressBarRenderer.DrawHorizontalBar(e.Graphics, e.ClipRectangle);
+			// Without visual styles (e.g. under Mono) the renderer throws, and only the fill is drawn.
+			if (ProgressBarRenderer.IsSupported)
+			{
+				ProgressBarRenderer.DrawHorizontalBar(e.Graphics, e.ClipRectangle);
+			}
 			rec.Height = this.Height - 4;
 			// The fill starts 2 pixels in and is 4 pixels smaller, leaving a 2 pixel frame on each
 			// side.

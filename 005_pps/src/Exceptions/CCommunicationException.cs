@@ -1,5 +1,4 @@
 using System;
-using pps.Utils;
 using System.Net.Sockets;
 
 namespace pps.Exceptions

@@ -1,6 +1,4 @@
 using System;
-using pps.Utils;
-using pps.Config;
 
 namespace pps.Exceptions
 {

@@ -6,7 +6,7 @@ namespace PDT_COMLib
 	/// <summary>
 	/// COM interface extending IOutput2 and IOutput with SetLanguage.
 	/// </summary>
-	[ComImport, TypeIdentifier, Guid("805AB910-083B-49F7-8923-400BF41C56EB")]
+	[ComImport, Guid("805AB910-083B-49F7-8923-400BF41C56EB")]
 	public interface IOutput3 : IOutput2, IOutput
 	{
 		/// <summary>

@@ -5,7 +5,7 @@ using System.IO;
 
 using luminaire;
 
-namespace vellabex
+namespace pps
 {
     class CFileReaderLtli : CFileReader
     {
@@ -115,7 +115,7 @@ namespace vellabex
                 {
                     // Any failure while opening or reading the header is rethrown with the
                     // standard read-error message and the original exception as inner exception.
-                    throw new vellabex.Exceptions.CLuminaireFileReadException(vellabex.CPPS.ErrStrings[98], ex);
+                    throw new pps.Exceptions.CLuminaireFileReadException(pps.CPPS.ErrStrings[98], ex);
                 }
             }
             return lvIsLTLI;
@@ -142,15 +142,111 @@ namespace vellabex
 
 
         // ------------------------------------------------------------------
+        // LTLI layout read here: eight text lines, then whole numbers separated by blanks or
+        // line breaks.
+        //   Id, NR2, SYA, SYP, Measurement, Manufacturer, Type, LightSource
+        //       identification ("LTLI" in columns 37-40), luminaire number, symmetry texts
+        //       (the codes follow from FMA), measurement code, manufacturer, luminaire type and
+        //       lamp, one line each
+        //   NR1 FMA GMA DFI DGA IC L W H
+        //       measurement number; last C plane (0, 90, 180 or 360) and last gamma (up to 180)
+        //       in degrees, their steps from 0; lamp flux in lm; length, width and height in mm
+        //   Intensity
+        //       cd per 1000 lm, plane by plane from C0, within a plane gamma 0 to GMA
         protected override void ReadFromFile()
         {
+            ReadString(out ivLTLI_Id);
+            ReadString(out ivLTLI_NR2);
+            ReadString(out ivLTLI_SYA);
+            ReadString(out ivLTLI_SYP);
+            ReadString(out ivLTLI_Measurement);
+            ReadString(out ivLTLI_Manufacturer);
+            ReadString(out ivLTLI_Type);
+            ReadString(out ivLTLI_LightSource);
+
+            Check(ReadLong(out ivLTLI_NR1), "NR1");
+            Check(ReadLong(out ivLTLI_FMA) && (ivLTLI_FMA == 0 || ivLTLI_FMA == 90 || ivLTLI_FMA == 180 || ivLTLI_FMA == 360), "FMA");
+            Check(ReadLong(out ivLTLI_GMA) && ivLTLI_GMA > 0 && ivLTLI_GMA <= 180, "GMA");
+            Check(ReadLong(out ivLTLI_DFI) && ivLTLI_DFI > 0 && ivLTLI_FMA % ivLTLI_DFI == 0, "DFI");
+            Check(ReadLong(out ivLTLI_DGA) && ivLTLI_DGA > 0 && ivLTLI_GMA % ivLTLI_DGA == 0, "DGA");
+            Check(ReadLong(out ivLTLI_IC) && ivLTLI_IC > 0, "IC");
+            Check(ReadLong(out ivLTLI_L) && ivLTLI_L >= 0, "L");
+            Check(ReadLong(out ivLTLI_W) && ivLTLI_W >= 0, "W");
+            Check(ReadLong(out ivLTLI_H) && ivLTLI_H >= 0, "H");
+
+            ivLTLI_Intensity = new long[(ivLTLI_FMA / ivLTLI_DFI + 1) * (ivLTLI_GMA / ivLTLI_DGA + 1)];
+            for (int i = 0; i < ivLTLI_Intensity.Length; i++)
+            {
+                Check(ReadLong(out ivLTLI_Intensity[i]) && ivLTLI_Intensity[i] >= 0, "Intensity");
+            }
         }
 
         /// <summary>
-        /// Setzt den Referenznamen der Leuchte
+        /// Reads one line of text.
+        /// </summary>
+        private void ReadString(out string aReturnValue)
+        {
+            StringBuilder lBuilder = new StringBuilder();
+            ReadString(lBuilder);
+            aReturnValue = lBuilder.ToString();
+        }
+
+        /// <summary>
+        /// Throws the read error naming aField when a value is missing or out of range.
+        /// </summary>
+        private void Check(bool aValid, string aField)
+        {
+            if (!aValid)
+            {
+                throw new pps.Exceptions.CLuminaireFileReadException(CPPS.ErrStrings[84]) { Parameters = new string[] { ivFileName, aField } };
+            }
+        }
+
+        /// <summary>
+        /// Fills the luminaire from the values read and sets its reference name.
         /// </summary>
         protected override void CreateLuminaire(ILuminaire aLuminaire)
         {
+            // millimetres to metres; without length or width the luminaire is a point
+            CShape lShape = new CShape();
+            if (ivLTLI_L > 0 && ivLTLI_W > 0)
+            {
+                lShape.LumShape = ELumShape.RECTANGLE;
+                lShape.Length = ivLTLI_L / 1000.0;
+                lShape.Width = ivLTLI_W / 1000.0;
+                lShape.Height = ivLTLI_H / 1000.0;
+            }
+            aLuminaire.Housing.GeometricalShape = lShape;
+            aLuminaire.HousingOptic.OpticalShape = lShape;
+
+            aLuminaire.GeneralInfo.ShortDescription = Left(ivLTLI_Id, 36).Trim();
+            aLuminaire.CommercialInfo.BrandName = Left(ivLTLI_Manufacturer, 20);
+            aLuminaire.Housing.Name = Left(ivLTLI_Type, 30);
+            aLuminaire.Lamp.Name = Left(ivLTLI_LightSource, 30);
+            aLuminaire.PhotometricProduct.NrOfLamps = 1;
+            aLuminaire.PhotometricProduct.Flux = ivLTLI_IC;
+            aLuminaire.PhotometricProduct.CorrectionFactor = 1.0;
+            aLuminaire.Measurement.Code = Left(ivLTLI_Measurement, 10);
+            aLuminaire.Measurement.System = EMeasurementSystem.C_GAMMA;
+            aLuminaire.Measurement.LumenBasis = CONSTANTS.LAMPFLUX_TO_1000;
+            aLuminaire.Measurement.SymmetryCodeCones = 4;
+            // C0 only: rotational; C0-C90: both main planes; C0-C180: plane C0-C180; else full
+            aLuminaire.Measurement.SymmetryCodePlanes = ivLTLI_FMA == 0 ? 3 : ivLTLI_FMA == 90 ? 5 : ivLTLI_FMA == 180 ? 1 : 4;
+
+            int lPlanes = (int)(ivLTLI_FMA / ivLTLI_DFI) + 1;
+            int lCones = (int)(ivLTLI_GMA / ivLTLI_DGA) + 1;
+            aLuminaire.IntensityTable.NewIntensityTable(lCones, lPlanes);
+            for (int lPlane = 0; lPlane < lPlanes; lPlane++)
+            {
+                aLuminaire.IntensityTable.ListPlaneAngles[lPlane] = lPlane * ivLTLI_DFI / CONSTANTS.RAD_TO_DEGREE;
+                for (int lCone = 0; lCone < lCones; lCone++)
+                {
+                    aLuminaire.IntensityTable.ListConeAngles[lCone] = lCone * ivLTLI_DGA / CONSTANTS.RAD_TO_DEGREE;
+                    aLuminaire.IntensityTable.ListIntensityValues[lCone, lPlane] = ivLTLI_Intensity[lPlane * lCones + lCone];
+                }
+            }
+            ((CLuminaire)aLuminaire).EqualizeGammaIs0Or180Values();
+
             ILuminaireFactory lvLuminaireFactory = new CLuminaireFactory();
             // The reference name is built from catalogue family, housing, lamp count, lamp name
             // and colour code, gear and optic; ivRefNameWithFamily decides whether the family

@@ -2,12 +2,11 @@ using System;
 using System.Text;
 using System.IO;
 
-using vellabex.Exceptions;
+using pps.Exceptions;
 using luminaire;
-using vellabex;
 
 
-namespace vellabex
+namespace pps
 {
     /// <summary>
     /// Specific procedures to read europeab standard data photometry files in TM14 format
@@ -774,15 +773,15 @@ namespace vellabex
             aLuminaire.IntensityTable.ListIntensityValues = (IIntensityValues)new CIntensityValues((int)this.ivTM14_NrVertAngles,(int)lSysP);
 
             for(int ci=0;ci<this.ivTM14_NrVertAngles;++ci)
-                aLuminaire.IntensityTable.ListConeAngles[ci] = this.ivTM14_VertAngle[ci]/CPPS.radtodegr;
+                aLuminaire.IntensityTable.ListConeAngles[ci] = this.ivTM14_VertAngle[ci]/CONSTANTS.RAD_TO_DEGREE;
             if(ivTM14_HorzAngle[0] > (270.0 - SingleEps) && ivTM14_HorzAngle[0] < (270.0 + SingleEps)  && ivTM14_HorzAngle[ivTM14_NrHorzAngles-1] > (90.0 - SingleEps) && ivTM14_HorzAngle[ivTM14_NrHorzAngles-1] < (90.0 + SingleEps))
             {
                 for(int cp=0;cp<this.ivTM14_NrHorzAngles;++cp)
-                    aLuminaire.IntensityTable.ListPlaneAngles[cp] = System.Math.IEEERemainder(ivTM14_HorzAngle[cp] + 180.0,360)/CPPS.radtodegr;
+                    aLuminaire.IntensityTable.ListPlaneAngles[cp] = System.Math.IEEERemainder(ivTM14_HorzAngle[cp] + 180.0,360)/CONSTANTS.RAD_TO_DEGREE;
             }else
             {
                 for(int cp=0;cp<this.ivTM14_NrHorzAngles;++cp)
-                    aLuminaire.IntensityTable.ListPlaneAngles[cp] = this.ivTM14_HorzAngle[cp]/CPPS.radtodegr;
+                    aLuminaire.IntensityTable.ListPlaneAngles[cp] = this.ivTM14_HorzAngle[cp]/CONSTANTS.RAD_TO_DEGREE;
             }
 
             if(lSysC == 4 && ivTM14_PhotometryType == 1)

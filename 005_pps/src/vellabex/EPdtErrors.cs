@@ -2,7 +2,7 @@ using System.Drawing.Imaging;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
-namespace vellabex
+namespace pps
 {
     /// <summary>
     /// Numbered error codes returned when checking and exporting light-distribution data. Values
@@ -16,6 +16,12 @@ namespace vellabex
         /// detects any error.
         /// </summary>
         COM_ERR_OK = 0,
+        /// <summary>
+        /// Other spellings of the success value, used by some callers.
+        /// </summary>
+        ERR_PDT_OK = COM_ERR_OK,
+        NoError = COM_ERR_OK,
+        EOk = COM_ERR_OK,
         /// <summary>
         /// From here on each member is one more than the previous, so this is 1 and the last member
         /// is 94. Append new codes after the last member to keep existing numbers.

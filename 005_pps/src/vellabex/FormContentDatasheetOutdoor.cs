@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using vellabex.Properties;
+using pps.Properties;
 
-namespace vellabex
+namespace pps
 {
   /// <summary>
   /// Select the content of the datasheet.
@@ -191,7 +191,7 @@ namespace vellabex
       // 
       // ivGrpPreDefinedTemplates
       // 
-      this.ivGrpPreDefinedTemplates.BackgroundImage = ((System.Drawing.Image)(vellabex.Properties.Resources.refine_background));
+      this.ivGrpPreDefinedTemplates.BackgroundImage = ((System.Drawing.Image)(pps.Properties.Resources.refine_background));
       this.ivGrpPreDefinedTemplates.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
       this.ivGrpPreDefinedTemplates.Controls.Add(this.ivCbLightTrespass);
       this.ivGrpPreDefinedTemplates.Controls.Add(this.ivCbFloodLighting);

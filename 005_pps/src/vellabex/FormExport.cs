@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using luminaire;
 
-namespace vellabex
+namespace pps
 {
     public class FormExport : FormExportCommon
     {
@@ -168,7 +168,7 @@ namespace vellabex
                 // Substring throws. The part up to the last backslash is kept, so "C:\data\lum.db"
                 // gives "C:\data".
                 Path += ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOf("\\"));
-                Path1 = Path;
+                Path1 = Path + "\\";
                 Path += "\\ModelMAX";
             }
             // The model is looked up as "ModelMAX\<Model3DCode>.max" under the database folder.
@@ -292,11 +292,11 @@ namespace vellabex
             this.ivLblSystemPower = new System.Windows.Forms.Label();
             this.ivLblSystemFlux = new System.Windows.Forms.Label();
             this.ivLblTotalLampFlux = new System.Windows.Forms.Label();
-            this.ivDbColour = new vellabex.myComboBox();
+            this.ivDbColour = new myComboBox();
             this.ivLblLOR = new System.Windows.Forms.Label();
             this.ivLblColour = new System.Windows.Forms.Label();
             this.ivLblBallast = new System.Windows.Forms.Label();
-            this.ivDbBallast = new vellabex.myComboBox();
+            this.ivDbBallast = new myComboBox();
             this.ivGrpProduct = new System.Windows.Forms.GroupBox();
             this.ivEdtDescription = new System.Windows.Forms.TextBox();
             this.ivPctPicture = new System.Windows.Forms.PictureBox();

@@ -1,0 +1,94 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using luminaire;
+using pps.Exceptions;
+using Xunit;
+
+namespace pps.Tests
+{
+    public class FileReaderTests
+    {
+        static FileReaderTests()
+        {
+            // The readers take their messages from CPPS.ErrStrings, which a CPPS instance fills.
+            new CPPS();
+        }
+
+        internal static string Sample(string aName)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", aName);
+        }
+
+        /// <summary>
+        /// Reads a file as the program does: into a new luminaire through CFileReaderAny, all five
+        /// formats allowed.
+        /// </summary>
+        internal static CLuminaire Read(string aFile)
+        {
+            CLuminaire lLuminaire = new CLuminaire(CPPS.PdtComInstance);
+            ArrayList lFormats = new ArrayList { CPPS.EInputFormat.Phillum, CPPS.EInputFormat.Ies,
+                CPPS.EInputFormat.Eulumdat, CPPS.EInputFormat.Tm14, CPPS.EInputFormat.Ltli };
+            bool lFileIsPhillum;
+            new CFileReaderAny(aFile, lFormats, true).ReadFile(lLuminaire, out lFileIsPhillum);
+            return lLuminaire;
+        }
+
+        private static double[] Degrees(IAngles aAngles)
+        {
+            return Enumerable.Range(0, aAngles.Length()).Select(i => Math.Round(aAngles[i] * 180 / Math.PI, 6)).ToArray();
+        }
+
+        // Every sample holds the same luminaire: planes C0 and C90, gamma 0, 45 and 90 (cd/1000 lm
+        // 300 200 10 in C0, 300 150 5 in C90), one lamp "LED 2000" of 2000 lm, a box 0.6 x 0.3 x
+        // 0.1 m. The IES sample gives cd for 2000 lm and C90 as its horizontal angle 0; TM14 holds
+        // no lamp flux, so the model's -1 ("not given") stays.
+        [Theory]
+        [InlineData("sample.phl", 2000)]
+        [InlineData("sample.ies", 2000)]
+        [InlineData("sample.ldt", 2000)]
+        [InlineData("sample.tm14", -1)]
+        [InlineData("sample.ltl", 2000)]
+        public void ReaderFillsTheLuminaireFromTheFile(string aFile, double aFlux)
+        {
+            CLuminaire lLuminaire = Read(Sample(aFile));
+            IIntensityTable lTable = lLuminaire.IntensityTable;
+            CShape lShape = lLuminaire.Housing.GeometricalShape;
+
+            Assert.Equal(EMeasurementSystem.C_GAMMA, lLuminaire.Measurement.System);
+            Assert.Equal((int)PhotoSymCoPlane.SymBothMainPlanes, lLuminaire.Measurement.SymmetryCodePlanes);
+            Assert.Equal(1000, lLuminaire.Measurement.LumenBasis);
+            Assert.Equal(new[] { 0.0, 90 }, Degrees(lTable.ListPlaneAngles));
+            Assert.Equal(new[] { 0.0, 45, 90 }, Degrees(lTable.ListConeAngles));
+            Assert.Equal(new[] { 300.0, 200, 10, 300, 150, 5 },
+                from lPlane in Enumerable.Range(0, 2) from lCone in Enumerable.Range(0, 3) select lTable.ListIntensityValues[lCone, lPlane]);
+            Assert.Equal("LED 2000", lLuminaire.Lamp.Name);
+            Assert.Equal(1, lLuminaire.PhotometricProduct.NrOfLamps);
+            Assert.Equal(aFlux, lLuminaire.PhotometricProduct.Flux);
+            Assert.Equal(ELumShape.RECTANGLE, lShape.LumShape);
+            Assert.Equal(new[] { 0.6, 0.3, 0.1 }, new[] { lShape.Length, lShape.Width, lShape.Height }.Select(x => Math.Round(x, 6)));
+        }
+
+        [Theory]
+        [InlineData("sample.phl", "NLPS=1", "NLPS=0", "NLPS")]
+        [InlineData("sample.ies", "TILT=NONE", "TILT=INCLUDE", "Tilt")]
+        [InlineData("sample.ldt", "\n2000\n", "\n0\n", "TotLumFlux")]
+        [InlineData("sample.tm14", "CIBSE/1", "CIBSE/9", "Header")]
+        [InlineData("sample.ltl", " 45 ", " 40 ", "DGA")]
+        public void MalformedFileGivesTheReadersError(string aFile, string aGood, string aBad, string aField)
+        {
+            string lFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + Path.GetExtension(aFile));
+            File.WriteAllText(lFile, File.ReadAllText(Sample(aFile)).Replace(aGood, aBad));
+            try
+            {
+                Exception lException = Assert.Throws<CLuminaireFileReadException>(() => Read(lFile));
+                Assert.Contains("field '" + aField + "'", lException.Message);
+            }
+            finally
+            {
+                File.Delete(lFile);
+            }
+        }
+    }
+}
