@@ -105,7 +105,15 @@ namespace pps
       ivPdtComInstance = null;
       try
       {
-        Type lPdtComDataType = Type.GetTypeFromProgID("pdt_com.PdtComData"); //obtain the type by name: no need for instance of CPdtComData
+        Type lPdtComDataType;
+        try
+        {
+          lPdtComDataType = Type.GetTypeFromProgID("pdt_com.PdtComData"); //obtain the type by name: no need for instance of CPdtComData
+        }
+        catch (NotImplementedException) //no COM activation (Mono): the managed stand-in beside the program
+        {
+          lPdtComDataType = Type.GetType("pdt_com.PdtComData, pdt_com");
+        }
         PDT_COMLib.IData7 lPdtComInputData = null;
         PDT_COMLib.IOutput3 lPdtComOutputData = null;
         PDT_COMLib.IExport4 lPdtComExport = null;
