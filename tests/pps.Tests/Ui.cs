@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using luminaire;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace pps.Tests
+{
+  /// <summary>
+  /// Runs the selector's modal windows from a test: seeds Mono's file registry (MONO_REGISTRY_PATH) with
+  /// the language folder, answers every message box (keeping its text) and runs the test's steps on the
+  /// window once it shows.
+  /// </summary>
+  static class Ui
+  {
+    public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+    public static readonly List<string> Messages = new List<string>();
+
+    static Ui()
+    {
+      Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "pps-tests-registry"));
+      Registry.LocalMachine.CreateSubKey("Software\\Zentevik\\PPS").SetValue("LangStringLocation", Dir);
+    }
+
+    /// <summary>The sample database, built beside every program that uses pps.</summary>
+    public static readonly string SampleDatabase = Path.Combine(Dir, "Luminaires", "zentevik.mdb");
+
+    /// <summary>
+    /// Calls aStart (which opens a modal window) and, once a window of type T shows, runs aSteps on it;
+    /// message boxes are closed and their texts kept in Messages. The window is closed after the steps
+    /// unless they closed it.
+    /// </summary>
+    public static void Run<T>(Action aStart, Action<T> aSteps) where T : Form
+    {
+      Messages.Clear();
+      bool lDone = false;
+      Exception lFault = null;
+      Timer lTimer = new Timer { Interval = 100 };
+      lTimer.Tick += delegate
+      {
+        foreach (Form lForm in Application.OpenForms.Cast<Form>().ToArray())
+        {
+          if (lForm.GetType().Name == "MessageBoxForm")
+          {
+            FieldInfo lText = lForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            Messages.Add(lText == null ? lForm.Text : (string)lText.GetValue(lForm));
+            lForm.Close();
+            return;
+          }
+        }
+        T lWindow = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+        if (lDone || lWindow == null) return;
+        lDone = true;
+        try { aSteps(lWindow); }
+        catch (Exception e) { lFault = e; }
+        if (!lWindow.IsDisposed) lWindow.Close();
+      };
+      lTimer.Start();
+      try { aStart(); }
+      finally { lTimer.Stop(); lTimer.Dispose(); }
+      if (lFault != null) throw new Exception("Window steps failed", lFault);
+      if (!lDone) throw new Exception("No " + typeof(T).Name + " showed; messages: " + string.Join(" | ", Messages));
+    }
+
+    /// <summary>Finds a control of the window (or of any hosted screen) by name.</summary>
+    public static C Find<C>(Control aParent, string aName) where C : Control
+    {
+      return (C)aParent.Controls.Find(aName, true).First();
+    }
+  }
+
+  /// <summary>A program's CPPS: keeps what the selector hands to AddListLuminaires.</summary>
+  class TestCPPS : CPPS
+  {
+    public List<ILuminaire> Added = new List<ILuminaire>();
+    public override void AddListLuminaires(List<ILuminaire> aLuminaires)
+    {
+      Added.AddRange(aLuminaires);
+    }
+  }
+}
