@@ -12,8 +12,8 @@ using luminaire;
 namespace pps.Tests
 {
   /// <summary>
-  /// Runs the selector's modal windows from a test: seeds Mono's file registry (MONO_REGISTRY_PATH) with
-  /// the language folder, answers every message box (keeping its text) and runs the test's steps on the
+  /// Runs the selector's modal windows from a test: seeds the run's own Mono registry with the language
+  /// folder, answers every message box (keeping its text) and runs the test's steps on the
   /// window once it shows.
   /// </summary>
   static class Ui
@@ -23,7 +23,8 @@ namespace pps.Tests
 
     static Ui()
     {
-      Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "pps-tests-registry"));
+      // test.runsettings gives the run its own HOME (HKCU) and MONO_REGISTRY_PATH (HKLM): start from no settings.
+      Registry.CurrentUser.DeleteSubKeyTree("Software\\Zentevik", false);
       Registry.LocalMachine.CreateSubKey("Software\\Zentevik\\PPS").SetValue("LangStringLocation", Dir);
     }
 
