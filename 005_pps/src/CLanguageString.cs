@@ -189,7 +189,7 @@ namespace pps
 		/// Each line must be "id,"text"": the id, one comma, then the text inside one pair of outer
 		/// characters that are cut off.
 		/// </summary>
-		public void ReadLanguageStringFile(string aFileName)
+		private void ReadLanguageStringFile(string aFileName)
 		{
 			FileStream fileStream = File.OpenRead(aFileName);
 			StreamReader reader = new StreamReader(fileStream);
@@ -224,12 +224,6 @@ namespace pps
 					return ivStrings[aIndex];
 				else
 					return "Unknown ID";
-			}
-			set
-			{
-				// Out-of-range ids are dropped, as their reads return "Unknown ID".
-				if ( aIndex >= 0 && aIndex < MAXNROFLANGSTRINGS )
-					ivStrings[aIndex] = value;
 			}
 		}
 

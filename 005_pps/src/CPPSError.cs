@@ -5,7 +5,7 @@ namespace pps
 {
 	/// <summary>
 	/// Holds the current error code with its optional file name and parameter, and reports it
-	/// either as an exception or as a message box. Texts are indexed by code in CLanguageString.
+	/// either as an exception or as a message box. Texts are indexed by code in CLangString.
 	/// </summary>
 	public class CPPSError
 	{
@@ -20,7 +20,7 @@ namespace pps
 		private static CPPSError ivCPPSError = null;
 
 		// Error message strings
-		private CLanguageString	ivLangStringErr;
+		private CLangString		ivLangStringErr;
 
 
 		// Throw exceptions or use message boxes
@@ -43,7 +43,7 @@ namespace pps
 			ivPPSErrorParameter = "";
 			ivPPSErrorFileName = "";
 
-			ivLangStringErr = new CLanguageString(ELangStringType.ERR);
+			ivLangStringErr = new CLangString();
 
 			// Built-in English defaults. The .err files loaded below overwrite the entries they
 			// contain, by index.
@@ -161,13 +161,13 @@ namespace pps
 
 			string lvFileName = "";
 			// The UK file is loaded first as a base. The UI-language file then overrides matching
-			// indices, and a missing file is ignored. If the location is
+			// indices, and a missing file is ignored by ReadLanguageStringFile. If the location is
 			// unknown the path is rooted at "\".
 			lvFileName = lvLanguageStringLocation + "\\pps_uk.err";
-			try { ivLangStringErr.ReadLanguageStringFile (lvFileName); } catch (System.Exception) { }
+			ivLangStringErr.ReadLanguageStringFile (lvFileName);
 			// A null aUserInterfaceLanguage throws here, outside any catch.
 			lvFileName = lvLanguageStringLocation + "\\pps_" + aUserInterfaceLanguage.ToLower() + ".err";
-			try { ivLangStringErr.ReadLanguageStringFile (lvFileName); } catch (System.Exception) { }
+			ivLangStringErr.ReadLanguageStringFile (lvFileName);
 
 			ivThrowException = aThrowException;
 		}
@@ -223,7 +223,7 @@ namespace pps
 
 		//*************************************************************************
 		//*************************************************************************
-		public CLanguageString LangStringErr
+		public CLangString LangStringErr
 		{
 			get{return ivLangStringErr;}
 		}

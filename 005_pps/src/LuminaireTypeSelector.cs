@@ -43,6 +43,19 @@ namespace pps
 			{
 				selector = new CLuminaireTypeSelectorDatabase();
 			}
+			else if (aCaller.InputFormatIsFile(aInputFormat))
+			{
+				// A program's own start format (Phillum, Relux, Xlt666) opens the database: with the
+				// File tab when the core reads one of the formats the program allows, else alone.
+				selector = new CLuminaireTypeSelectorDatabase();
+				foreach (CPPS.EInputFormat lFormat in new CPPS.EInputFormat[] { CPPS.EInputFormat.Phillum, CPPS.EInputFormat.Ies, CPPS.EInputFormat.Eulumdat, CPPS.EInputFormat.Tm14, CPPS.EInputFormat.Ltli })
+				{
+					if (aCaller.AllowedInputFormats.Contains(lFormat))
+					{
+						selector = new CLuminaireTypeSelectorDatabaseAndFile(aCaller.AllowedInputFormats);
+					}
+				}
+			}
 
 			// Init the selector!
 			if (selector != null)
