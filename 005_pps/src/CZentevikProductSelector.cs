@@ -167,7 +167,7 @@ namespace pps
 
 			// The password is set again before every connection test. This replaces any password
 			// stored earlier through the shared static.
-			CPassword.SetScrambledPassword("SCRAMBLED_DATABASE_PASSWORD");
+			CPassword.SetScrambledPassword("SCRAMBLED_PASSWORD_PLACEHOLDER");
 			CPassword lPassword = CPassword.CreatePassword();
 
 			lDBConnection.ConnectionString = String.Format(

@@ -799,12 +799,12 @@ namespace pps
 
 						// The model folder sits beside the database file. For a database at
 						// C:\Data\lum.db the root is C:\Data\. The location must contain a
-						// backslash, or Substring throws.
-						lPath += ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOf("\\"));
+						// backslash or slash, or Substring throws.
+						lPath += ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOfAny(new char[] { '\\', '/' }));
 						lPath += @"\";
 						lPath += ivLuminaireTypeSelector.Caller.Folder3DModels;
 
-						lDbRootPath = ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOf("\\")) 
+						lDbRootPath = ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOfAny(new char[] { '\\', '/' })) 
 									  + @"\";
 
 						// For ModelM3D, the .m4d file is tried first and .m3d second. The size
@@ -2081,7 +2081,9 @@ namespace pps
 			// FormDatabase
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			// Inherit: FormDatabaseCommon has already scaled its controls; scaling them a second time
+			// (where the font is not 6x13, e.g. under Mono) pushes Close and the CLO box out of view.
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.BackColor = System.Drawing.SystemColors.ControlLightLight;
 			this.Controls.Add(this.ivPctPolar);
 			this.Controls.Add(this.ivLblNrOfLuminaires);

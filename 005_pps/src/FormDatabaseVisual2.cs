@@ -1268,7 +1268,7 @@ namespace pps
             string lPath = "";
             // The model folder sits next to the database file, so ivDatabaseLocation must contain
             // a backslash.
-            lPath += ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOf("\\"));
+            lPath += ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOfAny(new char[] { '\\', '/' }));
             lPath += "\\" + ivLuminaireTypeSelector.Caller.Folder3DModels;
 
             // Now check (completely) whether model3d file really exists

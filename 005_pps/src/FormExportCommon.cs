@@ -44,9 +44,10 @@ namespace pps
         protected LastSettings ivLastSettings;
 
         /// <summary>
-        /// characters that are not allowed in file names; ReplaceAnyOf turns them into '_'
+        /// characters that are not allowed in file names, those ErrStrings[101] and [104] name;
+        /// ReplaceAnyOf turns them into '_'
         /// </summary>
-        protected char[] AnyOf = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
+        protected char[] AnyOf = new char[] { '\\', '/', '!', '*', '?', '"', '<', '>', '|' };
 
         protected System.Windows.Forms.GroupBox ivGrpConvertLuminaire;
         protected System.Windows.Forms.GroupBox ivGrpOutputFileFormat;
@@ -574,7 +575,7 @@ namespace pps
             string lLocation = ivLuminaireTypeSelector.Location;
             if (!string.IsNullOrEmpty(lLocation))
             {
-                lDatabaseFolder = lLocation.Substring(0, lLocation.LastIndexOf("\\")) + "\\";
+                lDatabaseFolder = lLocation.Substring(0, lLocation.LastIndexOfAny(new char[] { '\\', '/' })) + "\\";
             }
             string lModelFile = "ModelMAX\\" + aLuminaire.HousingOptic.Model3DCode + ".max";
             if ((aLuminaire.HousingOptic.Model3DCode == "") || !DatabaseData.DbConnection().FileExists(lDatabaseFolder, lModelFile))

@@ -479,10 +479,11 @@ namespace pps
                 {
                     if (flag3)
                     {
-                        // Rotation is refused for Type C data, and for Type B Phillum data whose
-                        // tilt at measurement is not zero. A tilt within about 1.2e-7 of zero
-                        // counts as zero. A refusal leaves flag2 false and logs the message below.
-                        if ((lLuminaire.Measurement.System == EMeasurementSystem.pdtmsTypeC) || (((lLuminaire.Measurement.System == EMeasurementSystem.pdtmsTypeB) && this.ivFileIsPhillum) && (Math.Abs(lLuminaire.Measurement.TiltAtMeasurement) > 1.1920928955078125e-07)))
+                        // Rotation is refused for Type B data, and for Type C Phillum data whose
+                        // tilt at measurement is not zero, as in FormFile. A tilt within about
+                        // 1.2e-7 of zero counts as zero. A refusal leaves flag2 false and logs the
+                        // message below.
+                        if ((lLuminaire.Measurement.System == EMeasurementSystem.pdtmsTypeB) || (((lLuminaire.Measurement.System == EMeasurementSystem.pdtmsTypeC) && this.ivFileIsPhillum) && (Math.Abs(lLuminaire.Measurement.TiltAtMeasurement) > 1.1920928955078125e-07)))
                         {
                             flag2 = false;
                         }

@@ -47,13 +47,18 @@ namespace pps
 			{
 				// A program's own start format (Phillum, Relux, Xlt666) opens the database: with the
 				// File tab when the core reads one of the formats the program allows, else alone.
-				selector = new CLuminaireTypeSelectorDatabase();
+				bool lFileRead = false;
 				foreach (CPPS.EInputFormat lFormat in new CPPS.EInputFormat[] { CPPS.EInputFormat.Phillum, CPPS.EInputFormat.Ies, CPPS.EInputFormat.Eulumdat, CPPS.EInputFormat.Tm14, CPPS.EInputFormat.Ltli })
 				{
-					if (aCaller.AllowedInputFormats.Contains(lFormat))
-					{
-						selector = new CLuminaireTypeSelectorDatabaseAndFile(aCaller.AllowedInputFormats);
-					}
+					lFileRead = lFileRead || aCaller.AllowedInputFormats.Contains(lFormat);
+				}
+				if (lFileRead)
+				{
+					selector = new CLuminaireTypeSelectorDatabaseAndFile(aCaller.AllowedInputFormats);
+				}
+				else
+				{
+					selector = new CLuminaireTypeSelectorDatabase();
 				}
 			}
 

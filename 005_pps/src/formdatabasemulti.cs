@@ -959,7 +959,7 @@ namespace pps
                         // Directory of the database file with its trailing backslash, e.g.
                         // X\Y\data.db gives X\Y\. The model folder name is used as a subfolder of
                         // it.
-                        dbDir = ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOf("\\")) + "\\";
+                        dbDir = ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOfAny(new char[] { '\\', '/' })) + "\\";
 
                         if (ivLuminaireTypeSelector.Caller.Folder3DModels.CompareTo("ModelM3D") == 0)
                         {

@@ -73,6 +73,36 @@ namespace pps.Tests
     {
       return (C)aParent.Controls.Find(aName, true).First();
     }
+
+    /// <summary>
+    /// Chooses the item shown as aText in a combo box as a user does: selects it and raises
+    /// SelectionChangeCommitted.
+    /// </summary>
+    public static void Choose(ComboBox aBox, string aText)
+    {
+      aBox.SelectedIndex = aBox.FindStringExact(aText);
+      typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aBox, new object[] { EventArgs.Empty });
+    }
+
+    /// <summary>
+    /// Runs a step that shows message boxes (Run's timer does not tick while a step runs): each
+    /// box is closed and its text kept in Messages.
+    /// </summary>
+    public static void Answering(Action aStep)
+    {
+      using (Timer lTimer = new Timer { Interval = 100 })
+      {
+        lTimer.Tick += delegate
+        {
+          Form lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+          if (lBox == null) return;
+          Messages.Add((string)lBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lBox));
+          lBox.Close();
+        };
+        lTimer.Start();
+        aStep();
+      }
+    }
   }
 
   /// <summary>A program's CPPS: keeps what the selector hands to AddListLuminaires.</summary>

@@ -164,10 +164,10 @@ namespace pps
 
             if (ivDatabaseLocation != "")
             {
-                // A non-empty location must contain a backslash, or LastIndexOf returns -1 and
-                // Substring throws. The part up to the last backslash is kept, so "C:\data\lum.db"
-                // gives "C:\data".
-                Path += ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOf("\\"));
+                // A non-empty location must contain a backslash (or, under Mono, a slash), or
+                // LastIndexOfAny returns -1 and Substring throws. The part up to the last one is
+                // kept, so "C:\data\lum.db" gives "C:\data".
+                Path += ivDatabaseLocation.Substring(0, ivDatabaseLocation.LastIndexOfAny(new char[] { '\\', '/' }));
                 Path1 = Path + "\\";
                 Path += "\\ModelMAX";
             }
