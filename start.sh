@@ -81,6 +81,15 @@ export USER32_STUB_MESSAGE=${USER32_STUB_MESSAGE-$host}
 export USER32_STUB_COPYDATA=${USER32_STUB_COPYDATA:-$state/copydata.txt}
 : > "$USER32_STUB_COPYDATA"
 
+# The datasheet's printer: CUPS with its PDF printer (cups, printer-driver-cups-pdf), started when it is
+# installed and not running (starting it needs root), with the PDF queue as default printer.
+if command -v cupsd >/dev/null && ! lpstat -r 2>/dev/null | grep -qx "scheduler is running" && [ "$(id -u)" = 0 ]; then
+  /usr/sbin/cupsd
+  for i in $(seq 1 20); do lpstat -r 2>/dev/null | grep -qx "scheduler is running" && break; sleep 0.5; done
+  lpstat -v PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null || true
+  lpadmin -d PDF 2>/dev/null || true
+fi
+
 rc=0
 if [ -n "${DISPLAY:-}" ]; then
   mono "$dir/$prog.exe" "$@" || rc=$?

@@ -1597,6 +1597,7 @@ namespace pps
 			Graphics _OffScreenDC; 
 			float fl;
 			
+			ivLblDatasheet_Layout(sender, null); // the designer location, where no layout has run yet (Mono)
 			_OffScreenBmp = new Bitmap(1, 1);
 			_OffScreenDC = Graphics.FromImage(_OffScreenBmp);
 			fl = _OffScreenDC.MeasureString(ivLblDatasheet.Text, ivLblDatasheet.Font).Width;

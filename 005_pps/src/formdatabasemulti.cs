@@ -1399,6 +1399,7 @@ namespace pps
             // Keeps the label's right edge at ivPosition.X by moving the label left by the text
             // width. For example, a saved X of 443 and a 70-pixel-wide text put the label at 373.
             // The 1x1 bitmap only supplies a Graphics to measure with.
+            ivLblDatasheet_Layout(sender, null); // the designer location, where no layout has run yet (Mono)
             Bitmap bmp = new Bitmap(1, 1);
             Graphics e1 = Graphics.FromImage(bmp);
             SizeF measureString = e1.MeasureString(ivLblDatasheet.Text, ivLblDatasheet.Font);

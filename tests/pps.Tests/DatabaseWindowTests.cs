@@ -101,8 +101,9 @@ namespace pps.Tests
         Assert.Equal("Via Road RD400 Maxi 2 X CDO-TT70W - HF DW", lAdded.GeneralInfo.ReferenceName);
         Assert.True(lAdded.GeneralInfo.SendModel3D);
 
-        // The CLO checkbox and the Close button lie within the screen; Close closes the window.
+        // The CLO checkbox, the datasheet link and the Close button lie within the screen; Close closes the window.
         Assert.True(Inside(lScreen, Ui.Find<CheckBox>(lScreen, "ivCbCLO")));
+        Assert.True(Ui.Find<LinkLabel>(lScreen, "ivLblDatasheet").Left >= 0);
         Button lClose = Ui.Find<Button>(lScreen, "ivPbClose");
         Assert.True(Inside(lScreen, lClose));
         lClose.PerformClick();
