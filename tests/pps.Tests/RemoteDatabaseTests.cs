@@ -88,16 +88,16 @@ namespace pps.Tests
     /// Runs aSteps on the tabbed window opened on the sample database with the database location
     /// aLocation (its own settings key, removed after) and dialog string 301 = aUrl, given as a
     /// program run gives it: by a line in the language file of a language folder set up here (a
-    /// copy of the one beside the tests), which LangStringLocation names until the window is closed
+    /// copy of the run's own), which LangStringLocation names until the window is closed
     /// (the shipped language files keep the code's own address).
     /// </summary>
     static void RunWindow(TestCPPS aCaller, string aLocation, string aUrl, Action<FormPPSMainTabs> aSteps)
     {
       string lFolder = Path.Combine(Path.GetTempPath(), "pps-remote-tests-" + new Uri(aUrl).Port);
       Directory.CreateDirectory(Path.Combine(lFolder, "Icons"));
-      foreach (string lFile in Directory.GetFiles(Ui.Dir, "pps_*.*").Concat(Directory.GetFiles(Path.Combine(Ui.Dir, "Icons"))))
+      foreach (string lFile in Directory.GetFiles(Ui.LanguageFolder, "pps_*.*").Concat(Directory.GetFiles(Path.Combine(Ui.LanguageFolder, "Icons"))))
       {
-        File.Copy(lFile, Path.Combine(lFolder, lFile.Substring(Ui.Dir.Length).TrimStart('/')), true);
+        File.Copy(lFile, Path.Combine(lFolder, lFile.Substring(Ui.LanguageFolder.Length).TrimStart('/')), true);
       }
       File.AppendAllText(Path.Combine(lFolder, "pps_uk.dlg"), "301,\"" + aUrl + "\"\n");
       RegistryKey lLanguageKey = Registry.LocalMachine.CreateSubKey("Software\\Zentevik\\PPS");
@@ -113,7 +113,7 @@ namespace pps.Tests
       }
       finally
       {
-        lLanguageKey.SetValue("LangStringLocation", Ui.Dir);
+        lLanguageKey.SetValue("LangStringLocation", Ui.LanguageFolder);
         Directory.Delete(lFolder, true);
         Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
         DatabaseData.ConnectMdb();

@@ -12,7 +12,7 @@ using luminaire;
 namespace pps.Tests
 {
   /// <summary>
-  /// Runs the selector's modal windows from a test: seeds the run's own Mono registry with the language
+  /// Runs the selector's modal windows from a test: seeds the run's own Mono registry with its language
   /// folder, answers every message box (keeping its text) and runs the test's steps on the
   /// window once it shows.
   /// </summary>
@@ -25,8 +25,19 @@ namespace pps.Tests
     {
       // test.runsettings gives the run its own HOME (HKCU) and MONO_REGISTRY_PATH (HKLM): start from no settings.
       Registry.CurrentUser.DeleteSubKeyTree("Software\\Zentevik", false);
-      Registry.LocalMachine.CreateSubKey("Software\\Zentevik\\PPS").SetValue("LangStringLocation", Dir);
+      // The run's language folder: the shipped files, with the web page of the update check (dialog
+      // string 282) on this machine, where nothing answers, instead of the address the code names.
+      Directory.CreateDirectory(Path.Combine(LanguageFolder, "Icons"));
+      foreach (string lFile in Directory.GetFiles(Dir, "pps_*.*").Concat(Directory.GetFiles(Path.Combine(Dir, "Icons"))))
+      {
+        File.Copy(lFile, Path.Combine(LanguageFolder, lFile.Substring(Dir.Length).TrimStart('/')), true);
+      }
+      File.AppendAllText(Path.Combine(LanguageFolder, "pps_uk.dlg"), "282,\"http://127.0.0.1:9/\"\n");
+      Registry.LocalMachine.CreateSubKey("Software\\Zentevik\\PPS").SetValue("LangStringLocation", LanguageFolder);
     }
+
+    /// <summary>The folder LangStringLocation names during the run.</summary>
+    public static readonly string LanguageFolder = Path.Combine(Path.GetTempPath(), "pps-tests-lang");
 
     /// <summary>The sample database, built beside every program that uses pps.</summary>
     public static readonly string SampleDatabase = Path.Combine(Dir, "Luminaires", "zentevik.mdb");
