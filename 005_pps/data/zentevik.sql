@@ -277,7 +277,8 @@ INSERT INTO Housing (HousingID, CatalogFamilyID, HousingName, PFC, GeometricType
   (7, 5, 'FL500 70W', 'FL500-70', 3, 0.12, 0.3, 0.35, NULL),
   (8, 5, 'FL500 LED', 'FL500-LED', 3, 0.1, 0.3, 0.35, NULL),
   (9, 6, 'RD400 Mini', 'RD400-S', 3, 0.1, 0.25, 0.5, NULL),
-  (10, 6, 'RD400 Maxi', 'RD400-L', 3, 0.12, 0.32, 0.7, NULL);
+  (10, 6, 'RD400 Maxi', 'RD400-L', 3, 0.12, 0.32, 0.7, NULL),
+  (11, 4, 'SP300 LED range', 'SP300-R', 3, 0.05, 0.06, 1.5, NULL);
 
 INSERT INTO HousingOptics (HousingOpticsID, HousingID, OpticName, OpticalType, OpticalLength1, OpticalLength2, OpticalLength3, Surface76, Surface85, PictureCode, Model3DCode) VALUES
   (1, 1, 'WB', 1, 0.18, NULL, NULL, NULL, NULL, 'PIC_DL100', 'DL100_WB'),
@@ -294,7 +295,8 @@ INSERT INTO HousingOptics (HousingOpticsID, HousingID, OpticName, OpticalType, O
   (12, 8, 'S', 3, 0.0, 0.25, 0.3, NULL, NULL, 'PIC_FL500', 'FL500_S'),
   (13, 9, 'DW', 3, 0.0, 0.2, 0.4, NULL, NULL, 'PIC_RD400', 'RD400_DW'),
   (14, 9, 'DM', 3, 0.0, 0.2, 0.4, NULL, NULL, 'PIC_RD400', NULL),
-  (15, 10, 'DW', 3, 0.0, 0.26, 0.6, NULL, NULL, 'PIC_RD400', 'RD400_DW');
+  (15, 10, 'DW', 3, 0.0, 0.26, 0.6, NULL, NULL, 'PIC_RD400', 'RD400_DW'),
+  (16, 11, 'DIR', 3, 0.0, 0.05, 1.45, NULL, NULL, 'PIC_SP300', NULL);
 
 INSERT INTO PhotometricProduct (PhmProductID, HousingOpticsID, LampName, NrOfLamps, CorrectionFactor, ReleaseStatus, MeasurementCode) VALUES
   (1, 1, 'LED24S/840', 1, 1.0, 'Released', 'M_DL100_WB'),
@@ -312,7 +314,10 @@ INSERT INTO PhotometricProduct (PhmProductID, HousingOpticsID, LampName, NrOfLam
   (13, 13, 'LED60-CLO/740', 1, 1.0, 'Released', 'M_RD400_DW'),
   (14, 14, 'LED60-CLO/740', 1, 1.0, 'Released', 'M_RD400_DM'),
   (15, 15, 'LED90-CLO/740', 1, 1.0, 'Released', 'M_RD400_DW'),
-  (16, 15, 'CDO-TT70W', 2, 0.95, 'Preliminary', 'M_RD400_CDO');
+  (16, 15, 'CDO-TT70W', 2, 0.95, 'Preliminary', 'M_RD400_CDO'),
+  (17, 16, 'LED040-2S/840', 1, 1.0, 'Released', 'M_SP300_DIR'),
+  (18, 16, 'LED065-2S/840', 1, 1.0, 'Released', 'M_SP300_DIR'),
+  (19, 16, 'LED-HB-2S/840', 1, 1.0, 'Released', 'M_SP300_DIR');
 
 INSERT INTO PhotometricProductDetail (PhmProductID, GearCode, PhmProductName, PhmProductFlux, PhmProductPowerConsumption, PhmProductVoltage) VALUES
   (1, 'DALI', 'DL100 LED24S/840 WB DALI', 2400.0, 25.0, 230.0),
@@ -337,7 +342,10 @@ INSERT INTO PhotometricProductDetail (PhmProductID, GearCode, PhmProductName, Ph
   (14, 'NO', NULL, 6000.0, 52.0, NULL),
   (15, 'NO', NULL, 9000.0, 75.0, NULL),
   (16, 'EM', NULL, NULL, NULL, NULL),
-  (16, 'HF', NULL, NULL, NULL, NULL);
+  (16, 'HF', NULL, NULL, NULL, NULL),
+  (17, 'NO', 'SP300 LED040-2S/840 DIR', 4000.0, 36.0, NULL),
+  (18, 'NO', 'SP300 LED065-2S/840 DIR', 6500.0, 57.0, NULL),
+  (19, 'NO', 'SP300 LED-HB-2S/840 DIR', 6500.0, 57.0, NULL);
 
 INSERT INTO LampFamily (LampFamilyCode, LampInputVoltage, LampCatCode) VALUES
   ('CDO', 230.0, 'HID'),
@@ -347,6 +355,9 @@ INSERT INTO LampFamily (LampFamilyCode, LampInputVoltage, LampCatCode) VALUES
 
 INSERT INTO Lamp (LampName, LampFamilyCode) VALUES
   ('CDO-TT70W', 'CDO'),
+  ('LED-HB-2S/840', 'LEDMOD'),
+  ('LED040-2S/840', 'LEDMOD'),
+  ('LED065-2S/840', 'LEDMOD'),
   ('LED24S/840', 'LEDMOD'),
   ('LED40S/830', 'LEDMOD'),
   ('LED60-CLO/740', 'LEDCLO'),
@@ -356,6 +367,9 @@ INSERT INTO Lamp (LampName, LampFamilyCode) VALUES
 INSERT INTO LampGear (LampName, GearCode) VALUES
   ('CDO-TT70W', 'EM'),
   ('CDO-TT70W', 'HF'),
+  ('LED-HB-2S/840', 'NO'),
+  ('LED040-2S/840', 'NO'),
+  ('LED065-2S/840', 'NO'),
   ('LED24S/840', 'DALI'),
   ('LED24S/840', 'NO'),
   ('LED40S/830', 'DALI'),
@@ -370,6 +384,9 @@ INSERT INTO LampGear (LampName, GearCode) VALUES
 INSERT INTO LampFlux (LampName, GearCode, ColourCode, LampFlux) VALUES
   ('CDO-TT70W', 'EM', '-', 6600.0),
   ('CDO-TT70W', 'HF', '-', 6700.0),
+  ('LED-HB-2S/840', 'NO', '840', 6500.0),
+  ('LED040-2S/840', 'NO', '840', 4000.0),
+  ('LED065-2S/840', 'NO', '840', 6500.0),
   ('LED24S/840', 'DALI', '830', 2300.0),
   ('LED24S/840', 'DALI', '840', 2400.0),
   ('LED24S/840', 'NO', '830', 2300.0),
@@ -391,6 +408,9 @@ INSERT INTO LampFlux (LampName, GearCode, ColourCode, LampFlux) VALUES
 INSERT INTO LampColourTemperature (LampName, GearCode, ColourTemperature, Correction_phi, Correction_power) VALUES
   ('CDO-TT70W', 'EM', 2800, 1.0, 1.0),
   ('CDO-TT70W', 'HF', 2800, 1.0, 1.0),
+  ('LED-HB-2S/840', 'NO', 4000, 1.0, 1.0),
+  ('LED040-2S/840', 'NO', 4000, 1.0, 1.0),
+  ('LED065-2S/840', 'NO', 4000, 1.0, 1.0),
   ('LED24S/840', 'DALI', 4000, 1.0, 1.0),
   ('LED24S/840', 'NO', 4000, 1.0, 1.0),
   ('LED24S/840', 'NO', 3000, 0.96, 1.0),
@@ -413,6 +433,9 @@ INSERT INTO LuminairePower (LampName, GearCode, NrOfLamps, PowerConsumption) VAL
   ('CDO-TT70W', 'EM', 2, 164.0),
   ('CDO-TT70W', 'HF', 1, 78.0),
   ('CDO-TT70W', 'HF', 2, 154.0),
+  ('LED-HB-2S/840', 'NO', 1, 57.0),
+  ('LED040-2S/840', 'NO', 1, 36.0),
+  ('LED065-2S/840', 'NO', 1, 57.0),
   ('LED24S/840', 'DALI', 1, 25.0),
   ('LED24S/840', 'NO', 1, 24.0),
   ('LED40S/830', 'DALI', 1, 40.0),

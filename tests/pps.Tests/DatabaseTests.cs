@@ -24,7 +24,7 @@ namespace pps.Tests
     }
 
     /// <summary>Reads the luminaire of one product row the way the database screens do.</summary>
-    static ILuminaire Read(string aMarketGroup, string aFamily, string aHousing, string aOptic, string aLamps, string aGear, string aColour)
+    internal static ILuminaire Read(string aMarketGroup, string aFamily, string aHousing, string aOptic, string aLamps, string aGear, string aColour)
     {
       CDbCriteria lFamily = new CDbCriteria(ECriteria.CatalogFamilyName, "Family Name", "CatalogFamily", "CatalogFamilyName",
         new List<CTableRelation> { CDbDesign.TRBrandCatalogFamily }) { Values = new[] { aFamily } };

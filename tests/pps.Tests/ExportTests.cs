@@ -141,6 +141,30 @@ namespace pps.Tests
             Assert.Equal(new[] { CPPS.DlgStrings[135] }.Concat(lNames.Select(n => CPPS.DlgStrings[138] + ": " + n)).Concat(new[] { CPPS.DlgStrings[136] }), lLog);
         }
 
+        [Fact]
+        public void LdtRangeOfAContinuousSetHoldsItsLampSets()
+        {
+            // The housing SP300-R has the lamps LED040 and LED065 and the generic LED-HB photometry.
+            List<string> lLog = new List<string>();
+            string lDirectory = null, lName = null;
+            Criteria(new TestCPPS(), true, "SP300-R", s => Export<FormExportMulti>(s, w =>
+            {
+                Ui.Find<RadioButton>(w, "ivRbLdtRange").Checked = true;
+                lName = Ui.Find<TextBox>(w, "ivEdtOutputFileName").Text;
+                lDirectory = Convert(w, lLog);
+            }));
+            string lFile = Path.Combine(lDirectory, "SP300 LED0XX-2S_840 DIR.ldt");
+            string[] lLines = File.ReadAllLines(lFile);
+            CLuminaire lRead = FileReaderTests.Read(lFile);
+            Directory.Delete(lDirectory, true);
+            ILuminaire lGeneric = DatabaseTests.Read("Indoor", "Linea Suspended", "SP300 LED range", "DIR", "1 X LED-HB-2S/840", "NO", "840");
+            Assert.Equal("SP300 LED0XX-2S/840 DIR", lName);
+            Assert.Equal(new[] { "3", "LED-HB-2S/840", "LED065-2S/840/840", "6500.00", "LED040-2S/840/840", "4000.00" },
+                new[] { lLines[25], lLines[27], lLines[33], lLines[34], lLines[39], lLines[40] });
+            Assert.Equal("LED-HB-2S/840", lRead.Lamp.Name);
+            Assert.Equal(Intensities(lGeneric, lGeneric), Intensities(lRead, lGeneric));
+        }
+
         [Theory]
         [InlineData("ivEdtOutputFileName", "DL100!WB", 101)]
         [InlineData("ivEdtExtension", "l|dt", 104)]
