@@ -10,8 +10,8 @@ namespace pdt_com
 {
   /// <summary>
   /// The photometric files of a luminaire: Eulumdat, IES LM-63 (1991, 1995, 2002), CIBSE TM14 and
-  /// Phillum in their plain published layouts, XPHL and ROLF (Relux) as XML carrying the same
-  /// data; ULD, Itable and LTLI are not made. Eulumdat and TM14 hold the intensities in cd/klm,
+  /// Phillum in their plain published layouts, XPHL, ROLF (Relux) and ULD (DIALux, a binary format
+  /// with no plain published layout) as XML carrying the same data; Itable and LTLI are not made. Eulumdat and TM14 hold the intensities in cd/klm,
   /// IES in candela of the lamps; these three are C-gamma formats, so a B-beta table gives
   /// COM_ERR_MEASUREMENTSYSTEM_NOT_C_GAMMA.
   /// </summary>
@@ -21,14 +21,10 @@ namespace pdt_com
     public int FileText(int aType, out string aText)
     {
       aText = "";
-      // ULD is a binary DIALux file the stand-in cannot make.
-      if (aType == (int)PDTOutputFormat.ULD)
-      {
-        return (int)EPdtErrors.COM_ERR_ULD_CREATION_NOT_POSSIBLE;
-      }
       if ((aType != (int)PDTOutputFormat.Eulumdat) && (aType != (int)PDTOutputFormat.IES)
         && (aType != (int)PDTOutputFormat.Phillum) && (aType != (int)PDTOutputFormat.TM14)
-        && (aType != (int)PDTOutputFormat.ROLF) && (aType != (int)PDTOutputFormat.XPHL))
+        && (aType != (int)PDTOutputFormat.ROLF) && (aType != (int)PDTOutputFormat.XPHL)
+        && (aType != (int)PDTOutputFormat.ULD))
       {
         return (int)EPdtErrors.COM_ERR_UNKNOWN_EXPORT_FILE_TYPE;
       }
@@ -57,7 +53,8 @@ namespace pdt_com
         aText = PhillumText();
         break;
       case (int)PDTOutputFormat.ROLF:
-        aText = XmlText("ROLF");
+      case (int)PDTOutputFormat.ULD:
+        aText = XmlText(((PDTOutputFormat)aType).ToString());
         break;
       default:
         aText = XmlText("XPHL");
