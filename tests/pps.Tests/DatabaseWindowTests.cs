@@ -140,6 +140,7 @@ namespace pps.Tests
       Ui.Run<FormPPSMain>(() => ivCaller.StartAddLuminaires(CPPS.EInputFormat.Database, Ui.SampleDatabase, new List<ILuminaire>()), w =>
       {
         Assert.Equal("Luminaire Selection - Sample Photometric Database 2024-01-15", w.Text);
+        Assert.DoesNotContain(Application.OpenForms.OfType<FormSplash>(), f => f.Visible);
         FormDatabase lScreen = (FormDatabase)w.Controls.Find("FormDatabase", true).Single();
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection1"), "Luminaire Category");
         Assert.Equal(new[] { "Downlights", "Recessed luminaires", "Suspended luminaires" }, Items(Ui.Find<ComboBox>(lScreen, "ivDbSelectionValue1")));
