@@ -220,7 +220,7 @@ namespace pps
         /// </summary>
         private void OpenMdb()
         {
-            CPassword.SetScrambledPassword("SCRAMBLED_DB_PASSWORD");
+            CPassword.SetScrambledPassword("SCRAMBLED_PASSWORD_PLACEHOLDER");
             CPassword password1 = CPassword.CreatePassword();
             this.ivDatabaseFile = this.ivLuminaireTypeSelector.Location;
             try
