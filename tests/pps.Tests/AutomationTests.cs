@@ -11,18 +11,6 @@ namespace pps.Tests
   /// <summary>The automation API of the 3D program (CZentevikProductSelector), as the host calls it.</summary>
   public class AutomationTests
   {
-    /// <summary>Clicks a tile of the visual database screen (a read-only text box).</summary>
-    static void ClickTile(Control aWindow, string aText)
-    {
-      TextBox lTile = All(aWindow).OfType<TextBox>().First(t => t.Text == aText);
-      typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lTile, new object[] { EventArgs.Empty });
-    }
-
-    static System.Collections.Generic.IEnumerable<Control> All(Control aParent)
-    {
-      foreach (Control lChild in aParent.Controls) { yield return lChild; foreach (Control lDeeper in All(lChild)) yield return lDeeper; }
-    }
-
     [Fact]
     public void ShowThenGetGivesTheAddedLuminaires()
     {
@@ -36,9 +24,9 @@ namespace pps.Tests
 
       Ui.Run<FormPPSMainTabs>(lSelector.Show, w =>
       {
-        ClickTile(w, "Indoor");
-        ClickTile(w, "Downlights");
-        ClickTile(w, "Aurora Downlight");
+        Ui.ClickTile(w, "Indoor");
+        Ui.ClickTile(w, "Downlights");
+        Ui.ClickTile(w, "Aurora Downlight");
         DataGridView lGrid = Ui.Find<DataGridView>(w, "ivDataGridView");
         foreach (int lRow in new[] { 0, 4 }) // the WB optic carries the 3D model DL100_WB, the NB optic none
         {

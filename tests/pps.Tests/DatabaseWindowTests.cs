@@ -46,11 +46,6 @@ namespace pps.Tests
       return aScreen.ClientRectangle.Contains(aScreen.RectangleToClient(aControl.RectangleToScreen(aControl.ClientRectangle)));
     }
 
-    static void Click(Control aControl)
-    {
-      typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aControl, new object[] { EventArgs.Empty });
-    }
-
     [Fact]
     public void TabbedWindowCriteriaScreenFillsTheListsAndAdds()
     {
@@ -117,7 +112,7 @@ namespace pps.Tests
     {
       RunTabbed(w =>
       {
-        Click(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"));
+        Ui.Click(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"));
         FormDatabaseMulti lScreen = (FormDatabaseMulti)w.Controls.Find("FormDatabaseMulti", true).Single();
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection1"), "Family Name");
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelectionValue1"), "Aurora Downlight");

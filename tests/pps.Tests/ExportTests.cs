@@ -29,7 +29,7 @@ namespace pps.Tests
                 Ui.Find<RadioButton>(w, "ivRbSelectionMode").Checked = true;
                 if (aMultiple)
                 {
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"), new object[] { EventArgs.Empty });
+                    Ui.Click(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"));
                 }
                 FormDatabaseCommon lScreen = Ui.Find<FormDatabaseCommon>(w, aMultiple ? "FormDatabaseMulti" : "FormDatabase");
                 Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection1"), "Family Code");

@@ -57,22 +57,12 @@ namespace pps.Tests
     {
       foreach (string lTile in new[] { "Indoor", "Downlights", "Aurora Downlight" })
       {
-        TextBox lBox = All(aWindow).OfType<TextBox>().First(t => t.Text == lTile);
-        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lBox, new object[] { EventArgs.Empty });
+        Ui.ClickTile(aWindow, lTile);
       }
       DataGridView lGrid = Ui.Find<DataGridView>(aWindow, "ivDataGridView");
       lGrid.ClearSelection();
       lGrid.Rows[0].Selected = true;
       Ui.Find<Button>(aWindow, "ivPbAdd").PerformClick();
-    }
-
-    static IEnumerable<Control> All(Control aParent)
-    {
-      foreach (Control lChild in aParent.Controls)
-      {
-        yield return lChild;
-        foreach (Control lGrandChild in All(lChild)) yield return lGrandChild;
-      }
     }
 
     [Fact]
@@ -138,10 +128,10 @@ namespace pps.Tests
       {
         Ui.Run<FormPPSMain>(() => Main("pcat"), w =>
         {
-          Assert.Single(All(w).OfType<FormDatabase>()); // the database only
+          Assert.Single(Ui.All(w).OfType<FormDatabase>()); // the database only
           Assert.False(Ui.Find<Button>(w, "ivPbAdd").Visible);
           // What an Add would hand on is dropped: upgrade mode.
-          FormDatabase lScreen = All(w).OfType<FormDatabase>().First();
+          FormDatabase lScreen = Ui.All(w).OfType<FormDatabase>().First();
           luminaire.ILuminaire lShown = (luminaire.ILuminaire)typeof(FormDatabase).GetMethod("ReadCurrentSelectedLuminaireFromDatabase", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lScreen, null);
           CLuminaireTypeSelector lSelector = (CLuminaireTypeSelector)typeof(FormPPSMain).GetField("ivLuminaireTypeSelector", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w);
           Assert.NotNull(lShown);

@@ -109,7 +109,7 @@ namespace pps.Tests
         LastSettings lSettings = new LastSettings();
         lSettings.Initialize(SettingsKey);
         lSettings.LastDBLocation = aLocation;
-        Ui.Run<FormPPSMainTabs>(() => aCaller.StartAddLuminaires(CPPS.EInputFormat.Database_And_AnyFile, Ui.SampleDatabase, new List<ILuminaire>()), w => ClosingBoxes(() => aSteps(w)));
+        Ui.Run<FormPPSMainTabs>(() => aCaller.StartAddLuminaires(CPPS.EInputFormat.Database_And_AnyFile, Ui.SampleDatabase, new List<ILuminaire>()), w => Ui.Answering(() => aSteps(w)));
       }
       finally
       {
@@ -120,49 +120,10 @@ namespace pps.Tests
       }
     }
 
-    /// <summary>
-    /// Runs aSteps answering every message box they show and keeping its text in Ui.Messages (the
-    /// timer of Ui.Run does not tick while the steps run): its Cancel button is pressed (closing
-    /// the box would answer Cancel as well in Mono), a box without one is closed.
-    /// </summary>
-    static void ClosingBoxes(Action aSteps)
-    {
-      Timer lTimer = new Timer { Interval = 100 };
-      lTimer.Tick += delegate
-      {
-        Form lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-        if (lBox != null)
-        {
-          Ui.Messages.Add((string)lBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lBox));
-          Button lCancel = lBox.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Cancel);
-          if (lCancel != null) lCancel.PerformClick(); else lBox.Close();
-        }
-      };
-      lTimer.Start();
-      try { aSteps(); }
-      finally { lTimer.Stop(); lTimer.Dispose(); }
-    }
-
-    static IEnumerable<Control> All(Control aParent)
-    {
-      foreach (Control lChild in aParent.Controls)
-      {
-        yield return lChild;
-        foreach (Control lGrandChild in All(lChild)) yield return lGrandChild;
-      }
-    }
-
-    /// <summary>Clicks the tile of the visual browser that shows aText.</summary>
-    static void ClickTile(Control aWindow, string aText)
-    {
-      TextBox lTile = All(aWindow).OfType<TextBox>().First(t => t.Text == aText);
-      typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lTile, new object[] { EventArgs.Empty });
-    }
-
     /// <summary>Adds the Aurora family's luminaire of row 6 of the visual browser's grid, from the family tiles of Downlights.</summary>
     static ILuminaire AddAurora(Control aWindow, TestCPPS aCaller)
     {
-      ClickTile(aWindow, "Aurora Downlight");
+      Ui.ClickTile(aWindow, "Aurora Downlight");
       DataGridView lGrid = Ui.Find<DataGridView>(aWindow, "ivDataGridView");
       lGrid.ClearSelection();
       lGrid.Rows[6].Selected = true;
@@ -237,8 +198,8 @@ namespace pps.Tests
         {
           Assert.IsType<DatabaseApi>(DatabaseData.DbConnection());
           Assert.EndsWith(" - remote", w.Text);
-          ClickTile(w, "Indoor");
-          ClickTile(w, "Downlights");
+          Ui.ClickTile(w, "Indoor");
+          Ui.ClickTile(w, "Downlights");
           ILuminaire lRemote = AddAurora(w, lCaller);
           Assert.Equal("Aurora Downlight", lRemote.CommercialInfo.CatalogFamilyName);
 

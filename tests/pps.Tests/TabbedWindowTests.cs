@@ -40,25 +40,16 @@ namespace pps.Tests
       aControl.GetType().GetMethod(aRaiser, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { aArgs.GetType() }, null).Invoke(aControl, new object[] { aArgs });
     }
 
-    static IEnumerable<Control> All(Control aParent)
-    {
-      foreach (Control lChild in aParent.Controls)
-      {
-        yield return lChild;
-        foreach (Control lGrandChild in All(lChild)) yield return lGrandChild;
-      }
-    }
-
     /// <summary>The screen the Database tab shows now.</summary>
     static T Screen<T>(Control aWindow) where T : Control
     {
-      return All(aWindow).OfType<T>().Single();
+      return Ui.All(aWindow).OfType<T>().Single();
     }
 
     /// <summary>Clicks the tile of the visual browser that shows aText.</summary>
     static void ClickTile(Control aWindow, string aText)
     {
-      Raise(All(Screen<FormDatabaseVisual>(aWindow)).OfType<TextBox>().First(t => t.Text == aText), "OnClick", EventArgs.Empty);
+      Ui.ClickTile(Screen<FormDatabaseVisual>(aWindow), aText);
     }
 
     static List<string> Column(DataGridView aGrid, string aColumn)
@@ -97,7 +88,7 @@ namespace pps.Tests
         LinkLabel lPath = Ui.Find<LinkLabel>(w, "ivLlPath2");
         Raise(lPath, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(lPath.Links.Cast<LinkLabel.Link>().Single(l => (string)l.LinkData == "2")));
         Assert.Equal("Home > Indoor > Downlights", Ui.Find<LinkLabel>(Screen<FormDatabaseVisual>(w), "ivLlPath").Text);
-        Assert.Contains(All(w).OfType<TextBox>(), t => t.Text == "Nova Downlight");
+        Assert.Contains(Ui.All(w).OfType<TextBox>(), t => t.Text == "Nova Downlight");
       });
     }
 
@@ -113,14 +104,14 @@ namespace pps.Tests
 
         // The Gear header opens the value list: ticking DALI keeps the DALI rows.
         Raise(lGrid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(2, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-        CheckedListBox lValues = lTextMenu.Items.OfType<ToolStripControlHost>().SelectMany(h => All(h.Control).Concat(new[] { h.Control })).OfType<CheckedListBox>().Single();
+        CheckedListBox lValues = lTextMenu.Items.OfType<ToolStripControlHost>().SelectMany(h => Ui.All(h.Control).Concat(new[] { h.Control })).OfType<CheckedListBox>().Single();
         lValues.SetItemChecked(lValues.Items.IndexOf("DALI"), true);
-        lTextMenu.Items.OfType<ToolStripControlHost>().SelectMany(h => All(h.Control)).OfType<Button>().First(b => b.Text == "OK.").PerformClick();
+        lTextMenu.Items.OfType<ToolStripControlHost>().SelectMany(h => Ui.All(h.Control)).OfType<Button>().First(b => b.Text == "OK.").PerformClick();
         Assert.Equal(new[] { "DALI", "DALI", "DALI" }, Column(lGrid, "Gear"));
 
         // The flux header sorts largest first and shows the top row.
         Raise(lGrid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(5, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-        Raise(lNumberMenu.Items.OfType<ToolStripControlHost>().SelectMany(h => All(h.Control)).OfType<Label>().First(l => l.Text.StartsWith("Sort Largest")), "OnClick", EventArgs.Empty);
+        Raise(lNumberMenu.Items.OfType<ToolStripControlHost>().SelectMany(h => Ui.All(h.Control)).OfType<Label>().First(l => l.Text.StartsWith("Sort Largest")), "OnClick", EventArgs.Empty);
         Assert.Equal(new[] { "3320 lm", "2040 lm", "2040 lm" }, Column(lGrid, "SystemFlux"));
         Assert.Contains("DL100 LED40", Ui.Find<LinkLabel>(w, "ivLlPath2").Text.Substring("Home > Indoor > Downlights > Aurora Downlight".Length));
       });
@@ -189,7 +180,7 @@ namespace pps.Tests
         Assert.Equal("Kies het type armatuur", lLabel.Text);
         Assert.Equal("De referentienaam is niet uniek", CPPS.ErrStrings[13]);
         ClickTile(w, "Binnen");
-        Assert.Contains(All(w).OfType<TextBox>(), t => t.Text == "Inbouwarmaturen");
+        Assert.Contains(Ui.All(w).OfType<TextBox>(), t => t.Text == "Inbouwarmaturen");
         Assert.Equal("NL", CPPS.PdtComLanguageCode.ToUpper());
         Assert.Equal("NL", Registry.CurrentUser.OpenSubKey(SettingsKey).GetValue("LanguageCode"));
       });

@@ -55,16 +55,7 @@ namespace pps.Tests
       Timer lTimer = new Timer { Interval = 100 };
       lTimer.Tick += delegate
       {
-        foreach (Form lForm in Application.OpenForms.Cast<Form>().ToArray())
-        {
-          if (lForm.GetType().Name == "MessageBoxForm")
-          {
-            FieldInfo lText = lForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            Messages.Add(lText == null ? lForm.Text : (string)lText.GetValue(lForm));
-            lForm.Close();
-            return;
-          }
-        }
+        if (AnswerBox()) return;
         T lWindow = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
         if (lDone || lWindow == null) return;
         lDone = true;
@@ -103,16 +94,45 @@ namespace pps.Tests
     {
       using (Timer lTimer = new Timer { Interval = 100 })
       {
-        lTimer.Tick += delegate
-        {
-          Form lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-          if (lBox == null) return;
-          Messages.Add((string)lBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lBox));
-          lBox.Close();
-        };
+        lTimer.Tick += delegate { AnswerBox(); };
         lTimer.Start();
         aStep();
       }
+    }
+
+    /// <summary>
+    /// Closes the open message box, if any (which answers Cancel where the box has one), and keeps
+    /// its text in Messages.
+    /// </summary>
+    static bool AnswerBox()
+    {
+      Form lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+      if (lBox == null) return false;
+      Messages.Add((string)lBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lBox));
+      lBox.Close();
+      return true;
+    }
+
+    /// <summary>The controls of aParent, at every depth.</summary>
+    public static IEnumerable<Control> All(Control aParent)
+    {
+      foreach (Control lChild in aParent.Controls)
+      {
+        yield return lChild;
+        foreach (Control lDeeper in All(lChild)) yield return lDeeper;
+      }
+    }
+
+    /// <summary>Clicks aControl as a user does (raises its Click).</summary>
+    public static void Click(Control aControl)
+    {
+      typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aControl, new object[] { EventArgs.Empty });
+    }
+
+    /// <summary>Clicks the tile of the visual browser (a read-only text box) that shows aText.</summary>
+    public static void ClickTile(Control aWindow, string aText)
+    {
+      Click(All(aWindow).OfType<TextBox>().First(t => t.Text == aText));
     }
   }
 
