@@ -148,13 +148,13 @@ namespace pps
             this.ivLbClientVersionValue.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.ivLbClientVersionValue.Location = new Point(0x249, 0x243);
             this.ivLbClientVersionValue.Name = "ivLbClientVersionValue";
-            this.ivLbClientVersionValue.Size = new Size(0x57, 13);
+            this.ivLbClientVersionValue.Size = new Size(0x57, 20);
             this.ivLbClientVersionValue.TabIndex = 14;
             this.ivLbClientVersionValue.Text = "unknown";
             this.ivLbSelectorVersionValue.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.ivLbSelectorVersionValue.Location = new Point(0x249, 0x25a);
             this.ivLbSelectorVersionValue.Name = "ivLbSelectorVersionValue";
-            this.ivLbSelectorVersionValue.Size = new Size(0x57, 13);
+            this.ivLbSelectorVersionValue.Size = new Size(0x57, 20);
             this.ivLbSelectorVersionValue.TabIndex = 15;
             this.ivLbSelectorVersionValue.Text = "3.0.0";
             this.ivPbClose.DialogResult = DialogResult.OK;

@@ -150,6 +150,9 @@ namespace pps
                                                                  ref ivSelectedLuminairesDBDetails, 
                                                                  ref contextMenuStrip1, 
                                                                  ref contextMenuStrip2, iv125);
+        // The header painting uses the filters, so it starts only now: a message box shown above
+        // (the Retry box of a lost remote database) lets the grid paint before they exist.
+        this.ivDataGridView.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.ivDataGridView_CellPainting);
       }
       catch (Exception exc)
       {
@@ -276,7 +279,6 @@ namespace pps
     else this.ivDataGridView.Size = new System.Drawing.Size(849, 436);
     this.ivDataGridView.TabIndex = 39;
     this.ivDataGridView.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.ivDataGridView_CellClick);  
-    this.ivDataGridView.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.ivDataGridView_CellPainting);
     this.ivDataGridView.ColumnHeaderMouseClick +=  new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.ivDataGridView_ColumnHeaderMouseClick);
     this.ivDataGridView.RowPrePaint +=  new System.Windows.Forms.DataGridViewRowPrePaintEventHandler(this.ivDataGridView_RowPrePaint);
     this.ivDataGridView.SelectionChanged +=  new System.EventHandler(this.ivDataGridView_SelectionChanged);
@@ -686,6 +688,12 @@ namespace pps
                 if (ivDBVersion == CDbQuery.EDBVersions.DBVersion_None)
                   throw new CDatabaseException(CPPS.ErrStrings[19]); // Database version is not supported
             }
+            catch (CCommunicationException)
+            {
+                // Cancel in the Retry box: the window switches to the local database, which the
+                // rest of the constructor reads, and builds this screen again on it.
+                ivParent.PressCommunicationPicture();
+            }
             catch (Exception)
             {
             }
@@ -943,10 +951,14 @@ namespace pps
       {
 
           lVersion = DatabaseData.DbConnection().Version();
-        // Only version "5.0" is recognised. Other versions return DBVersion_None, and any read
-        // failure becomes a CDatabaseException.
+        // Only version "5.0" is recognised. Other versions return DBVersion_None; a lost remote
+        // database is passed on, and any other read failure becomes a CDatabaseException.
         if (lVersion == "5.0")
           lRetVal = CDbQuery.EDBVersions.DBVersion_5_0;
+      }
+      catch (CCommunicationException)
+      {
+        throw;
       }
       catch (Exception)
       {

@@ -91,7 +91,15 @@ namespace pps
 			if (lOldControl != null)
 			{
 				ivPnlHost.Controls.Remove(lOldControl);
-				lOldControl.Dispose();
+				// The old screen may still be inside its own click (the switch link): it goes after that returns.
+				if (IsHandleCreated)
+				{
+					BeginInvoke(new MethodInvoker(lOldControl.Dispose));
+				}
+				else
+				{
+					lOldControl.Dispose();
+				}
 			}
 		}
 		#endregion

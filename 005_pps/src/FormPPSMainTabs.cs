@@ -199,7 +199,15 @@ namespace pps
 			if (lOldControl != null)
 			{
 				ivTpDatabase.Controls.Remove(lOldControl);
-				lOldControl.Dispose();
+				// The old screen may still be inside its own click (the switch link): it goes after that returns.
+				if (IsHandleCreated)
+				{
+					BeginInvoke(new MethodInvoker(lOldControl.Dispose));
+				}
+				else
+				{
+					lOldControl.Dispose();
+				}
 			}
 
 			// The File tab follows the single/multiple choice of the criteria screens.
@@ -423,6 +431,9 @@ namespace pps
 			else
 			{
 				DatabaseData.ConnectMdb();
+				// The new connection gets the selector's file at once (as CPPS gives it at the start):
+				// a screen that loses the remote database goes on reading from it.
+				CPPS.DescriptionInfoFromDatabaseFile(ivLuminaireTypeSelector.Location);
 			}
 		}
 

@@ -53,6 +53,10 @@ namespace pps
             ivParentForm = aParentForm;
             ivLuminaireTypeSelector = aLuminaireTypeSelector;
 
+            // FormDatabaseCommon has already scaled its controls from the design font (8x16) to this
+            // one, and InitializeComponent scales them all again: that first scale is taken back.
+            SizeF lFont = CurrentAutoScaleDimensions;
+            Scale(new SizeF(8F / lFont.Width, 16F / lFont.Height));
             InitializeComponent();
             Init(ivLuminaireTypeSelector.Location);
             ivLuminaireLoaded = false;

@@ -112,7 +112,7 @@ namespace pps.Tests
     {
       RunTabbed(w =>
       {
-        Ui.Click(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"));
+        Ui.MouseClick(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"));
         FormDatabaseMulti lScreen = (FormDatabaseMulti)w.Controls.Find("FormDatabaseMulti", true).Single();
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection1"), "Family Name");
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelectionValue1"), "Aurora Downlight");
@@ -141,6 +141,10 @@ namespace pps.Tests
         Assert.Equal(new[] { "Downlights", "Recessed luminaires", "Suspended luminaires" }, Items(Ui.Find<ComboBox>(lScreen, "ivDbSelectionValue1")));
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelectionValue1"), "Recessed luminaires");
         Assert.Equal(new[] { "RC200 1x28W", "RC200 2x28W" }, Items(Ui.Find<ListBox>(lScreen, "ivLbHousing")));
+
+        // The switch link replaces the screen by the multiple one.
+        Ui.MouseClick(Ui.Find<LinkLabel>(lScreen, "ivLlSwitchSingleMultiple"));
+        Assert.Single(w.Controls.Find("FormDatabaseMulti", true));
       });
       Assert.Empty(Ui.Messages);
     }

@@ -29,7 +29,7 @@ namespace pps.Tests
                 Ui.Find<RadioButton>(w, "ivRbSelectionMode").Checked = true;
                 if (aMultiple)
                 {
-                    Ui.Click(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"));
+                    Ui.MouseClick(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"));
                 }
                 FormDatabaseCommon lScreen = Ui.Find<FormDatabaseCommon>(w, aMultiple ? "FormDatabaseMulti" : "FormDatabase");
                 Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection1"), "Family Code");

@@ -226,6 +226,56 @@ namespace pps.Tests
     }
 
     [Fact]
+    public void RemoteDatabaseLostWhileTheFamilyGridOrTheCriteriaListsAreBuiltGoesOnLocally()
+    {
+      // The family grid: its first request asks Retry, and Cancel builds the grid of the chosen family
+      // from the local database.
+      ProductApiServer lServer = StartServer();
+      try
+      {
+        RunWindow(new TestCPPS(), LastSettings.REMOTE, lServer.Url, w =>
+        {
+          Ui.ClickTile(w, "Indoor");
+          Ui.ClickTile(w, "Downlights");
+          lServer.Stop();
+          Ui.ClickTile(w, "Nova Downlight");
+          Assert.Equal(new[] { CPPS.DlgStrings[300] }, Ui.Messages);
+          Assert.IsType<DatabaseMdb>(DatabaseData.DbConnection());
+          Assert.StartsWith("Home > Indoor > Downlights > Nova Downlight", Ui.Find<LinkLabel>(w, "ivLlPath2").Text);
+          Assert.Equal(2, Ui.Find<DataGridView>(w, "ivDataGridView").Rows.Count);
+        });
+      }
+      finally
+      {
+        lServer.Stop();
+      }
+
+      // The criteria screen: after Cancel the remaining lists are filled from the local file, without
+      // another message.
+      lServer = StartServer();
+      try
+      {
+        RunWindow(new TestCPPS(), LastSettings.REMOTE, lServer.Url, w =>
+        {
+          Ui.Find<RadioButton>(w, "ivRbSelectionMode").Checked = true;
+          FormDatabase lScreen = Ui.Find<FormDatabase>(w, "FormDatabase");
+          Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection1"), "Family Name");
+          lServer.Stop();
+          Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelectionValue1"), "Aurora Downlight");
+          Assert.Equal(new[] { CPPS.DlgStrings[300] }, Ui.Messages.Distinct());
+          Assert.IsType<DatabaseMdb>(DatabaseData.DbConnection());
+          Assert.Equal(new[] { "1 X LED24S/840", "1 X LED40S/830" }, Ui.Find<ListBox>(lScreen, "ivLbNrXLamps").Items.Cast<string>());
+          Application.DoEvents(); // the screen is built again on the local database
+          Assert.NotSame(lScreen, Ui.Find<FormDatabase>(w, "FormDatabase"));
+        });
+      }
+      finally
+      {
+        lServer.Stop();
+      }
+    }
+
+    [Fact]
     public void SwitchButtonsSetTheLocationAndTheConnection()
     {
       ProductApiServer lServer = StartServer();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -124,7 +125,7 @@ namespace pps.Tests
       {
         OpenAurora(w);
         Ui.Find<RadioButton>(w, "ivRbSelectionMode").Checked = true;
-        Raise(Ui.Find<LinkLabel>(Screen<FormDatabase>(w), "ivLlSwitchSingleMultiple"), "OnClick", EventArgs.Empty);
+        Ui.MouseClick(Ui.Find<LinkLabel>(Screen<FormDatabase>(w), "ivLlSwitchSingleMultiple"));
         Assert.Equal("Single selection mode", Ui.Find<LinkLabel>(Screen<FormDatabaseMulti>(w), "ivLlSwitchSingleMultiple").Text);
 
         // Back in visual mode the family chosen before is shown again.
@@ -239,6 +240,16 @@ namespace pps.Tests
             Assert.Equal("TestClient", Ui.Find<Label>(a, "ivLbClientValue").Text);
             Assert.Equal("7.1", Ui.Find<Label>(a, "ivLbClientVersionValue").Text);
             Assert.Equal(lVersion ?? typeof(CPPS).Assembly.GetName().Version + " *", Ui.Find<Label>(a, "ivLbSelectorVersionValue").Text);
+            // Both versions are drawn, not only held.
+            foreach (string lName in new[] { "ivLbClientVersionValue", "ivLbSelectorVersionValue" })
+            {
+              Label lLabel = Ui.Find<Label>(a, lName);
+              using (Bitmap lPicture = new Bitmap(lLabel.Width, lLabel.Height))
+              {
+                lLabel.DrawToBitmap(lPicture, new Rectangle(Point.Empty, lLabel.Size));
+                Assert.Contains(Enumerable.Range(0, lPicture.Width * lPicture.Height), i => lPicture.GetPixel(i % lPicture.Width, i / lPicture.Width).GetBrightness() < 0.5);
+              }
+            }
           }));
         }
       }

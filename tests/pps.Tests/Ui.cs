@@ -129,6 +129,20 @@ namespace pps.Tests
       typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aControl, new object[] { EventArgs.Empty });
     }
 
+    /// <summary>
+    /// Clicks aControl with the mouse as a user does: a left button-down and button-up message at its
+    /// middle go through the control's own message handling, which raises Click from the button-up.
+    /// </summary>
+    public static void MouseClick(Control aControl)
+    {
+      MethodInfo lWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+      IntPtr lPoint = (IntPtr)((aControl.Height / 2 << 16) | aControl.Width / 2);
+      foreach (int lMessage in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
+      {
+        lWndProc.Invoke(aControl, new object[] { Message.Create(aControl.Handle, lMessage, (IntPtr)1, lPoint) });
+      }
+    }
+
     /// <summary>Clicks the tile of the visual browser (a read-only text box) that shows aText.</summary>
     public static void ClickTile(Control aWindow, string aText)
     {
