@@ -114,6 +114,10 @@ namespace pps.Tests
       {
         Ui.MouseClick(Ui.Find<LinkLabel>(w, "ivLlSwitchSingleMultiple"));
         FormDatabaseMulti lScreen = (FormDatabaseMulti)w.Controls.Find("FormDatabaseMulti", true).Single();
+        // Add lies within the screen, clear of the filter and of the list of selected luminaires.
+        Button lAdd = Ui.Find<Button>(lScreen, "ivPbAdd");
+        Assert.True(Inside(lScreen, lAdd));
+        Assert.DoesNotContain(new[] { "ivGrpFilter", "ivGrpSelectedLuminaires" }, g => Ui.Find<GroupBox>(lScreen, g).Bounds.IntersectsWith(lAdd.Bounds));
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection1"), "Family Name");
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelectionValue1"), "Aurora Downlight");
         Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection2"), "Gear");
