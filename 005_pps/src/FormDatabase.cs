@@ -25,6 +25,11 @@ namespace pps
             // setup runs.
             ivParentForm               = aParentForm;
 			ivLuminaireTypeSelector    = aLuminaireTypeSelector;
+			// FormDatabaseCommon has already scaled its controls from its design font (8x16) to this
+			// one, and InitializeComponent scales them all again from 6x13: the first scale is taken
+			// back to this form's design font.
+			SizeF lFont = CurrentAutoScaleDimensions;
+			Scale(new SizeF(6F / lFont.Width, 13F / lFont.Height));
 			InitializeComponent();
 	        Init( ivLuminaireTypeSelector.Location);
 			ivLuminaireLoaded = false;
@@ -2082,9 +2087,7 @@ namespace pps
 			// FormDatabase
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			// Inherit: FormDatabaseCommon has already scaled its controls; scaling them a second time
-			// (where the font is not 6x13, e.g. under Mono) pushes Close and the CLO box out of view.
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.SystemColors.ControlLightLight;
 			this.Controls.Add(this.ivPctPolar);
 			this.Controls.Add(this.ivLblNrOfLuminaires);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -95,6 +96,17 @@ namespace pps.Tests
         Assert.Equal(0.72 * 0.95, lAdded.PhotometricPerformance.CIECode.TLor, 2);
         Assert.Equal("Via Road RD400 Maxi 2 X CDO-TT70W - HF DW", lAdded.GeneralInfo.ReferenceName);
         Assert.True(lAdded.GeneralInfo.SendModel3D);
+
+        // The Product and Technical Specification groups lie clear of the filter, and their values are drawn.
+        Rectangle lFilter = Ui.Find<GroupBox>(lScreen, "ivGrpFilter").Bounds;
+        Assert.False(lFilter.IntersectsWith(Ui.Find<GroupBox>(lScreen, "ivGrpProduct").Bounds));
+        Assert.False(lFilter.IntersectsWith(Ui.Find<GroupBox>(lScreen, "ivGrpTechSpec").Bounds));
+        Label lFlux = Ui.Find<Label>(lScreen, "ivLblTotalLampFluxValue");
+        using (Bitmap lPicture = new Bitmap(lFlux.Width, lFlux.Height))
+        {
+          lFlux.DrawToBitmap(lPicture, new Rectangle(Point.Empty, lFlux.Size));
+          Assert.Contains(Enumerable.Range(0, lPicture.Width * lPicture.Height), i => lPicture.GetPixel(i % lPicture.Width, i / lPicture.Width).GetBrightness() < 0.5);
+        }
 
         // The CLO checkbox, the datasheet link and the Close button lie within the screen; Close closes the window.
         Assert.True(Inside(lScreen, Ui.Find<CheckBox>(lScreen, "ivCbCLO")));
