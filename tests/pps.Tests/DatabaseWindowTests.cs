@@ -101,12 +101,7 @@ namespace pps.Tests
         Rectangle lFilter = Ui.Find<GroupBox>(lScreen, "ivGrpFilter").Bounds;
         Assert.False(lFilter.IntersectsWith(Ui.Find<GroupBox>(lScreen, "ivGrpProduct").Bounds));
         Assert.False(lFilter.IntersectsWith(Ui.Find<GroupBox>(lScreen, "ivGrpTechSpec").Bounds));
-        Label lFlux = Ui.Find<Label>(lScreen, "ivLblTotalLampFluxValue");
-        using (Bitmap lPicture = new Bitmap(lFlux.Width, lFlux.Height))
-        {
-          lFlux.DrawToBitmap(lPicture, new Rectangle(Point.Empty, lFlux.Size));
-          Assert.Contains(Enumerable.Range(0, lPicture.Width * lPicture.Height), i => lPicture.GetPixel(i % lPicture.Width, i / lPicture.Width).GetBrightness() < 0.5);
-        }
+        Assert.True(Ui.DrawsText(Ui.Find<Label>(lScreen, "ivLblTotalLampFluxValue")));
 
         // The CLO checkbox, the datasheet link and the Close button lie within the screen; Close closes the window.
         Assert.True(Inside(lScreen, Ui.Find<CheckBox>(lScreen, "ivCbCLO")));

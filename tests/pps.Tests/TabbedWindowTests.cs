@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -242,14 +241,7 @@ namespace pps.Tests
             Assert.Equal(lVersion ?? typeof(CPPS).Assembly.GetName().Version + " *", Ui.Find<Label>(a, "ivLbSelectorVersionValue").Text);
             // Both versions are drawn, not only held.
             foreach (string lName in new[] { "ivLbClientVersionValue", "ivLbSelectorVersionValue" })
-            {
-              Label lLabel = Ui.Find<Label>(a, lName);
-              using (Bitmap lPicture = new Bitmap(lLabel.Width, lLabel.Height))
-              {
-                lLabel.DrawToBitmap(lPicture, new Rectangle(Point.Empty, lLabel.Size));
-                Assert.Contains(Enumerable.Range(0, lPicture.Width * lPicture.Height), i => lPicture.GetPixel(i % lPicture.Width, i / lPicture.Width).GetBrightness() < 0.5);
-              }
-            }
+              Assert.True(Ui.DrawsText(Ui.Find<Label>(a, lName)));
           }));
         }
       }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -140,6 +141,16 @@ namespace pps.Tests
       foreach (int lMessage in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
       {
         lWndProc.Invoke(aControl, new object[] { Message.Create(aControl.Handle, lMessage, (IntPtr)1, lPoint) });
+      }
+    }
+
+    /// <summary>Whether aControl, drawn as on screen, shows anything dark (its text), not only holds it.</summary>
+    public static bool DrawsText(Control aControl)
+    {
+      using (Bitmap lPicture = new Bitmap(aControl.Width, aControl.Height))
+      {
+        aControl.DrawToBitmap(lPicture, new Rectangle(Point.Empty, aControl.Size));
+        return Enumerable.Range(0, lPicture.Width * lPicture.Height).Any(i => lPicture.GetPixel(i % lPicture.Width, i / lPicture.Width).GetBrightness() < 0.5);
       }
     }
 
