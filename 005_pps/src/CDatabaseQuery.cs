@@ -411,6 +411,8 @@ namespace pps
 				// Any failure of the main query leaves lvLuminaire null, or partly filled if
 				// LuminaireFromDatabase threw. That only gates the later lookups when it is null.
 				aErrorCode = -1;
+				if (lvOleDbDataReader != null)
+					lvOleDbDataReader.Close();
 			}
 
 
@@ -476,6 +478,8 @@ namespace pps
 				}
 				catch (System.Exception)
 				{
+					if (lvOleDbDataReader != null)
+						lvOleDbDataReader.Close();
 				}
 
 				/* Calculate the luminaire wattage*/
@@ -529,6 +533,8 @@ namespace pps
 						}
 						catch (System.Exception lvException)
 						{						
+							if (lvOleDbDataReader != null)
+								lvOleDbDataReader.Close();
 							System.Console.WriteLine(lvException.Message);
 							System.Console.WriteLine(lvException.StackTrace);
 							System.Console.WriteLine(lvException.InnerException);
@@ -568,6 +574,8 @@ namespace pps
 					}	
 					catch (System.Exception lvException)
 					{
+						if (lvOleDbDataReader != null)
+							lvOleDbDataReader.Close();
 						lvLuminaire.FullDescription = "";
 						System.Console.WriteLine(lvException.Message);
 						System.Console.WriteLine(lvException.StackTrace);
