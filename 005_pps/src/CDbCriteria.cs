@@ -51,8 +51,8 @@ namespace pps
         }
 
         /// <summary>
-        /// Deep copy of the relations and values. aCriteria.Values must not be null here, because
-        /// its Length is read without a check.
+        /// Deep copy of the relations and values. A null aCriteria.Values is copied as null, which
+        /// means no value filter.
         /// </summary>
         public void Copy(CDbCriteria aCriteria)
         {
@@ -68,8 +68,11 @@ namespace pps
                 tableRelation.Copy(criteria);
                 ivTableRelations.Add(tableRelation);
             }
-            ivValues = new string[aCriteria.Values.Length];
-            aCriteria.Values.CopyTo(ivValues, 0);
+            ivValues = aCriteria.Values == null ? null : new string[aCriteria.Values.Length];
+            if (ivValues != null)
+            {
+                aCriteria.Values.CopyTo(ivValues, 0);
+            }
         }
 
 
