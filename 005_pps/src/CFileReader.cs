@@ -104,14 +104,16 @@ namespace pps
 
 
         /// <summary>
-        /// Appends one line to the builder. At end of file ReadLine returns null and the Length
-        /// access throws.
+        /// Appends one line to the builder. At end of file ReadLine returns null and the method
+        /// returns false.
         /// </summary>
         public bool ReadString(StringBuilder aReturnValue)
         {
             bool lResult = true;
 
             string lString = ivFile.ReadLine();
+            if (lString == null)
+                return false;
 
             // Format allows to end a luminaire name on a line with \. Eg:
             //   \jedan izuzetno dugacak naziv svjetiljke koji zavrsava
