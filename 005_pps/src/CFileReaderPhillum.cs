@@ -1096,6 +1096,11 @@ namespace pps
                                         throw lEx;
                                     }
                                     ++liii;
+                                    if ((liii == this.ivPHL_ConeAngles) && (lii + 1 < this.ivPHL_PlaneAngles))
+                                    {
+                                        lii++;
+                                        liii = 0;
+                                    }
                                     lsRight = lsRight.Substring(li, lsRight.Length - li).Trim();
                                     li = lsRight.IndexOf(" ");
                                 }

@@ -50,9 +50,10 @@ namespace pps.Tests
         [InlineData("sample.ldt", 2000)]
         [InlineData("sample.tm14", -1)]
         [InlineData("sample.ltl", 2000)]
-        public void ReaderFillsTheLuminaireFromTheFile(string aFile, double aFlux)
+        [InlineData("sample.phl", 2000, "10\n300", "10 300")]   // ITABLE: both planes on one line
+        public void ReaderFillsTheLuminaireFromTheFile(string aFile, double aFlux, string aGood = null, string aBad = null)
         {
-            CLuminaire lLuminaire = Read(Sample(aFile));
+            CLuminaire lLuminaire = aGood == null ? Read(Sample(aFile)) : ReadChanged(aFile, aGood, aBad);
             IIntensityTable lTable = lLuminaire.IntensityTable;
             CShape lShape = lLuminaire.Housing.GeometricalShape;
 
@@ -78,12 +79,18 @@ namespace pps.Tests
         [InlineData("sample.ltl", " 45 ", " 40 ", "DGA")]
         public void MalformedFileGivesTheReadersError(string aFile, string aGood, string aBad, string aField)
         {
+            Exception lException = Assert.Throws<CLuminaireFileReadException>(() => ReadChanged(aFile, aGood, aBad));
+            Assert.Contains("field '" + aField + "'", lException.Message);
+        }
+
+        /// <summary>Reads a copy of the sample aFile with aGood replaced by aBad.</summary>
+        private static CLuminaire ReadChanged(string aFile, string aGood, string aBad)
+        {
             string lFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + Path.GetExtension(aFile));
             File.WriteAllText(lFile, File.ReadAllText(Sample(aFile)).Replace(aGood, aBad));
             try
             {
-                Exception lException = Assert.Throws<CLuminaireFileReadException>(() => Read(lFile));
-                Assert.Contains("field '" + aField + "'", lException.Message);
+                return Read(lFile);
             }
             finally
             {
