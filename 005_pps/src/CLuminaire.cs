@@ -1159,7 +1159,8 @@ public class CLuminaire : ILuminaire
               }
               // pConeAngles and pPlaneAngles are only non-null when both lists were returned
               // above. The intensity array is indexed [cone, plane] and narrowed to float.
-              if((errorcode == CErrorPdt.PDT_NO_ERROR) && (pConeAngles.Length > 0) && (pPlaneAngles.Length > 0))
+              if((errorcode == CErrorPdt.PDT_NO_ERROR) && (pConeAngles != null) && (pPlaneAngles != null)
+                 && (pConeAngles.Length > 0) && (pPlaneAngles.Length > 0))
               {
                 Object lObject = null;
                 errorcode = lPdtCom.ListIntensityValues(GeneralInfo.PdtLumId, out lObject);
