@@ -281,6 +281,10 @@ namespace pps
           lFormSplash.Dispose();
         }
       }
+      else
+      {
+        lFormSplash.Dispose();
+      }
       //outputlist is now filled
       return ListIsModified;
     }
