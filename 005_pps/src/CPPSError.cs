@@ -43,6 +43,8 @@ namespace pps
 			ivPPSErrorParameter = "";
 			ivPPSErrorFileName = "";
 
+			ivThrowException = aThrowException;
+
 			ivLangStringErr = new CLangString();
 
 			// Built-in English defaults. The .err files loaded below overwrite the entries they
@@ -149,8 +151,8 @@ namespace pps
 				{
 					PPSError = 16;
 				}
-				// HandleError runs before ivThrowException is assigned, so it is always false
-				// here. A missing location therefore shows a message box instead of throwing.
+				// HandleError uses the throw mode assigned above, so a missing location either
+				// throws or shows a message box, as requested by the caller.
 				this.HandleError ();
 			}
 			catch (System.Exception)
@@ -168,8 +170,6 @@ namespace pps
 			// A null aUserInterfaceLanguage throws here, outside any catch.
 			lvFileName = lvLanguageStringLocation + "\\pps_" + aUserInterfaceLanguage.ToLower() + ".err";
 			ivLangStringErr.ReadLanguageStringFile (lvFileName);
-
-			ivThrowException = aThrowException;
 		}
 
 		
