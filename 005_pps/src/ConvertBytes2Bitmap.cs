@@ -44,6 +44,7 @@ namespace pps {
 						}
 
 						Picture = new System.Drawing.Bitmap(Origin, NewWidth, NewHeight);
+						Origin.Dispose();
 					}
 					else
 						Picture = Origin;
