@@ -626,6 +626,7 @@ namespace pps
 			  }
 			
 			  reader.Close();
+			  connection.Close();
 			  if (codes.Count == 1)
 			  {
 			    result.FamilyCode = codes[0];
@@ -690,6 +691,7 @@ namespace pps
 			 IEnumerable<Dictionary<string, object>> result = this.Serialize(reader);
 			
 			 reader.Close();
+			 connection.Close();
 			 return result;
 		}
 		
@@ -717,6 +719,7 @@ namespace pps
 			
 			 IEnumerable<Dictionary<string, object>> result = Serialize(reader);
 			 reader.Close();
+			 connection.Close();
 			 return result;
 		}
 
@@ -768,6 +771,7 @@ namespace pps
 			  }
 			
 			  reader.Close();
+			  connection.Close();
 			  return result;
 		}
 		
@@ -785,7 +789,7 @@ namespace pps
 			  command.Parameters.AddWithValue("LampName", aLampName ?? "");
 			  command.Parameters.AddWithValue("GearCode", aGearCode ?? "");
 			  OleDbDataReader reader = command.ExecuteReader();
-			  if (reader.Read())
+			  while (reader.Read())
 			  {
 			    CLampColourTemperature2 item = new CLampColourTemperature2();
 			    item.ColourTemperature = reader.IsDBNull(0) ? -1 : reader.GetInt32(0);
@@ -796,6 +800,7 @@ namespace pps
 			  }
 			
 			  reader.Close();
+			  connection.Close();
 			  return result;
 		}
 		
@@ -823,6 +828,7 @@ namespace pps
 			  }
 			
 			  reader.Close();
+			  connection.Close();
 			
 			  return result;
 		}

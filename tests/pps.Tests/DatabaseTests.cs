@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using luminaire;
 using pps.Exceptions;
@@ -80,6 +81,8 @@ namespace pps.Tests
       Assert.Equal("WB", lLum.HousingOptic.Name);
       Assert.Equal("LED24S/840", lLum.Lamp.Name);
       Assert.Equal("840", lLum.Lamp.ColourCode);
+      // Both LampColourTemperature rows of LED24S/840 with gear NO, highest correction first.
+      Assert.Equal(new[] { 4000, 3000 }, lLum.Lamp.ColourTemperatureTable.Select(t => t.ColourTemperature));
       Assert.Equal(2400, lLum.PhotometricProduct.Flux);
       Assert.Equal(24, lLum.PhotometricProduct.PowerConsumption);
       Assert.Equal("DL100 LED24S/840 WB", lLum.GeneralInfo.ReferenceName);
