@@ -336,7 +336,10 @@ namespace pps
 					ivDbColour.Items.Add(s);
 				}
 
-				ivDbColour.SelectedIndex = 0;
+				if (0 < ivDbColour.Items.Count)
+				{
+					ivDbColour.SelectedIndex = 0;
+				}
 				ivDbColour.Enabled = false;					
 				// Preference order: the previous colour, then the selector's preferred colour,
 				// then its 830/840 counterpart, else index 0. Any other preferred colour has no
