@@ -84,7 +84,15 @@ namespace pps
 
             string sUrlToReadFrom = ivPPSURLLink;
             string resultaat = "";
-            bool status = ReadHttpWebPage(sUrlToReadFrom, out sblWebPageData);
+            bool status;
+            try
+            {
+                status = ReadHttpWebPage(sUrlToReadFrom, out sblWebPageData);
+            }
+            catch (Exception)
+            {
+                status = false;
+            }
 
             if (status == true)
             {
