@@ -25,6 +25,8 @@ namespace pps
 		private double ivPercentage = 100;			// Scale = 100%
 
 		private int ivPageCount;
+		private int ivViewLuminaireIndex;
+		private int ivViewTemplateIdIndex;
 		private System.Drawing.Printing.PageSettings ivPageSettings;
 		private System.Drawing.Printing.PrinterSettings ivPrinterSettings;
 		
@@ -678,6 +680,7 @@ namespace pps
 				pd.PrintPage += new PrintPageEventHandler(OnPrintPage);
 				// Add event handling for BeginPrint events
 				pd.BeginPrint += new PrintEventHandler(this.printDocument1_BeginPrint);
+				pd.EndPrint += new PrintEventHandler(this.printDocument1_EndPrint);
 				pd.PrinterSettings = new PrinterSettings();
 				pd.DefaultPageSettings.PaperSize = this.ivPageSettings.PaperSize;
 				pd.DefaultPageSettings.PaperSource = this.ivPageSettings.PaperSource;
@@ -755,8 +758,21 @@ namespace pps
 		private void printDocument1_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
 		{
 			ivPageCount = 0;
+			ivViewLuminaireIndex = ivLuminaireIndex;
+			ivViewTemplateIdIndex = ivTemplateIdIndex;
 			FirstPage(out ivTemplateIdIndex, out ivLuminaireIndex, ivMultipleLuminaires, ivLuminaireTypeSelector.SharedLuminaires.Count, ivTemplateIdList.Count);
 			printDocument1.DefaultPageSettings = ivPageSettings;							// Prevent the dialog from overwriting the page settings
+		}
+
+		private void printDocument1_EndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
+		{
+			ivLuminaireIndex = ivViewLuminaireIndex;
+			ivTemplateIdIndex = ivViewTemplateIdIndex;
+			if(ivMultipleLuminaires)
+			{
+				ReadLuminaire(ivLuminaireIndex);	// Read the displayed luminaire again
+			}
+			ivTbPage.Text = (ivTemplateIdList.Count * ivLuminaireIndex + ivTemplateIdIndex + 1).ToString() + "/" + (ivTemplateIdList.Count * ivLuminaireTypeSelector.SharedLuminaires.Count).ToString();
 		}
 
 		private void toolStripMenuZoom_100_Click(object sender, System.EventArgs e)
@@ -942,6 +958,7 @@ namespace pps
 			// printDocument1
 			// 
 			this.printDocument1.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_BeginPrint);
+			this.printDocument1.EndPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_EndPrint);
 			this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.OnPrintPage);
 			// 
 			// printPreviewDialog1
