@@ -17,7 +17,7 @@ using Xunit;
 namespace pps.Tests
 {
   /// <summary>
-  /// J15: the datasheet link of the criteria and visual screens opens the indoor or outdoor content
+  /// The datasheet link of the criteria and visual screens opens the indoor or outdoor content
   /// form, which opens FormDatasheet; its page, page setup and print (to the default printer, the
   /// CUPS PDF printer that .ci/run sets up).
   /// </summary>

@@ -15,7 +15,7 @@ using Xunit;
 namespace pps.Tests
 {
   /// <summary>
-  /// The jobs of the tabbed window (issue 7), each from the window as StartAddLuminaires opens it on the
+  /// The jobs of the tabbed window, each from the window as StartAddLuminaires opens it on the
   /// sample database. The settings live under their own key, removed after each test.
   /// </summary>
   public class TabbedWindowTests : IDisposable
