@@ -47,13 +47,13 @@ namespace pps
             CultureInfo lCultInfo = new CultureInfo("en-US");
             double lTotalLampFlux = aLuminaire.PhotometricProduct.Flux * aLuminaire.PhotometricProduct.NrOfLamps;
 
-            aTotalLampFluxValue.Text = string.Format(lCultInfo, "{0:F0}", lTotalLampFlux) + " " + CPPS.DlgStrings[209];
+            aTotalLampFluxValue.Text = string.Format(lCultInfo, "{0:F0}", lTotalLampFlux) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_FLUX];
 
             if (aLuminaire.PhotometricPerformance.CIECode.Defined())
             {
                 double lLor = aLuminaire.PhotometricPerformance.CIECode.TLor;
-                aLorValue.Text = string.Format(lCultInfo, "{0:F0}", lLor * 100) + " " + CPPS.DlgStrings[219];
-                aSystemFluxValue.Text = string.Format(lCultInfo, "{0:F0}", lTotalLampFlux * lLor) + " " + CPPS.DlgStrings[209];
+                aLorValue.Text = string.Format(lCultInfo, "{0:F0}", lLor * 100) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_PRECENTAGE];
+                aSystemFluxValue.Text = string.Format(lCultInfo, "{0:F0}", lTotalLampFlux * lLor) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_FLUX];
             }
             else
             {
@@ -63,7 +63,7 @@ namespace pps
 
             if (aLuminaire.PhotometricProduct.PowerConsumptionDefined())
             {
-                aSystemPowerValue.Text = string.Format(lCultInfo, "{0:F0}", aLuminaire.PhotometricProduct.PowerConsumption) + " " + CPPS.DlgStrings[210];
+                aSystemPowerValue.Text = string.Format(lCultInfo, "{0:F0}", aLuminaire.PhotometricProduct.PowerConsumption) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_POWER];
             }
             else
             {
@@ -76,11 +76,11 @@ namespace pps
             if (lShape.LumShape == ELumShape.IS_POINT)
                 aDimensionsValue.Text = "---";
             else if (lShape.LumShape == ELumShape.IS_ROUND)
-                aDimensionsValue.Text = string.Format(lCultInfo, "{0,2:F}", lShape.Diameter) + " " + CPPS.DlgStrings[211];
+                aDimensionsValue.Text = string.Format(lCultInfo, "{0,2:F}", lShape.Diameter) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_METER];
             else if (lShape.LumShape == ELumShape.IS_LINEAR)
-                aDimensionsValue.Text = string.Format(lCultInfo, "{0,2:F}x{1,2:F}", lShape.Height, lShape.Diameter) + " " + CPPS.DlgStrings[211];
+                aDimensionsValue.Text = string.Format(lCultInfo, "{0,2:F}x{1,2:F}", lShape.Height, lShape.Diameter) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_METER];
             else
-                aDimensionsValue.Text = string.Format(lCultInfo, "{0,2:F}x{1,2:F}x{2,2:F}", lShape.Length, lShape.Width, lShape.Height) + " " + CPPS.DlgStrings[211];
+                aDimensionsValue.Text = string.Format(lCultInfo, "{0,2:F}x{1,2:F}x{2,2:F}", lShape.Length, lShape.Width, lShape.Height) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_METER];
         }
     }
 }

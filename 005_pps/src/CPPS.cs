@@ -698,7 +698,7 @@ namespace pps
       {
         String lReturn = "";
 
-        DatabaseData.ConnectApi(DlgStrings[301]);
+        DatabaseData.ConnectApi(DlgStrings[CLiterals.STR_1_API_URL]);
         try
         {
           lReturn = DescriptionInfoFromDatabaseFile();

@@ -374,20 +374,20 @@ namespace pps
     public void SetMultiLanguageStrings()
     {
       // A null entry keeps the default English text already on the control.
-      if (CPPS.DlgStrings[240] != null) ivBtnClear.Text = CPPS.DlgStrings[240];
-      if (CPPS.DlgStrings[241] != null) ivBtnOk.Text = CPPS.DlgStrings[241];
-      if (CPPS.DlgStrings[242] != null) ivBtnCancel.Text = CPPS.DlgStrings[242];
-      if (CPPS.DlgStrings[243] != null) ivLblTextFilter.Text = CPPS.DlgStrings[243];
+      if (CPPS.DlgStrings[CLiterals.STR_9_PB_CLEAR] != null) ivBtnClear.Text = CPPS.DlgStrings[CLiterals.STR_9_PB_CLEAR];
+      if (CPPS.DlgStrings[CLiterals.STR_9_PB_OK] != null) ivBtnOk.Text = CPPS.DlgStrings[CLiterals.STR_9_PB_OK];
+      if (CPPS.DlgStrings[CLiterals.STR_9_PB_CANCEL] != null) ivBtnCancel.Text = CPPS.DlgStrings[CLiterals.STR_9_PB_CANCEL];
+      if (CPPS.DlgStrings[CLiterals.STR_9_ST_TEXT_FILTER] != null) ivLblTextFilter.Text = CPPS.DlgStrings[CLiterals.STR_9_ST_TEXT_FILTER];
 
-      if (CPPS.DlgStrings[240] != null) ivBtnClearInteger.Text = CPPS.DlgStrings[240];
-      if (CPPS.DlgStrings[241] != null) ivBtnOkInteger.Text = CPPS.DlgStrings[241];
-      if (CPPS.DlgStrings[242] != null) ivBtnCancelInteger.Text = CPPS.DlgStrings[242];
+      if (CPPS.DlgStrings[CLiterals.STR_9_PB_CLEAR] != null) ivBtnClearInteger.Text = CPPS.DlgStrings[CLiterals.STR_9_PB_CLEAR];
+      if (CPPS.DlgStrings[CLiterals.STR_9_PB_OK] != null) ivBtnOkInteger.Text = CPPS.DlgStrings[CLiterals.STR_9_PB_OK];
+      if (CPPS.DlgStrings[CLiterals.STR_9_PB_CANCEL] != null) ivBtnCancelInteger.Text = CPPS.DlgStrings[CLiterals.STR_9_PB_CANCEL];
 
-      if (CPPS.DlgStrings[246] != null) ivLblSortAZ.Text = CPPS.DlgStrings[246];
-      if (CPPS.DlgStrings[247] != null) ivLblSortZA.Text = CPPS.DlgStrings[247];
+      if (CPPS.DlgStrings[CLiterals.STR_9_ST_SORT_AZ] != null) ivLblSortAZ.Text = CPPS.DlgStrings[CLiterals.STR_9_ST_SORT_AZ];
+      if (CPPS.DlgStrings[CLiterals.STR_9_ST_SORT_ZA] != null) ivLblSortZA.Text = CPPS.DlgStrings[CLiterals.STR_9_ST_SORT_ZA];
 
-      if (CPPS.DlgStrings[244] != null) ivLblTextMin.Text = CPPS.DlgStrings[244];
-      if (CPPS.DlgStrings[245] != null) ivLblTextMax.Text = CPPS.DlgStrings[245];
+      if (CPPS.DlgStrings[CLiterals.STR_9_ST_MIN] != null) ivLblTextMin.Text = CPPS.DlgStrings[CLiterals.STR_9_ST_MIN];
+      if (CPPS.DlgStrings[CLiterals.STR_9_ST_MAX] != null) ivLblTextMax.Text = CPPS.DlgStrings[CLiterals.STR_9_ST_MAX];
     }
 
     /// <summary>
@@ -528,8 +528,8 @@ namespace pps
           ivDataGridView.Rows[row].Cells[(int)ColumnNumber.Colour].Value = ivListOfValuesDetails[a].ColourFromLampName;
           // The value is followed by a space and a unit. RowComparer parses the text before the
           // first space, so the numeric columns must keep that "number space unit" shape.
-          ivDataGridView.Rows[row].Cells[(int)ColumnNumber.SystemFlux].Value = String.Format(new CultureInfo("en-US"), "{0:0}", ivListOfValuesDetails[a].SystemFlux) + " " + CPPS.DlgStrings[209];
-          ivDataGridView.Rows[row].Cells[(int)ColumnNumber.SystemPower].Value = String.Format(new CultureInfo("en-US"), "{0:F0}", ivListOfValuesDetails[a].SystemPower + " " + CPPS.DlgStrings[210]);
+          ivDataGridView.Rows[row].Cells[(int)ColumnNumber.SystemFlux].Value = String.Format(new CultureInfo("en-US"), "{0:0}", ivListOfValuesDetails[a].SystemFlux) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_FLUX];
+          ivDataGridView.Rows[row].Cells[(int)ColumnNumber.SystemPower].Value = String.Format(new CultureInfo("en-US"), "{0:F0}", ivListOfValuesDetails[a].SystemPower + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_POWER]);
           ivDataGridView.Rows[row].Cells[(int)ColumnNumber.Dimensions].Value = String.Format(new CultureInfo("en-US"), "{0:F0}",ivListOfValuesDetails[a].LBH);
           // Maps the visible row to its list index. For example, if only entries 2 and 5 pass, row
           // 0 maps to 2 and row 1 maps to 5. Slots past the last row keep older values.

@@ -90,53 +90,53 @@ namespace pps
         /// </summary>
         private void SetMultiLanguageStrings()
         {
-            if (CPPS.DlgStrings[174] != null)
-                this.ivGrpContentDatasheet.Text = CPPS.DlgStrings[174];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_CONTENT_DATASHEET] != null)
+                this.ivGrpContentDatasheet.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_CONTENT_DATASHEET];
 
-            if (CPPS.DlgStrings[175] != null)
-                this.ivLblIndoorLighting.Text = CPPS.DlgStrings[175];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_INDOOR_LIGHTING] != null)
+                this.ivLblIndoorLighting.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_INDOOR_LIGHTING];
 
-            if (CPPS.DlgStrings[176] != null)
-                this.ivLblPreDefinedTemplates.Text = CPPS.DlgStrings[176];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_PRE_DEFINED_TEMPLATES] != null)
+                this.ivLblPreDefinedTemplates.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_PRE_DEFINED_TEMPLATES];
 
-            if (CPPS.DlgStrings[177] != null)
-                this.ivCbGeneralUniformLighting.Text = CPPS.DlgStrings[177];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_GENERAL_UNIFORM_LIGHTING] != null)
+                this.ivCbGeneralUniformLighting.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_GENERAL_UNIFORM_LIGHTING];
 
-            if (CPPS.DlgStrings[178] != null)
-                this.ivCbAccentLightingSpots.Text = CPPS.DlgStrings[178];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_ACCENT_LIGHTING_SPOTS] != null)
+                this.ivCbAccentLightingSpots.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_ACCENT_LIGHTING_SPOTS];
 
-            if (CPPS.DlgStrings[179] != null)
-                this.ivLblSeparateTemplates.Text = CPPS.DlgStrings[179];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_SEPERATE_TEMPLATES] != null)
+                this.ivLblSeparateTemplates.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_SEPERATE_TEMPLATES];
 
-            if (CPPS.DlgStrings[180] != null)
-                this.ivCbPolarIntensityDiagram.Text = CPPS.DlgStrings[180];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_POLAR_INTENSITY_DIAGRAM] != null)
+                this.ivCbPolarIntensityDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_POLAR_INTENSITY_DIAGRAM];
 
-            if (CPPS.DlgStrings[181] != null)
-                this.ivCbCartesianIntensityDiagram.Text = CPPS.DlgStrings[181];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_CARTESIAN_INTENSITY_DIAGRAM] != null)
+                this.ivCbCartesianIntensityDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_CARTESIAN_INTENSITY_DIAGRAM];
 
-            if (CPPS.DlgStrings[182] != null)
-                this.ivCbUtilisationFactorTable.Text = CPPS.DlgStrings[182];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_UTILISATION_FACTOR_TABLE] != null)
+                this.ivCbUtilisationFactorTable.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_UTILISATION_FACTOR_TABLE];
 
-            if (CPPS.DlgStrings[183] != null)
-                this.ivCbQuantityEstimationDiagram.Text = CPPS.DlgStrings[183];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_QUANTITY_ESTIMATION_DIAGRAM] != null)
+                this.ivCbQuantityEstimationDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_QUANTITY_ESTIMATION_DIAGRAM];
 
-            if (CPPS.DlgStrings[185] != null)
-                this.ivCbUnifiedGlareratingTable.Text = CPPS.DlgStrings[185];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_UNIFIED_GLARE_RATING_TABLE] != null)
+                this.ivCbUnifiedGlareratingTable.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_UNIFIED_GLARE_RATING_TABLE];
 
-            if (CPPS.DlgStrings[186] != null)
-                this.ivCbUnifiedGlareRatingDiagram.Text = CPPS.DlgStrings[186];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_UNIFIED_GLARE_RATING_DIAGRAM] != null)
+                this.ivCbUnifiedGlareRatingDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_UNIFIED_GLARE_RATING_DIAGRAM];
 
-            if (CPPS.DlgStrings[187] != null)
-                this.ivCbBeamDiagram.Text = CPPS.DlgStrings[187];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_BEAM_DIAGRAM] != null)
+                this.ivCbBeamDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_BEAM_DIAGRAM];
 
-            if (CPPS.DlgStrings[188] != null)
-                this.ivCbVisualImpactDiagram.Text = CPPS.DlgStrings[188];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_VISUAL_IMPACT_DIAGRAM] != null)
+                this.ivCbVisualImpactDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_VISUAL_IMPACT_DIAGRAM];
 
-            if (CPPS.DlgStrings[189] != null)
-                this.ivCbLuminanceTable.Text = CPPS.DlgStrings[189];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_LUMINANCE_TABLE] != null)
+                this.ivCbLuminanceTable.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_LUMINANCE_TABLE];
 
-            if (CPPS.DlgStrings[199] != null)
-                this.ivLblCreateDatasheet.Text = CPPS.DlgStrings[199];
+            if (CPPS.DlgStrings[CLiterals.STR_6_ST_CREATE_DATASHEET] != null)
+                this.ivLblCreateDatasheet.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_CREATE_DATASHEET];
         }
 
         /// <summary>

@@ -45,92 +45,92 @@ namespace pps
 		{
 			base.SetMultiLanguageStrings();
 			// A missing translation keeps the designer's default text.
-			if (null != CPPS.DlgStrings[4])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_NROFLUMINAIRES])
 			{
-				ivLblNrOfLuminaires.Text = CPPS.DlgStrings[4];
+				ivLblNrOfLuminaires.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_NROFLUMINAIRES];
 			}
 
-			if (null != CPPS.DlgStrings[208])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_PB_RESET_ALL])
 			{
-				ivPbFilterReset.Text = CPPS.DlgStrings[208];
+				ivPbFilterReset.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_RESET_ALL];
 			}
 			
-			if (null != CPPS.DlgStrings[9])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_PB_RESET])
 			{
-				ivPbFilterResetDistributor.Text = CPPS.DlgStrings[9];
-				ivPbFilterResetLightSource.Text = CPPS.DlgStrings[9];
+				ivPbFilterResetDistributor.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_RESET];
+				ivPbFilterResetLightSource.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_RESET];
 			}
-			if (null != CPPS.DlgStrings[21])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_BALLAST])
 			{
-				ivLblBallast.Text = CPPS.DlgStrings[21];
+				ivLblBallast.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_BALLAST];
 			}
-			if (null != CPPS.DlgStrings[22])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_COLOUR])
 			{
-				ivLblColour.Text = CPPS.DlgStrings[22];
+				ivLblColour.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_COLOUR];
 			}
-			if (null != CPPS.DlgStrings[163])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_GB_PRODUCT])
 			{
-				ivGrpProduct.Text = CPPS.DlgStrings[163];
+				ivGrpProduct.Text = CPPS.DlgStrings[CLiterals.STR_1_GB_PRODUCT];
 			}
-			if (null != CPPS.DlgStrings[161])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_GB_TECHSPEC])
 			{
-				ivGrpTechSpec.Text = CPPS.DlgStrings[161];
+				ivGrpTechSpec.Text = CPPS.DlgStrings[CLiterals.STR_1_GB_TECHSPEC];
 			}
 
-			if (null != CPPS.DlgStrings[41])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_LOR])
 			{
-				ivLblLOR.Text = CPPS.DlgStrings[41];
+				ivLblLOR.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_LOR];
 				// Value fields are cleared here and filled when a luminaire is shown.
 				ivLblLORValue.Text = "";
 			}
-			if (null != CPPS.DlgStrings[158])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX])
 			{
-				ivLblTotalLampFlux.Text = CPPS.DlgStrings[158];
+				ivLblTotalLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
 				ivLblTotalLampFluxValue.Text = "";
 			}
-			if (null != CPPS.DlgStrings[159])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX])
 			{
-				ivLblSystemFlux.Text = CPPS.DlgStrings[159];
+				ivLblSystemFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
 				ivLblSystemFluxValue.Text = "";
 			}
-			if (null != CPPS.DlgStrings[160])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER])
 			{
-				ivLblSystemPower.Text = CPPS.DlgStrings[160];
+				ivLblSystemPower.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
 				ivLblSystemPowerValue.Text = "";
 			}
-			if (null != CPPS.DlgStrings[214])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS])
 			{
-				ivLblDimensions.Text = CPPS.DlgStrings[214];
+				ivLblDimensions.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS];
 				ivLblDimensionsValue.Text = "";
 			}
-			if (null != CPPS.DlgStrings[172])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_CATALOG])
 			{
-				ivLblCatalog.Text = CPPS.DlgStrings[172];
+				ivLblCatalog.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_CATALOG];
 			}
 			// Set before the lookup so the TextChanged repositioning always measures non-empty
 			// text.
 			ivLblDatasheet.Text = "Datasheet";
-			if (null != CPPS.DlgStrings[173])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_DATASHEET])
 			{
-				ivLblDatasheet.Text = CPPS.DlgStrings[173];
+				ivLblDatasheet.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DATASHEET];
 			}
 
-            if (null != CPPS.DlgStrings[50])
+            if (null != CPPS.DlgStrings[CLiterals.STR_1_GB_SELECTEDLUMINAIRE])
             {
-                ivGrpSelectedLuminaire.Text = CPPS.DlgStrings[50];
+                ivGrpSelectedLuminaire.Text = CPPS.DlgStrings[CLiterals.STR_1_GB_SELECTEDLUMINAIRE];
             }
-            if (null != CPPS.DlgStrings[51])
+            if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_REFERENCENAME])
             {
-                ivLblDialuxReferenceName.Text = CPPS.DlgStrings[51];
+                ivLblDialuxReferenceName.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_REFERENCENAME];
             }
 
             // The parent window title combines the dialog name with the description of the
             // database file.
             if (null != ivParentForm)
 			{
-                if (null != CPPS.DlgStrings[77])
+                if (null != CPPS.DlgStrings[CLiterals.STR_1_ST_LUMINAIRE_SELECTION])
 				{
-				    ivParentForm.Text = CPPS.DlgStrings[77] + " - " + CPPS.DescriptionInfoFromDatabaseFile(ivLuminaireTypeSelector);
+				    ivParentForm.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_LUMINAIRE_SELECTION] + " - " + CPPS.DescriptionInfoFromDatabaseFile(ivLuminaireTypeSelector);
 				}
 				else
 				{
@@ -437,15 +437,15 @@ namespace pps
 			ivEdtReferenceName.Text = "";
 			ivPctPolar.Image = null;
 			
-			ivLblLOR.Text = CPPS.DlgStrings[95];
+			ivLblLOR.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LOR];
 			ivLblLORValue.Text = "";
-			ivLblTotalLampFlux.Text = CPPS.DlgStrings[158];
+			ivLblTotalLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
 			ivLblTotalLampFluxValue.Text = "";
-			ivLblSystemFlux.Text = CPPS.DlgStrings[159];
+			ivLblSystemFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
 			ivLblSystemFluxValue.Text = "";
-			ivLblSystemPower.Text = CPPS.DlgStrings[160];
+			ivLblSystemPower.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
 			ivLblSystemPowerValue.Text = "";
-			ivLblDimensions.Text = CPPS.DlgStrings[214];
+			ivLblDimensions.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS];
 			ivLblDimensionsValue.Text = "";
 			ivDbBallast.Enabled = false;
 			ivDbColour.Enabled = false;
@@ -897,9 +897,9 @@ namespace pps
 				ivCbSendModelM3D.Enabled = false;
 			}
 			
-			if (null != CPPS.DlgStrings[76])
+			if (null != CPPS.DlgStrings[CLiterals.STR_1_CB_M3D])
 			{
-				ivCbSendModelM3D.Text = CPPS.DlgStrings[76];
+				ivCbSendModelM3D.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_M3D];
 			}
 			if (ivCbSendModelM3D.Enabled)
 			{
@@ -913,9 +913,9 @@ namespace pps
 			    else 
 			    {
 				    ivCbSendModelM3D.Checked = false;
-				    if (null != CPPS.DlgStrings[76])
+				    if (null != CPPS.DlgStrings[CLiterals.STR_1_CB_M3D])
 				    {
-					    ivCbSendModelM3D.Text = CPPS.DlgStrings[76] + " (> 1M)";
+					    ivCbSendModelM3D.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_M3D] + " (> 1M)";
 				    }
 			    }
 			}

@@ -192,63 +192,63 @@ namespace pps
 		{
 			// A null entry keeps the designer text, so a missing translation never blanks a
 			// control.
-			if (CPPS.DlgStrings[2] != null)  //LumdbDialog.Iluminaire
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_INDOOR] != null)  //LumdbDialog.Iluminaire
 			{
-				ivRbIndoor.Text = CPPS.DlgStrings[2];
+				ivRbIndoor.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_INDOOR];
 			}
-			if (CPPS.DlgStrings[3] != null)  //LumdbDialog.Outdoor
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_OUTDOOR] != null)  //LumdbDialog.Outdoor
 			{
-				ivRbOutdoor.Text = CPPS.DlgStrings[3];
+				ivRbOutdoor.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_OUTDOOR];
 			}
-			if (CPPS.DlgStrings[5] != null)  //LumdbDialog.Filter
+			if (CPPS.DlgStrings[CLiterals.STR_1_GB_FILTER] != null)  //LumdbDialog.Filter
 			{
-				ivGrpFilter.Text = CPPS.DlgStrings[5];
+				ivGrpFilter.Text = CPPS.DlgStrings[CLiterals.STR_1_GB_FILTER];
 			}
-			if (CPPS.DlgStrings[6] != null)  //LumdbDialog.Housing
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_HOUSING] != null)  //LumdbDialog.Housing
 			{
-				ivLblHousing.Text = CPPS.DlgStrings[6];
+				ivLblHousing.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_HOUSING];
 			}
-			if (CPPS.DlgStrings[7] != null)  //LumdbDialog.Distributor
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_DISTRIBUTOR] != null)  //LumdbDialog.Distributor
 			{
-				ivLblDistributor.Text = CPPS.DlgStrings[7];
+				ivLblDistributor.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DISTRIBUTOR];
 			}
-			if (CPPS.DlgStrings[8] != null)  //LumdbDialog.No of XLamps
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_NRXLAMPS] != null)  //LumdbDialog.No of XLamps
 			{
-				ivLblNrXLamps.Text = CPPS.DlgStrings[8];
+				ivLblNrXLamps.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_NRXLAMPS];
 			}
-			if (CPPS.DlgStrings[60] != null)  //LumdbDialog.Add
+			if (CPPS.DlgStrings[CLiterals.STR_1_PB_ADD] != null)  //LumdbDialog.Add
 			{
-				ivPbAdd.Text = CPPS.DlgStrings[60];
+				ivPbAdd.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_ADD];
 			}
-			if (CPPS.DlgStrings[61] != null)  //LumdbDialog.Close
+			if (CPPS.DlgStrings[CLiterals.STR_1_PB_CLOSE] != null)  //LumdbDialog.Close
 			{
-				ivPbClose.Text = CPPS.DlgStrings[61];
+				ivPbClose.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_CLOSE];
 			}
-            if (CPPS.DlgStrings[76] != null)  //LumdbDialog.Use Lum specific 3D model
+            if (CPPS.DlgStrings[CLiterals.STR_1_CB_M3D] != null)  //LumdbDialog.Use Lum specific 3D model
             {
-                ivCbSendModelM3D.Text = CPPS.DlgStrings[76];
+                ivCbSendModelM3D.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_M3D];
             }
-			if (CPPS.DlgStrings[150] != null)  //LumdbDialog.Add Luminaire as point source
+			if (CPPS.DlgStrings[CLiterals.STR_1_CB_LUMINAIRE_AS_POINT_SOURCE] != null)  //LumdbDialog.Add Luminaire as point source
 			{
-				ivCbLuminaireAsPoint.Text = CPPS.DlgStrings[150];
+				ivCbLuminaireAsPoint.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_LUMINAIRE_AS_POINT_SOURCE];
 			}
-			if (CPPS.DlgStrings[144] != null)  //LumdbDialog.Export
+			if (CPPS.DlgStrings[CLiterals.STR_1_PB_EXPORT] != null)  //LumdbDialog.Export
 			{
-				ivPbExport.Text = CPPS.DlgStrings[144];
+				ivPbExport.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_EXPORT];
 			}
-			if (CPPS.DlgStrings[297] != null)  //LumdbDialog.Included
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_INCLUDE] != null)  //LumdbDialog.Included
 			{
-				ivLblIncluded.Text = CPPS.DlgStrings[297];
-			}
-
-			if (CPPS.DlgStrings[298] != null)  //LumdbDialog.Non CLO
-			{
-				ivCbNonCLO.Text = CPPS.DlgStrings[298];
+				ivLblIncluded.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_INCLUDE];
 			}
 
-			if (CPPS.DlgStrings[299] != null)  //LumdbDialog.CLO
+			if (CPPS.DlgStrings[CLiterals.STR_1_CB_NON_CLO] != null)  //LumdbDialog.Non CLO
 			{
-				ivCbCLO.Text = CPPS.DlgStrings[299];
+				ivCbNonCLO.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_NON_CLO];
+			}
+
+			if (CPPS.DlgStrings[CLiterals.STR_1_CB_CLO] != null)  //LumdbDialog.CLO
+			{
+				ivCbCLO.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_CLO];
 			}
 
 			// The link offers the other selection mode.
@@ -266,25 +266,25 @@ namespace pps
 			ivLlSwitchSingleMultiple.Text = lSwitchText;
 
 			// These indices follow the order in which the constructor fills ivDbCriteria.
-			if (CPPS.DlgStrings[70] != null)  //LumdbDialog.Family Code
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_FAMILY_CODE] != null)  //LumdbDialog.Family Code
 			{
-				ivDbCriteria[0].Name = CPPS.DlgStrings[70];
+				ivDbCriteria[0].Name = CPPS.DlgStrings[CLiterals.STR_1_ST_FAMILY_CODE];
 			}
-			if (CPPS.DlgStrings[71] != null)  //LumdbDialog.Family Name
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_FAMILY_NAME] != null)  //LumdbDialog.Family Name
 			{
-				ivDbCriteria[1].Name = CPPS.DlgStrings[71];
+				ivDbCriteria[1].Name = CPPS.DlgStrings[CLiterals.STR_1_ST_FAMILY_NAME];
 			}
-			if (CPPS.DlgStrings[72] != null)  //LumdbDialog.Luminaire Category
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_LUMINAIRE_CATEGORY] != null)  //LumdbDialog.Luminaire Category
 			{
-				ivDbCriteria[2].Name = CPPS.DlgStrings[72];
+				ivDbCriteria[2].Name = CPPS.DlgStrings[CLiterals.STR_1_ST_LUMINAIRE_CATEGORY];
 			}
-			if (CPPS.DlgStrings[73] != null)  //LumdbDialog.Gear
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_GEAR] != null)  //LumdbDialog.Gear
 			{
-				ivDbCriteria[3].Name = CPPS.DlgStrings[73];
+				ivDbCriteria[3].Name = CPPS.DlgStrings[CLiterals.STR_1_ST_GEAR];
 			}
-			if (CPPS.DlgStrings[75] != null)  //LumdbDialog.Lamp Category
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_LAMP_CATEGORY] != null)  //LumdbDialog.Lamp Category
 			{
-				ivDbCriteria[4].Name = CPPS.DlgStrings[75];
+				ivDbCriteria[4].Name = CPPS.DlgStrings[CLiterals.STR_1_ST_LAMP_CATEGORY];
 			}
 		}
 		/// <summary>

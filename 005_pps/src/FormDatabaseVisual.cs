@@ -153,9 +153,9 @@ namespace pps
         {
             if (this.ivParent != null)
             {
-                if (CPPS.DlgStrings[0x4d] != null)
+                if (CPPS.DlgStrings[CLiterals.STR_1_ST_LUMINAIRE_SELECTION] != null)
                 {
-                    this.ivParent.Text = CPPS.DlgStrings[0x4d] + " - " + CPPS.DescriptionInfoFromDatabaseFile(this.ivLuminaireTypeSelector);
+                    this.ivParent.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_LUMINAIRE_SELECTION] + " - " + CPPS.DescriptionInfoFromDatabaseFile(this.ivLuminaireTypeSelector);
                 }
                 else
                 {

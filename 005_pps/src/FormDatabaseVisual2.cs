@@ -476,29 +476,29 @@ namespace pps
     private void SetMultiLanguageStrings()
     {
       // A null entry keeps the English default text set in the designer or field initialiser.
-      if (CPPS.DlgStrings[ 4] != null) ivTextNrOfLuminaires = CPPS.DlgStrings[ 4];
-      if (CPPS.DlgStrings[239] != null) ivTextMultipleLuminairesSelected = CPPS.DlgStrings[239];
+      if (CPPS.DlgStrings[ CLiterals.STR_1_ST_NROFLUMINAIRES] != null) ivTextNrOfLuminaires = CPPS.DlgStrings[ CLiterals.STR_1_ST_NROFLUMINAIRES];
+      if (CPPS.DlgStrings[CLiterals.STR_8_ST_MULTIPLE_LUMINAIRES_SELECTED] != null) ivTextMultipleLuminairesSelected = CPPS.DlgStrings[CLiterals.STR_8_ST_MULTIPLE_LUMINAIRES_SELECTED];
 
-			if (CPPS.DlgStrings[226] != null) Housing.HeaderText        = CPPS.DlgStrings[226];
-			if (CPPS.DlgStrings[227] != null) Distributor.HeaderText    = CPPS.DlgStrings[227];
-			if (CPPS.DlgStrings[228] != null) LampSources.HeaderText    = CPPS.DlgStrings[228];
-			if (CPPS.DlgStrings[229] != null) Gear.HeaderText  		      = CPPS.DlgStrings[229];
-			if (CPPS.DlgStrings[230] != null) Colour.HeaderText    	    = CPPS.DlgStrings[230];
-			if (CPPS.DlgStrings[231] != null) SystemFlux.HeaderText     = CPPS.DlgStrings[231];
-			if (CPPS.DlgStrings[232] != null) SystemPower.HeaderText    = CPPS.DlgStrings[232];
-			if (CPPS.DlgStrings[233] != null) Spec.HeaderText    = CPPS.DlgStrings[233];
-			if (CPPS.DlgStrings[234] != null) Picture.HeaderText    = CPPS.DlgStrings[234];
-			if (CPPS.DlgStrings[235] != null) Dimensions.HeaderText     = CPPS.DlgStrings[235];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_HOUSING] != null) Housing.HeaderText        = CPPS.DlgStrings[CLiterals.STR_8_ST_HOUSING];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_DISTRIBUTOR] != null) Distributor.HeaderText    = CPPS.DlgStrings[CLiterals.STR_8_ST_DISTRIBUTOR];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_LAMP_SOURCES] != null) LampSources.HeaderText    = CPPS.DlgStrings[CLiterals.STR_8_ST_LAMP_SOURCES];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_GEAR] != null) Gear.HeaderText  		      = CPPS.DlgStrings[CLiterals.STR_8_ST_GEAR];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_COLOUR] != null) Colour.HeaderText    	    = CPPS.DlgStrings[CLiterals.STR_8_ST_COLOUR];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_SYSTEM_FLUX] != null) SystemFlux.HeaderText     = CPPS.DlgStrings[CLiterals.STR_8_ST_SYSTEM_FLUX];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_SYSTEM_POWER] != null) SystemPower.HeaderText    = CPPS.DlgStrings[CLiterals.STR_8_ST_SYSTEM_POWER];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_SPEC] != null) Spec.HeaderText    = CPPS.DlgStrings[CLiterals.STR_8_ST_SPEC];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_PICTURE] != null) Picture.HeaderText    = CPPS.DlgStrings[CLiterals.STR_8_ST_PICTURE];
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_DIMENSIONS] != null) Dimensions.HeaderText     = CPPS.DlgStrings[CLiterals.STR_8_ST_DIMENSIONS];
 			
-      if (CPPS.DlgStrings[ 60] != null) this.ivPbAdd.Text  								= CPPS.DlgStrings[ 60];
+      if (CPPS.DlgStrings[ CLiterals.STR_1_PB_ADD] != null) this.ivPbAdd.Text  								= CPPS.DlgStrings[ CLiterals.STR_1_PB_ADD];
 
-      if (CPPS.DlgStrings[173] != null) this.ivPbDatasheet.Text           = CPPS.DlgStrings[173];
-      if (CPPS.DlgStrings[238] != null) this.ivPbECatalog.Text            = CPPS.DlgStrings[238];
+      if (CPPS.DlgStrings[CLiterals.STR_1_ST_DATASHEET] != null) this.ivPbDatasheet.Text           = CPPS.DlgStrings[CLiterals.STR_1_ST_DATASHEET];
+      if (CPPS.DlgStrings[CLiterals.STR_8_PB_ECATALOG] != null) this.ivPbECatalog.Text            = CPPS.DlgStrings[CLiterals.STR_8_PB_ECATALOG];
 
-      if (CPPS.DlgStrings[ 76] != null) this.ivCbSendModelM3D.Text        = CPPS.DlgStrings[76];
-      if (CPPS.DlgStrings[150] != null) this.ivCbLuminaireAsPoint.Text    = CPPS.DlgStrings[150];
+      if (CPPS.DlgStrings[ CLiterals.STR_1_CB_M3D] != null) this.ivCbSendModelM3D.Text        = CPPS.DlgStrings[CLiterals.STR_1_CB_M3D];
+      if (CPPS.DlgStrings[CLiterals.STR_1_CB_LUMINAIRE_AS_POINT_SOURCE] != null) this.ivCbLuminaireAsPoint.Text    = CPPS.DlgStrings[CLiterals.STR_1_CB_LUMINAIRE_AS_POINT_SOURCE];
 
-      if (CPPS.DlgStrings[144] != null) this.ivPbExport.Text              = CPPS.DlgStrings[144];
+      if (CPPS.DlgStrings[CLiterals.STR_1_PB_EXPORT] != null) this.ivPbExport.Text              = CPPS.DlgStrings[CLiterals.STR_1_PB_EXPORT];
     }
 
 		/// <summary>
@@ -613,16 +613,16 @@ namespace pps
         string lDim = "";
         // Dimensions are formatted with en-US so the decimal separator is always a point, whatever
         // the user's culture. "F" gives two decimals; for example, 1200, 60, 45 becomes
-        // "1200.00x60.00x45.00" followed by DlgStrings[211]. Round shapes show only the diameter,
+        // "1200.00x60.00x45.00" followed by DlgStrings[CLiterals.STR_1_ST_DIM_METER]. Round shapes show only the diameter,
         // linear ones height x diameter, point shapes "---".
         if (lParams.LumShape == ELumShape.IS_POINT)
           lDim = "---";
         else if (lParams.LumShape == ELumShape.IS_ROUND)
-          lDim = String.Format(new CultureInfo("en-US"), "{0,2:F}", lDiameter) + " " + CPPS.DlgStrings[211];
+          lDim = String.Format(new CultureInfo("en-US"), "{0,2:F}", lDiameter) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_METER];
         else if (lParams.LumShape == ELumShape.IS_LINEAR)
-          lDim = String.Format(new CultureInfo("en-US"), "{0,2:F}x{1,2:F}", lHeight, lDiameter) + " " + CPPS.DlgStrings[211];
+          lDim = String.Format(new CultureInfo("en-US"), "{0,2:F}x{1,2:F}", lHeight, lDiameter) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_METER];
         else
-          lDim = String.Format(new CultureInfo("en-US"), "{0,2:F}x{1,2:F}x{2,2:F}", lLength, lWidth, lHeight) + " " + CPPS.DlgStrings[211];
+          lDim = String.Format(new CultureInfo("en-US"), "{0,2:F}x{1,2:F}x{2,2:F}", lLength, lWidth, lHeight) + " " + CPPS.DlgStrings[CLiterals.STR_1_ST_DIM_METER];
 
         string lName = lParams.PhmProductName;
        // The factory builds a reference name only when the record has no PhmProductName.
@@ -1337,9 +1337,9 @@ namespace pps
         ivCbSendModelM3D.Enabled = false;
       }
 
-      if (CPPS.DlgStrings[76] != null) this.ivCbSendModelM3D.Text = CPPS.DlgStrings[76];
+      if (CPPS.DlgStrings[CLiterals.STR_1_CB_M3D] != null) this.ivCbSendModelM3D.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_M3D];
       // Models over 1048576 bytes (1 MiB) are never checked by default, and the label gets " (>
-      // 1M)". The text is reset from DlgStrings[76] above on every call, so the suffix does not
+      // 1M)". The text is reset from DlgStrings[CLiterals.STR_1_CB_M3D] above on every call, so the suffix does not
       // pile up.
       if(ivCbSendModelM3D.Enabled)
         if (lSize <= 1048576)
@@ -1347,8 +1347,8 @@ namespace pps
         else
         {
           ivCbSendModelM3D.Checked = false;
-            if (CPPS.DlgStrings[76] != null)
-              this.ivCbSendModelM3D.Text = CPPS.DlgStrings[76] + " (> 1M)";
+            if (CPPS.DlgStrings[CLiterals.STR_1_CB_M3D] != null)
+              this.ivCbSendModelM3D.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_M3D] + " (> 1M)";
         }
       else
         ivCbSendModelM3D.Checked = false;

@@ -96,101 +96,101 @@ namespace pps
         /// </summary>
         protected void SetMultiLanguageStrings()
         {
-            if (CPPS.DlgStrings[102] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_3_ST_TAB_EXPORT] != null)
             {
-                Text = CPPS.DlgStrings[102];
+                Text = CPPS.DlgStrings[CLiterals.STR_3_ST_TAB_EXPORT];
             }
-            if (CPPS.DlgStrings[107] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_GB_CONVERT_LUMINAIRE] != null)
             {
-                ivGrpConvertLuminaire.Text = CPPS.DlgStrings[107];
+                ivGrpConvertLuminaire.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_CONVERT_LUMINAIRE];
             }
-            if (CPPS.DlgStrings[108] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_GB_OUTPUT_FILE_FORMAT] != null)
             {
-                ivGrpOutputFileFormat.Text = CPPS.DlgStrings[108];
+                ivGrpOutputFileFormat.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_OUTPUT_FILE_FORMAT];
             }
-            if (CPPS.DlgStrings[109] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_GB_IES_FILE_VERSION] != null)
             {
-                ivGrpIESFileVersion.Text = CPPS.DlgStrings[109];
+                ivGrpIESFileVersion.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_IES_FILE_VERSION];
             }
-            if (CPPS.DlgStrings[110] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_GB_OPTIONS] != null)
             {
-                ivGrpOptions.Text = CPPS.DlgStrings[110];
+                ivGrpOptions.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_OPTIONS];
             }
-            if (CPPS.DlgStrings[111] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_GB_OUTPUT_FILE_NAME] != null)
             {
-                ivGrpOutputFileName.Text = CPPS.DlgStrings[111];
+                ivGrpOutputFileName.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_OUTPUT_FILE_NAME];
             }
-            if (CPPS.DlgStrings[112] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_EXTENSION] != null)
             {
-                ivLblExtension.Text = CPPS.DlgStrings[112];
+                ivLblExtension.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_EXTENSION];
             }
-            if (CPPS.DlgStrings[113] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_GB_OUTPUT_DIRECTORY] != null)
             {
-                ivGrpOutputDirectory.Text = CPPS.DlgStrings[113];
+                ivGrpOutputDirectory.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_OUTPUT_DIRECTORY];
             }
-            if (CPPS.DlgStrings[114] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_PHILLUM] != null)
             {
-                ivRbPhillum.Text = CPPS.DlgStrings[114];
+                ivRbPhillum.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_PHILLUM];
             }
-            if (CPPS.DlgStrings[115] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_EULUMDAT] != null)
             {
-                ivRbEulumdat.Text = CPPS.DlgStrings[115];
+                ivRbEulumdat.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_EULUMDAT];
             }
-            if (CPPS.DlgStrings[116] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_IES] != null)
             {
-                ivRbIES.Text = CPPS.DlgStrings[116];
+                ivRbIES.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_IES];
             }
-            if (CPPS.DlgStrings[117] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_TM14] != null)
             {
-                ivRbTM14.Text = CPPS.DlgStrings[117];
+                ivRbTM14.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_TM14];
             }
-            if (CPPS.DlgStrings[156] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_ROLF] != null)
             {
-                ivRbRolf.Text = CPPS.DlgStrings[156];
+                ivRbRolf.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_ROLF];
             }
-            if (CPPS.DlgStrings[157] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_ULD] != null)
             {
-                ivRbUld.Text = CPPS.DlgStrings[157];
+                ivRbUld.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_ULD];
             }
-            if (CPPS.DlgStrings[212] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_MAX] != null)
             {
-                ivRbMax.Text = CPPS.DlgStrings[212];
+                ivRbMax.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_MAX];
             }
-            if (CPPS.DlgStrings[277] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_LDT_RANGE] != null)
             {
-                ivRbLdtRange.Text = CPPS.DlgStrings[277];
+                ivRbLdtRange.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_LDT_RANGE];
             }
-            if (CPPS.DlgStrings[118] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_IES_91] != null)
             {
-                ivRbIES91.Text = CPPS.DlgStrings[118];
+                ivRbIES91.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_IES_91];
             }
-            if (CPPS.DlgStrings[119] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_IES_95] != null)
             {
-                ivRbIES95.Text = CPPS.DlgStrings[119];
+                ivRbIES95.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_IES_95];
             }
-            if (CPPS.DlgStrings[146] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_IES_2002] != null)
             {
-                ivRbIES2002.Text = CPPS.DlgStrings[146];
+                ivRbIES2002.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_IES_2002];
             }
-            if (CPPS.DlgStrings[120] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_ROTATE] != null)
             {
-                ivLblRotate.Text = CPPS.DlgStrings[120];
+                ivLblRotate.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_ROTATE];
             }
-            if (CPPS.DlgStrings[125] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_ST_DEGREES] != null)
             {
-                ivLblDegrees.Text = CPPS.DlgStrings[125];
+                ivLblDegrees.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_DEGREES];
             }
-            if (CPPS.DlgStrings[122] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_PB_CONVERT] != null)
             {
-                ivPbConvert.Text = CPPS.DlgStrings[122];
+                ivPbConvert.Text = CPPS.DlgStrings[CLiterals.STR_4_PB_CONVERT];
             }
-            if (CPPS.DlgStrings[123] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_PB_CLOSE] != null)
             {
-                ivPbClose.Text = CPPS.DlgStrings[123];
+                ivPbClose.Text = CPPS.DlgStrings[CLiterals.STR_4_PB_CLOSE];
             }
-            if (CPPS.DlgStrings[124] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_PB_BROWSE] != null)
             {
-                ivPbBrowse.Text = CPPS.DlgStrings[124];
+                ivPbBrowse.Text = CPPS.DlgStrings[CLiterals.STR_4_PB_BROWSE];
             }
         }
 

@@ -75,24 +75,24 @@ namespace pps
       ivGrpOutputFileName.Text = "Output File Names";
       ivEdtOutputFileName.Text = "The reference name is used as file name";
 
-      if (CPPS.DlgStrings[139] != null) // Currently Selected Luminaires
+      if (CPPS.DlgStrings[CLiterals.STR_4_GB_CURRENTS] != null) // Currently Selected Luminaires
       {
-        ivGrpCurrentSelectedLuminaire.Text = CPPS.DlgStrings[139];
+        ivGrpCurrentSelectedLuminaire.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_CURRENTS];
       }
       // The count is added to this text on every layout pass, so the translated text is saved once
       // here to keep counts from stacking up.
       ivGrpCurrentSelectedLuminaireText = ivGrpCurrentSelectedLuminaire.Text;
-      if (CPPS.DlgStrings[140] != null) // Convert Luminaires
+      if (CPPS.DlgStrings[CLiterals.STR_4_GB_CONVERT_LUMINAIRES] != null) // Convert Luminaires
       {
-        ivGrpConvertLuminaire.Text = CPPS.DlgStrings[140];
+        ivGrpConvertLuminaire.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_CONVERT_LUMINAIRES];
       }
-      if (CPPS.DlgStrings[141] != null) // Output File Names
+      if (CPPS.DlgStrings[CLiterals.STR_4_GB_OUTPUT_FILE_NAMES] != null) // Output File Names
       {
-        ivGrpOutputFileName.Text = CPPS.DlgStrings[141];
+        ivGrpOutputFileName.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_OUTPUT_FILE_NAMES];
       }
-      if (CPPS.DlgStrings[142] != null) // The reference name is used as file name
+      if (CPPS.DlgStrings[CLiterals.STR_4_ST_OUTPUT_FILE_NAME_REMARK] != null) // The reference name is used as file name
       {
-        ivEdtOutputFileName.Text = CPPS.DlgStrings[142];
+        ivEdtOutputFileName.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_OUTPUT_FILE_NAME_REMARK];
       }
     }
 
@@ -176,16 +176,16 @@ namespace pps
       // The hint text depends only on the first selected entry.
       if (ivSharedLuminaires[0].ContentFromDatabase)
       {
-        if (CPPS.DlgStrings[142] != null) // The reference name is used as file name
+        if (CPPS.DlgStrings[CLiterals.STR_4_ST_OUTPUT_FILE_NAME_REMARK] != null) // The reference name is used as file name
         {
-          ivEdtOutputFileName.Text = CPPS.DlgStrings[142];
+          ivEdtOutputFileName.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_OUTPUT_FILE_NAME_REMARK];
         }
       }
       else
       {
-        if (CPPS.DlgStrings[143] != null) // The luminaire name is used as file name
+        if (CPPS.DlgStrings[CLiterals.STR_4_ST_REMARK_FOR_LUMINAIRES_FROM_FILE] != null) // The luminaire name is used as file name
         {
-          ivEdtOutputFileName.Text = CPPS.DlgStrings[143];
+          ivEdtOutputFileName.Text = CPPS.DlgStrings[CLiterals.STR_4_ST_REMARK_FOR_LUMINAIRES_FROM_FILE];
         }
       }
 
@@ -527,7 +527,7 @@ namespace pps
       l_LampFluxes = new ArrayList();
 
 
-      l_Messages.Add(CPPS.DlgStrings[135]); // Writing files started.
+      l_Messages.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_START]); // Writing files started.
       int l_Count = ivSharedLuminaires.Count;
       ivPBarExportLum.Maximum = l_Count;
       ivPBarExportLum.Value = 0;
@@ -538,7 +538,7 @@ namespace pps
         if (ivSharedLuminaires[l_ShrLampCounter].ContentFromDatabase)
         {
           l_Luminaire = null;
-          l_Messages.Add(CPPS.DlgStrings[138]
+          l_Messages.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_CONVERT]
                          + ": "
                          + ivSharedLuminaires[l_ShrLampCounter].ReferenceName);
           try
@@ -655,7 +655,7 @@ namespace pps
         }
         else
         {
-          l_Messages.Add(CPPS.DlgStrings[138]
+          l_Messages.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_CONVERT]
                          + ": "
                          + ivSharedLuminaires[l_ShrLampCounter].FileName);
           try
@@ -690,11 +690,11 @@ namespace pps
         ExportOutputFileStringToFile(l_BrightestLuminaire, l_LdtStr, "", true, l_Messages);
 
       ivPBarExportLum.Visible = false;
-      l_Messages.Add(CPPS.DlgStrings[136]); // Writing files finished.
+      l_Messages.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_END]); // Writing files finished.
       string l_Title = "Log Dialog: Convert Files";
-      if (CPPS.DlgStrings[133] != null)
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_CONVERSION_LOG] != null)
       {
-        l_Title = CPPS.DlgStrings[133];
+        l_Title = CPPS.DlgStrings[CLiterals.STR_6_ST_CONVERSION_LOG];
       }
       Cursor = Cursors.Default;
       // The log is modal and lists every success and failure message collected above.

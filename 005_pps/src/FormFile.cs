@@ -111,39 +111,39 @@ namespace pps
             base.SetMultiLanguageStrings();
 
             // A missing string keeps the designer text.
-            if (CPPS.DlgStrings[130] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_GB_INPUT_DIRECTORY] != null)
             {
-                ivGrpInputDirectory.Text = CPPS.DlgStrings[130];
+                ivGrpInputDirectory.Text = CPPS.DlgStrings[CLiterals.STR_2_GB_INPUT_DIRECTORY];
             }
 
-            if (CPPS.DlgStrings[89] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_GB_SELECTED_LUMINAIRE] != null)
             {
-                ivGrpSelectedLuminaire.Text = CPPS.DlgStrings[89];
+                ivGrpSelectedLuminaire.Text = CPPS.DlgStrings[CLiterals.STR_2_GB_SELECTED_LUMINAIRE];
             }
 
-            if (CPPS.DlgStrings[90] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_REFERENCE_NAME] != null)
             {
-                ivLblReferenceName.Text = CPPS.DlgStrings[90];
+                ivLblReferenceName.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_REFERENCE_NAME];
             }
 
-            if (CPPS.DlgStrings[126] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_PB_SET] != null)
             {
-                ivPbSet.Text = CPPS.DlgStrings[126];
+                ivPbSet.Text = CPPS.DlgStrings[CLiterals.STR_2_PB_SET];
             }
 
-            if (CPPS.DlgStrings[96] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_PB_BROWSE] != null)
             {
-                ivPbBrowse.Text = CPPS.DlgStrings[96];
+                ivPbBrowse.Text = CPPS.DlgStrings[CLiterals.STR_2_PB_BROWSE];
             }
 
-            if (CPPS.DlgStrings[131] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_FILE_LIST] != null)
             {
-                ivGrpListOfLuminaireFiles.Text = CPPS.DlgStrings[131];
+                ivGrpListOfLuminaireFiles.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_FILE_LIST];
             }
 
-            if (CPPS.DlgStrings[151] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY] != null)
             {
-                ivLblSortBy.Text = CPPS.DlgStrings[151];
+                ivLblSortBy.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY];
             }
 
             string lEmptyString = "";
@@ -152,21 +152,21 @@ namespace pps
             string lSortByType = "-Type";
             string lSortBySize = "-Size";
 
-            if (CPPS.DlgStrings[152] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_NAME] != null)
             {
-                lSortByName = CPPS.DlgStrings[152];
+                lSortByName = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_NAME];
             }
-            if (CPPS.DlgStrings[153] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_DATE] != null)
             {
-                lSortByDate = CPPS.DlgStrings[153];
+                lSortByDate = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_DATE];
             }
-            if (CPPS.DlgStrings[154] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_TYPE] != null)
             {
-                lSortByType = CPPS.DlgStrings[154];
+                lSortByType = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_TYPE];
             }
-            if (CPPS.DlgStrings[155] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_SIZE] != null)
             {
-                lSortBySize = CPPS.DlgStrings[155];
+                lSortBySize = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_SIZE];
             }
 
             // Item order must stay in step with the sort branches in UpdateListOfLuminaireFiles: 0
@@ -182,9 +182,9 @@ namespace pps
             // The parent caption is set only when a parent was given.
             if (ivParent != null)
             {
-                if (CPPS.DlgStrings[99] != null)
+                if (CPPS.DlgStrings[CLiterals.STR_2_ST_PARENT_FORM_TEXT] != null)
                 {
-                    ivParent.Text = CPPS.DlgStrings[99];
+                    ivParent.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_PARENT_FORM_TEXT];
                 }
             }
         }
@@ -1122,15 +1122,15 @@ namespace pps
                 ivEdtLampColour.Text = "";
                 ivEdtLampFlux.Text = "";
                 ivPctPolarIntensity.Image = null;
-                ivLblLOR.Text = CPPS.DlgStrings[95];
+                ivLblLOR.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LOR];
                 ivLblLORValue.Text = "";
-                ivLblSystemFlux.Text = CPPS.DlgStrings[159];
+                ivLblSystemFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
                 ivLblSystemFluxValue.Text = "";
-                ivLblTotalLampFlux.Text = CPPS.DlgStrings[158];
+                ivLblTotalLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
                 ivLblTotalLampFluxValue.Text = "";
-                ivLblSystemPower.Text = CPPS.DlgStrings[160];
+                ivLblSystemPower.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
                 ivLblSystemPowerValue.Text = "";
-                ivLblDimensions.Text = CPPS.DlgStrings[214];
+                ivLblDimensions.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS];
                 ivLblDimensionsValue.Text = "";
                 ivPbAdd.Enabled = false;
                 ivPbExport.Enabled = false;

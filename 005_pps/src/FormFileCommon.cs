@@ -104,89 +104,89 @@ namespace pps
         /// </summary>
         protected void SetMultiLanguageStrings()
         {
-            if (CPPS.DlgStrings[80] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_GB_LUMINAIRE] != null)
             {
-                ivGrpLuminaire.Text = CPPS.DlgStrings[80];
+                ivGrpLuminaire.Text = CPPS.DlgStrings[CLiterals.STR_2_GB_LUMINAIRE];
             }
-            if (CPPS.DlgStrings[81] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_HOUSING] != null)
             {
-                ivLblHousing.Text = CPPS.DlgStrings[81];
+                ivLblHousing.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_HOUSING];
             }
-            if (CPPS.DlgStrings[82] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_OPTICS] != null)
             {
-                ivLblOptics.Text = CPPS.DlgStrings[82];
+                ivLblOptics.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_OPTICS];
             }
-            if (CPPS.DlgStrings[83] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_LAMP_NAME] != null)
             {
-                ivLblLampName.Text = CPPS.DlgStrings[83];
+                ivLblLampName.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LAMP_NAME];
             }
-            if (CPPS.DlgStrings[84] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_NUMBER_OF_LAMPS] != null)
             {
-                ivLblNumberOfLamps.Text = CPPS.DlgStrings[84];
+                ivLblNumberOfLamps.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_NUMBER_OF_LAMPS];
             }
-            if (CPPS.DlgStrings[85] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_BALLAST] != null)
             {
-                ivLblBallast.Text = CPPS.DlgStrings[85];
+                ivLblBallast.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_BALLAST];
             }
-            if (CPPS.DlgStrings[86] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_LAMP_COLOUR] != null)
             {
-                ivLblLampColour.Text = CPPS.DlgStrings[86];
+                ivLblLampColour.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LAMP_COLOUR];
             }
-            if (CPPS.DlgStrings[87] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_LAMP_FLUX] != null)
             {
-                ivLblLampFlux.Text = CPPS.DlgStrings[87];
+                ivLblLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LAMP_FLUX];
             }
-            if (CPPS.DlgStrings[88] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_ROTATE_CPLANES] != null)
             {
-                ivLblRotateCPlanes.Text = CPPS.DlgStrings[88];
+                ivLblRotateCPlanes.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_ROTATE_CPLANES];
             }
-            if (CPPS.DlgStrings[97] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_LUMEN] != null)
             {
-                ivLblLumen.Text = CPPS.DlgStrings[97];
+                ivLblLumen.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LUMEN];
             }
-            if (CPPS.DlgStrings[98] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_DEGREES] != null)
             {
-                ivLblDegrees.Text = CPPS.DlgStrings[98];
+                ivLblDegrees.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_DEGREES];
             }
-            if (CPPS.DlgStrings[92] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_PB_ADD] != null)
             {
-                ivPbAdd.Text = CPPS.DlgStrings[92];
+                ivPbAdd.Text = CPPS.DlgStrings[CLiterals.STR_2_PB_ADD];
             }
-            if (CPPS.DlgStrings[93] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_PB_CLOSE] != null)
             {
-                ivPbClose.Text = CPPS.DlgStrings[93];
+                ivPbClose.Text = CPPS.DlgStrings[CLiterals.STR_2_PB_CLOSE];
             }
-            if (CPPS.DlgStrings[145] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_PB_EXPORT] != null)
             {
-                ivPbExport.Text = CPPS.DlgStrings[145];
+                ivPbExport.Text = CPPS.DlgStrings[CLiterals.STR_2_PB_EXPORT];
             }
-            if (CPPS.DlgStrings[150] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_CB_LUMINAIRE_AS_POINT_SOURCE] != null)
             {
-                ivCbLuminaireAsPoint.Text = CPPS.DlgStrings[150];
+                ivCbLuminaireAsPoint.Text = CPPS.DlgStrings[CLiterals.STR_1_CB_LUMINAIRE_AS_POINT_SOURCE];
             }
-            if (CPPS.DlgStrings[162] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_GB_TECHSPEC] != null)
             {
-                ivGrpTechSpec.Text = CPPS.DlgStrings[162];
+                ivGrpTechSpec.Text = CPPS.DlgStrings[CLiterals.STR_2_GB_TECHSPEC];
             }
-            if (CPPS.DlgStrings[95] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_LOR] != null)
             {
-                ivLblLOR.Text = CPPS.DlgStrings[95];
+                ivLblLOR.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LOR];
             }
-            if (CPPS.DlgStrings[158] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX] != null)
             {
-                ivLblTotalLampFlux.Text = CPPS.DlgStrings[158];
+                ivLblTotalLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
             }
-            if (CPPS.DlgStrings[159] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX] != null)
             {
-                ivLblSystemFlux.Text = CPPS.DlgStrings[159];
+                ivLblSystemFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
             }
-            if (CPPS.DlgStrings[160] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER] != null)
             {
-                ivLblSystemPower.Text = CPPS.DlgStrings[160];
+                ivLblSystemPower.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
             }
-            if (CPPS.DlgStrings[214] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS] != null)
             {
-                ivLblDimensions.Text = CPPS.DlgStrings[214];
+                ivLblDimensions.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS];
             }
         }
 

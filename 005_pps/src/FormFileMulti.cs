@@ -85,41 +85,41 @@ namespace pps
         private void SetMultiLanguageStrings()
         {
             base.SetMultiLanguageStrings();
-            if (CPPS.DlgStrings[130] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_GB_INPUT_DIRECTORY] != null)
             {
-                this.ivGrpInputDirectory.Text = CPPS.DlgStrings[130];
+                this.ivGrpInputDirectory.Text = CPPS.DlgStrings[CLiterals.STR_2_GB_INPUT_DIRECTORY];
             }
-            if (CPPS.DlgStrings[215] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_GB_LUMINAIRES] != null)
             {
-                this.ivGrpLuminaire.Text = CPPS.DlgStrings[215];
+                this.ivGrpLuminaire.Text = CPPS.DlgStrings[CLiterals.STR_2_GB_LUMINAIRES];
             }
-            if (CPPS.DlgStrings[90] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_REFERENCE_NAME] != null)
             {
-                this.ivLblReferenceName.Text = CPPS.DlgStrings[90];
+                this.ivLblReferenceName.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_REFERENCE_NAME];
             }
-            if (CPPS.DlgStrings[0x60] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_PB_BROWSE] != null)
             {
-                this.ivPbBrowse.Text = CPPS.DlgStrings[0x60];
+                this.ivPbBrowse.Text = CPPS.DlgStrings[CLiterals.STR_2_PB_BROWSE];
             }
-            if (CPPS.DlgStrings[0x58] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_ROTATE_CPLANES] != null)
             {
-                this.ivLblRotateCPlanes2.Text = CPPS.DlgStrings[0x58];
+                this.ivLblRotateCPlanes2.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_ROTATE_CPLANES];
             }
-            if (CPPS.DlgStrings[0xd8] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SELECTED_LUMINAIRES] != null)
             {
-                this.ivLblRotateCPlanes2Remark.Text = CPPS.DlgStrings[0xd8];
+                this.ivLblRotateCPlanes2Remark.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_SELECTED_LUMINAIRES];
             }
-            if (CPPS.DlgStrings[0x62] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_DEGREES] != null)
             {
-                this.ivLblDegrees2.Text = CPPS.DlgStrings[0x62];
+                this.ivLblDegrees2.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_DEGREES];
             }
-            if (CPPS.DlgStrings[0x83] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_FILE_LIST] != null)
             {
-                this.ivGrpListOfLuminaireFiles.Text = CPPS.DlgStrings[0x83];
+                this.ivGrpListOfLuminaireFiles.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_FILE_LIST];
             }
-            if (CPPS.DlgStrings[0x97] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY] != null)
             {
-                this.ivLblSortBy.Text = CPPS.DlgStrings[0x97];
+                this.ivLblSortBy.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY];
             }
             // The empty first entry means "unsorted". Entries 1 to 4 must stay in the same order
             // as the SelectedIndex branches in UpdateListOfLuminaireFiles.
@@ -128,21 +128,21 @@ namespace pps
             string str3 = "-Date";
             string str4 = "-Type";
             string str5 = "-Size";
-            if (CPPS.DlgStrings[0x98] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_NAME] != null)
             {
-                str2 = CPPS.DlgStrings[0x98];
+                str2 = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_NAME];
             }
-            if (CPPS.DlgStrings[0x99] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_DATE] != null)
             {
-                str3 = CPPS.DlgStrings[0x99];
+                str3 = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_DATE];
             }
-            if (CPPS.DlgStrings[0x9a] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_TYPE] != null)
             {
-                str4 = CPPS.DlgStrings[0x9a];
+                str4 = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_TYPE];
             }
-            if (CPPS.DlgStrings[0x9b] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_SIZE] != null)
             {
-                str5 = CPPS.DlgStrings[0x9b];
+                str5 = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_SIZE];
             }
             this.ivDbSortBy.Items.Clear();
             this.ivDbSortBy.Items.Add(str);
@@ -151,9 +151,9 @@ namespace pps
             this.ivDbSortBy.Items.Add(str4);
             this.ivDbSortBy.Items.Add(str5);
             this.ivDbSortBy.SelectedIndex = 0;
-            if ((this.ivParent != null) && (CPPS.DlgStrings[0x63] != null))
+            if ((this.ivParent != null) && (CPPS.DlgStrings[CLiterals.STR_2_ST_PARENT_FORM_TEXT] != null))
             {
-                this.ivParent.Text = CPPS.DlgStrings[0x63];
+                this.ivParent.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_PARENT_FORM_TEXT];
             }
         }
 
@@ -341,15 +341,15 @@ namespace pps
                 this.ivEdtLampColour.Text = "";
                 this.ivEdtLampFlux.Text = "";
                 this.ivPctPolarIntensity.Image = null;
-                this.ivLblLOR.Text = CPPS.DlgStrings[0x5f];
+                this.ivLblLOR.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LOR];
                 this.ivLblLORValue.Text = "";
-                this.ivLblSystemFlux.Text = CPPS.DlgStrings[0x9f];
+                this.ivLblSystemFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
                 this.ivLblSystemFluxValue.Text = "";
-                this.ivLblTotalLampFlux.Text = CPPS.DlgStrings[0x9e];
+                this.ivLblTotalLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
                 this.ivLblTotalLampFluxValue.Text = "";
-                this.ivLblSystemPower.Text = CPPS.DlgStrings[160];
+                this.ivLblSystemPower.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
                 this.ivLblSystemPowerValue.Text = "";
-                this.ivLblDimensions.Text = CPPS.DlgStrings[0xd6];
+                this.ivLblDimensions.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS];
                 this.ivLblDimensionsValue.Text = "";
                 this.ivPbAdd.Enabled = false;
                 this.ivPbExport.Enabled = false;
@@ -550,18 +550,18 @@ namespace pps
             // messages AddLuminaire added for it.
             Cursor.Current = Cursors.WaitCursor;
             ArrayList list = new ArrayList();
-            list.Add(CPPS.DlgStrings[0x87]);
+            list.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_START]);
             int index = 0;
             while (true)
             {
                 if (index >= this.ivLbListOfLuminaireFiles.SelectedItems.Count)
                 {
-                    list.Add(CPPS.DlgStrings[0x88]);
+                    list.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_END]);
                     Cursor.Current = Cursors.Default;
                     string title = "Log Dialog: Add Input Files";
-                    if (CPPS.DlgStrings[0x86] != null)
+                    if (CPPS.DlgStrings[CLiterals.STR_6_ST_ADD_LOG] != null)
                     {
-                        title = CPPS.DlgStrings[0x86];
+                        title = CPPS.DlgStrings[CLiterals.STR_6_ST_ADD_LOG];
                     }
                     FormLog log = new FormLog(list, title);
                     log.ShowDialog();
@@ -569,7 +569,7 @@ namespace pps
                 }
                 // Paths here use the text box text, unlike the preview, which uses
                 // ivInitialDirectoryOpenFileDialog.
-                list.Add(CPPS.DlgStrings[0x89] + ": " + this.ivEdtInputDirectory.Text + @"\" + (string)this.ivLbListOfLuminaireFiles.SelectedItems[index]);
+                list.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_ADD] + ": " + this.ivEdtInputDirectory.Text + @"\" + (string)this.ivLbListOfLuminaireFiles.SelectedItems[index]);
                 this.AddLuminaire(this.ivEdtInputDirectory.Text + @"\" + (string)this.ivLbListOfLuminaireFiles.SelectedItems[index], list);
                 index++;
             }

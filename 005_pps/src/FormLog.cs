@@ -22,9 +22,9 @@ namespace pps
         {
             InitializeComponent();
             Text = aTitle;
-            if (CPPS.DlgStrings[132] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_6_PB_OK] != null)
             {
-                ivPbOk.Text = CPPS.DlgStrings[132];
+                ivPbOk.Text = CPPS.DlgStrings[CLiterals.STR_6_PB_OK];
             }
             ivLbLog.BeginUpdate();
             foreach (object lMessage in aMessages)

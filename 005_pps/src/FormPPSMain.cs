@@ -113,16 +113,16 @@ namespace pps
 			// A missing string keeps the designer text.
 			if (ivAllowedInputFormats == null)
 			{
-				if (CPPS.DlgStrings[127] != null)  //LumdbDialog.About
+				if (CPPS.DlgStrings[CLiterals.STR_1_PB_ABOUT] != null)  //LumdbDialog.About
 				{
-					ivPbAbout.Text = CPPS.DlgStrings[127];
+					ivPbAbout.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_ABOUT];
 				}
 			}
 			else
 			{
-				if (CPPS.DlgStrings[91] != null)  //FileDialog.About
+				if (CPPS.DlgStrings[CLiterals.STR_2_PB_ABOUT] != null)  //FileDialog.About
 				{
-					ivPbAbout.Text = CPPS.DlgStrings[91];
+					ivPbAbout.Text = CPPS.DlgStrings[CLiterals.STR_2_PB_ABOUT];
 				}
 			}
 		}

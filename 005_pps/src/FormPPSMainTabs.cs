@@ -253,76 +253,76 @@ namespace pps
 		private void SetMultiLanguageStrings()
 		{
 			// A missing string keeps the designer text.
-			if (CPPS.DlgStrings[100] != null)  //Tab.Database
+			if (CPPS.DlgStrings[CLiterals.STR_3_ST_TAB_DATABASE] != null)  //Tab.Database
 			{
-				ivTpDatabase.Text = CPPS.DlgStrings[100];
+				ivTpDatabase.Text = CPPS.DlgStrings[CLiterals.STR_3_ST_TAB_DATABASE];
 			}
-			if (CPPS.DlgStrings[101] != null)  //Tab.File
+			if (CPPS.DlgStrings[CLiterals.STR_3_ST_TAB_FILE] != null)  //Tab.File
 			{
-				ivTpFile.Text = CPPS.DlgStrings[101];
+				ivTpFile.Text = CPPS.DlgStrings[CLiterals.STR_3_ST_TAB_FILE];
 			}
-			if (CPPS.DlgStrings[169] != null)  //Tab.Zentevik Product Selector
+			if (CPPS.DlgStrings[CLiterals.STR_3_ST_ZENTEVIK_PRODUCT_SELECTOR] != null)  //Tab.Zentevik Product Selector
 			{
-				ivLblProductSelector.Text = CPPS.DlgStrings[169];
+				ivLblProductSelector.Text = CPPS.DlgStrings[CLiterals.STR_3_ST_ZENTEVIK_PRODUCT_SELECTOR];
 			}
-			if (CPPS.DlgStrings[168] != null)  //Tab.Choose luminaire type
+			if (CPPS.DlgStrings[CLiterals.STR_3_ST_CHOOSE_LUMINAIRE_TYPE] != null)  //Tab.Choose luminaire type
 			{
-				ivLblChooseLuminaireType.Text = CPPS.DlgStrings[168];
+				ivLblChooseLuminaireType.Text = CPPS.DlgStrings[CLiterals.STR_3_ST_CHOOSE_LUMINAIRE_TYPE];
 			}
-			if (CPPS.DlgStrings[222] != null)  //Visual.Visual
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_VISUAL] != null)  //Visual.Visual
 			{
-				ivRbVisual.Text = CPPS.DlgStrings[222];
+				ivRbVisual.Text = CPPS.DlgStrings[CLiterals.STR_8_ST_VISUAL];
 			}
-			if (CPPS.DlgStrings[223] != null)  //Visual.Selection mode
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_SELECTION_MODE] != null)  //Visual.Selection mode
 			{
-				ivRbSelectionMode.Text = CPPS.DlgStrings[223];
+				ivRbSelectionMode.Text = CPPS.DlgStrings[CLiterals.STR_8_ST_SELECTION_MODE];
 			}
-			if (CPPS.DlgStrings[221] != null)  //Visual.Back
+			if (CPPS.DlgStrings[CLiterals.STR_8_ST_BACK] != null)  //Visual.Back
 			{
-				ivPbBack.Text = CPPS.DlgStrings[221];
+				ivPbBack.Text = CPPS.DlgStrings[CLiterals.STR_8_ST_BACK];
 			}
-			if (CPPS.DlgStrings[275] != null)  //LumdbDialog.Local database
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_LOCAL_DB] != null)  //LumdbDialog.Local database
 			{
-				ivPbLocalDB.Text = CPPS.DlgStrings[275];
+				ivPbLocalDB.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_LOCAL_DB];
 			}
-			if (CPPS.DlgStrings[276] != null)  //LumdbDialog.Remote database
+			if (CPPS.DlgStrings[CLiterals.STR_1_ST_REMOTE_DB] != null)  //LumdbDialog.Remote database
 			{
-				ivPbRemoteDB.Text = CPPS.DlgStrings[276];
+				ivPbRemoteDB.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_REMOTE_DB];
 			}
-			if (CPPS.DlgStrings[213] != null)  //LumdbDialog.Update
+			if (CPPS.DlgStrings[CLiterals.STR_1_PB_UPDATE] != null)  //LumdbDialog.Update
 			{
-				ivPbUpdate.Text = CPPS.DlgStrings[213];
+				ivPbUpdate.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_UPDATE];
 			}
-			if (CPPS.DlgStrings[127] != null)  //LumdbDialog.About
+			if (CPPS.DlgStrings[CLiterals.STR_1_PB_ABOUT] != null)  //LumdbDialog.About
 			{
-				ivPbAbout.Text = CPPS.DlgStrings[127];
+				ivPbAbout.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_ABOUT];
 			}
-			if (CPPS.DlgStrings[61] != null)  //LumdbDialog.Close
+			if (CPPS.DlgStrings[CLiterals.STR_1_PB_CLOSE] != null)  //LumdbDialog.Close
 			{
-				ivPbClose.Text = CPPS.DlgStrings[61];
+				ivPbClose.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_CLOSE];
 			}
-			if (CPPS.DlgStrings[165] != null)  //Tab.Disclaimer
+			if (CPPS.DlgStrings[CLiterals.STR_3_ST_DISCLAIMER] != null)  //Tab.Disclaimer
 			{
-				ivLlDisclaimer.Text = CPPS.DlgStrings[165];
+				ivLlDisclaimer.Text = CPPS.DlgStrings[CLiterals.STR_3_ST_DISCLAIMER];
 			}
-			if (CPPS.DlgStrings[166] != null)  //Tab.Contact us
+			if (CPPS.DlgStrings[CLiterals.STR_3_ST_CONTACT_US] != null)  //Tab.Contact us
 			{
-				ivLlContactUs.Text = CPPS.DlgStrings[166];
+				ivLlContactUs.Text = CPPS.DlgStrings[CLiterals.STR_3_ST_CONTACT_US];
 			}
-			if (CPPS.DlgStrings[167] != null)  //Tab.Terms of use
+			if (CPPS.DlgStrings[CLiterals.STR_3_ST_TERMS_OF_USE] != null)  //Tab.Terms of use
 			{
-				ivLlTermsOfUse.Text = CPPS.DlgStrings[167];
+				ivLlTermsOfUse.Text = CPPS.DlgStrings[CLiterals.STR_3_ST_TERMS_OF_USE];
 			}
 			// The links open the addresses of the language file; without one they do nothing.
-			ivLlDisclaimer.Tag = CPPS.DlgStrings[278];
-			ivLlContactUs.Tag = CPPS.DlgStrings[279];
-			ivLlTermsOfUse.Tag = CPPS.DlgStrings[280];
+			ivLlDisclaimer.Tag = CPPS.DlgStrings[CLiterals.STR_10_ST_DISCLAIMER_LINK];
+			ivLlContactUs.Tag = CPPS.DlgStrings[CLiterals.STR_10_ST_CONTACTUS_LINK];
+			ivLlTermsOfUse.Tag = CPPS.DlgStrings[CLiterals.STR_10_ST_TERMSOFUSE];
 
-			ivToolTip.SetToolTip(ivDbRegion, CPPS.DlgStrings[303]);
-			ivToolTip.SetToolTip(ivDbLanguage, CPPS.DlgStrings[304]);
+			ivToolTip.SetToolTip(ivDbRegion, CPPS.DlgStrings[CLiterals.STR_1_ST_TOOLTIP_REGION]);
+			ivToolTip.SetToolTip(ivDbLanguage, CPPS.DlgStrings[CLiterals.STR_1_ST_TOOLTIP_LANGUAGE]);
 			// Shown on the remote button, which is enabled while the local database is used.
-			ivToolTip.SetToolTip(ivPbRemoteDB, CPPS.DlgStrings[302]);
-			ivToolTip.SetToolTip(ivPbUpdate, CPPS.DlgStrings[271] + "\n" + CPPS.DlgStrings[272]);
+			ivToolTip.SetToolTip(ivPbRemoteDB, CPPS.DlgStrings[CLiterals.STR_1_ST_TOOLTIP_CONNECTION]);
+			ivToolTip.SetToolTip(ivPbUpdate, CPPS.DlgStrings[CLiterals.STR_1_ST_TOOLTIP_UPDATE_L1] + "\n" + CPPS.DlgStrings[CLiterals.STR_1_ST_TOOLTIP_UPDATE_L2]);
 		}
 
 		/// <summary>
@@ -426,7 +426,7 @@ namespace pps
 			}
 			if (aLocation == LastSettings.REMOTE)
 			{
-				DatabaseData.ConnectApi(CPPS.DlgStrings[301]);
+				DatabaseData.ConnectApi(CPPS.DlgStrings[CLiterals.STR_1_API_URL]);
 			}
 			else
 			{
@@ -619,9 +619,9 @@ namespace pps
 
 		private void ivPbUpdate_Click(object sender, EventArgs e)
 		{
-			if (CPPS.DlgStrings[281] != null)
+			if (CPPS.DlgStrings[CLiterals.STR_10_ST_UPDATE_LINK] != null)
 			{
-				System.Diagnostics.Process.Start(CPPS.DlgStrings[281]);
+				System.Diagnostics.Process.Start(CPPS.DlgStrings[CLiterals.STR_10_ST_UPDATE_LINK]);
 			}
 		}
 

@@ -78,8 +78,8 @@ namespace pps
             //if (already set in CPPS:ReadTekstFrTxt) read from text file to allow it to be overwritten) 
             ivPPSURLLink = "http://www.lighting.example/main/support/support/dialux-and-other-downloads.html";
             // A non-null entry 282 replaces the default link.
-            if (CPPS.DlgStrings[282] != null)
-                ivPPSURLLink = CPPS.DlgStrings[282];
+            if (CPPS.DlgStrings[CLiterals.STR_10_ST_PPSURL_LINK] != null)
+                ivPPSURLLink = CPPS.DlgStrings[CLiterals.STR_10_ST_PPSURL_LINK];
 
 
             string sUrlToReadFrom = ivPPSURLLink;

@@ -79,68 +79,68 @@ namespace pps
             base.SetMultiLanguageStrings();
 
             // A missing translation (null) leaves the designer text in place.
-            if (CPPS.DlgStrings[274] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_PB_INVERT] != null)
             {
-                ivPbInvertFilter.Text = CPPS.DlgStrings[274];
-                ivPbInvertFilter2.Text = CPPS.DlgStrings[274];
-                ivPbInvertFilter3.Text = CPPS.DlgStrings[274];
+                ivPbInvertFilter.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_INVERT];
+                ivPbInvertFilter2.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_INVERT];
+                ivPbInvertFilter3.Text = CPPS.DlgStrings[CLiterals.STR_1_PB_INVERT];
             }
 
-            if (CPPS.DlgStrings[129] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_PREFERRED_COLOUR] != null)
             {
-                ivLblPreferredColour.Text = CPPS.DlgStrings[129];
+                ivLblPreferredColour.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_PREFERRED_COLOUR];
             }
             // Captured before the translation below, so it holds the plain caption without a
             // count. List refreshes show it as "{count} {text}", e.g. "12 Selected luminaire(s)".
             ivSelectedLuminairesText = ivGrpSelectedLuminaires.Text;
-            if (CPPS.DlgStrings[128] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_SELECTED_LUMINAIRES] != null)
             {
-                ivGrpSelectedLuminaires.Text = CPPS.DlgStrings[128];
-                ivSelectedLuminairesText = CPPS.DlgStrings[128];
+                ivGrpSelectedLuminaires.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SELECTED_LUMINAIRES];
+                ivSelectedLuminairesText = CPPS.DlgStrings[CLiterals.STR_1_ST_SELECTED_LUMINAIRES];
             }
-            if (CPPS.DlgStrings[161] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_GB_TECHSPEC] != null)
             {
-                ivGrpTechSpec.Text = CPPS.DlgStrings[161];
+                ivGrpTechSpec.Text = CPPS.DlgStrings[CLiterals.STR_1_GB_TECHSPEC];
             }    
             // Belongs to the technical specification groupbox
-            if (CPPS.DlgStrings[41] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_LOR] != null)
             {
-                ivLblLOR.Text = CPPS.DlgStrings[41];
+                ivLblLOR.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_LOR];
                 ivLblLORValue.Text = "";
             }
-            if (CPPS.DlgStrings[158] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX] != null)
             {
-                ivLblTotalLampFlux.Text = CPPS.DlgStrings[158];
+                ivLblTotalLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
                 ivLblTotalLampFluxValue.Text = "";
             }
-            if (CPPS.DlgStrings[159] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX] != null)
             {
-                ivLblSystemFlux.Text = CPPS.DlgStrings[159];
+                ivLblSystemFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
                 ivLblSystemFluxValue.Text = "";
             }
-            if (CPPS.DlgStrings[160] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER] != null)
             {
-                ivLblSystemPower.Text = CPPS.DlgStrings[160];
+                ivLblSystemPower.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
                 ivLblSystemPowerValue.Text = "";
             }
-            if (CPPS.DlgStrings[214] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS] != null)
             {
-                ivLblDimensions.Text = CPPS.DlgStrings[214];
+                ivLblDimensions.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS];
                 ivLblDimensionsValue.Text = "";
             }
-            if (CPPS.DlgStrings[172] != null)
-                ivLblCatalog.Text = CPPS.DlgStrings[172];
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_CATALOG] != null)
+                ivLblCatalog.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_CATALOG];
 
             // Setting Text raises TextChanged, which moves the label so its right edge stays in
             // place.
             ivLblDatasheet.Text = "Datasheet";
-            if (CPPS.DlgStrings[173] != null)
-                ivLblDatasheet.Text = CPPS.DlgStrings[173];
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_DATASHEET] != null)
+                ivLblDatasheet.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DATASHEET];
 
             if (ivParentForm != null)
             {
-                if (CPPS.DlgStrings[77] != null)
-                    ivParentForm.Text = CPPS.DlgStrings[77] + " - " + CPPS.DescriptionInfoFromDatabaseFile(ivLuminaireTypeSelector);
+                if (CPPS.DlgStrings[CLiterals.STR_1_ST_LUMINAIRE_SELECTION] != null)
+                    ivParentForm.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_LUMINAIRE_SELECTION] + " - " + CPPS.DescriptionInfoFromDatabaseFile(ivLuminaireTypeSelector);
                 else
                     ivParentForm.Text = "Luminaire Selection - " + CPPS.DescriptionInfoFromDatabaseFile(ivLuminaireTypeSelector);
             }
@@ -168,7 +168,7 @@ namespace pps
             // item and a selection is made below. FillSelectedLuminaires maps that entry back to
             // "-", and FillLBNrXLamps2 switches to its special sort when it is chosen.
             if ((colours.Count == 1) && ((string)colours[0] == "-"))
-                colours.Add("- " + CPPS.DlgStrings[220]);
+                colours.Add("- " + CPPS.DlgStrings[CLiterals.STR_1_ST_SORT_BY_COLOUR]);
 
             colours.Sort();
 
@@ -340,9 +340,9 @@ namespace pps
                     nrXLamps.Add(ivSelectedLuminairesDB[i].NrXLamp());
             }
 
-            if ((string)ivDbPreferredColour.SelectedItem == "- " + CPPS.DlgStrings[220])
+            if ((string)ivDbPreferredColour.SelectedItem == "- " + CPPS.DlgStrings[CLiterals.STR_1_ST_SORT_BY_COLOUR])
             {
-                // Used only when the "- " + DlgStrings[220] colour entry is chosen. An entry whose
+                // Used only when the "- " + DlgStrings[CLiterals.STR_1_ST_SORT_BY_COLOUR] colour entry is chosen. An entry whose
                 // last '/' is followed by exactly three digits that end the string sorts by those
                 // digits in descending order, so "2xLED/840" comes before "2xLED/830". Entries
                 // with equal digits go to CompareSpecialForLed, and other pairs compare as plain
@@ -785,7 +785,7 @@ namespace pps
                     {
                         // The combo entry added for a lone "-" colour stands for the database
                         // value "-".
-                        if (aPreferredColour == "- " + CPPS.DlgStrings[220])
+                        if (aPreferredColour == "- " + CPPS.DlgStrings[CLiterals.STR_1_ST_SORT_BY_COLOUR])
                             aPreferredColour = "-";
 
                         IDictionary<string, string> preferredLuminaireFamiliesColour;
@@ -1103,19 +1103,19 @@ namespace pps
             // from an earlier selection.
             ivPctPolar.Image = null;
 
-            ivLblLOR.Text = CPPS.DlgStrings[95];
+            ivLblLOR.Text = CPPS.DlgStrings[CLiterals.STR_2_ST_LOR];
             ivLblLORValue.Text = "";
 
-            ivLblTotalLampFlux.Text = CPPS.DlgStrings[158];
+            ivLblTotalLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
             ivLblTotalLampFluxValue.Text = "";
 
-            ivLblSystemFlux.Text = CPPS.DlgStrings[159];
+            ivLblSystemFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
             ivLblSystemFluxValue.Text = "";
 
-            ivLblSystemPower.Text = CPPS.DlgStrings[160];
+            ivLblSystemPower.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
             ivLblSystemPowerValue.Text = "";
 
-            ivLblDimensions.Text = CPPS.DlgStrings[214];
+            ivLblDimensions.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS];
             ivLblDimensionsValue.Text = "";
 
             ivLblCatalog.Enabled = false;

@@ -486,29 +486,29 @@ namespace pps
 		private void SetMultiLanguageStrings()
 		{
 			// Set strings language depending on choice
-			if(CPPS.DlgStrings[200] != null)
+			if(CPPS.DlgStrings[CLiterals.STR_7_ST_FILE] != null)
 			{
-				fileToolStripMenuItem.Text = CPPS.DlgStrings[200];
+				fileToolStripMenuItem.Text = CPPS.DlgStrings[CLiterals.STR_7_ST_FILE];
 			}
-			if(CPPS.DlgStrings[203] != null)
+			if(CPPS.DlgStrings[CLiterals.STR_7_ST_PAGE_SETUP] != null)
 			{
-				pageSetupToolStripMenuItem.Text = CPPS.DlgStrings[203];
+				pageSetupToolStripMenuItem.Text = CPPS.DlgStrings[CLiterals.STR_7_ST_PAGE_SETUP];
 			}
-			if(CPPS.DlgStrings[201] != null)
+			if(CPPS.DlgStrings[CLiterals.STR_7_ST_PRINT_PREVIEW] != null)
 			{
-				printPreviewToolStripMenuItem.Text = CPPS.DlgStrings[201];
+				printPreviewToolStripMenuItem.Text = CPPS.DlgStrings[CLiterals.STR_7_ST_PRINT_PREVIEW];
 			}
-			if(CPPS.DlgStrings[202] != null)
+			if(CPPS.DlgStrings[CLiterals.STR_7_ST_PRINT] != null)
 			{
-				printToolStripMenuItem.Text = CPPS.DlgStrings[202];
+				printToolStripMenuItem.Text = CPPS.DlgStrings[CLiterals.STR_7_ST_PRINT];
 			}
-			if(CPPS.DlgStrings[237] != null)
+			if(CPPS.DlgStrings[CLiterals.STR_7_ST_ZOOM] != null)
 			{
-				zoomToolStripMenuItem.Text = CPPS.DlgStrings[237];
+				zoomToolStripMenuItem.Text = CPPS.DlgStrings[CLiterals.STR_7_ST_ZOOM];
 			}
-			if(CPPS.DlgStrings[273] != null)
+			if(CPPS.DlgStrings[CLiterals.STR_7_ST_PAGE] != null)
 			{
-				ivLblPage.Text = CPPS.DlgStrings[273];
+				ivLblPage.Text = CPPS.DlgStrings[CLiterals.STR_7_ST_PAGE];
 			}
 			
 			string lLastLanguage = ivLastSettings.LanguageCode.ToUpper();
@@ -537,127 +537,127 @@ namespace pps
 			}
 			
 			ivLuminaireStr = "Luminaire";	// Default value
-			if( ivDlgStrings[80] != null)
+			if( ivDlgStrings[CLiterals.STR_2_GB_LUMINAIRE] != null)
 			{
-				ivLuminaireStr = ivDlgStrings[80];
+				ivLuminaireStr = ivDlgStrings[CLiterals.STR_2_GB_LUMINAIRE];
 			}		
 			ivTotalLampFLux = "Total Lamp Flux";	// Default value
-			if( ivDlgStrings[158] != null)
+			if( ivDlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX] != null)
 			{
-				ivTotalLampFLux = ivDlgStrings[158];
+				ivTotalLampFLux = ivDlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
 			}		
 			ivLightOutputRatio = "Light Output Ratio";	// Default value
-			if( ivDlgStrings[95] != null)
+			if( ivDlgStrings[CLiterals.STR_2_ST_LOR] != null)
 			{
-				ivLightOutputRatio = ivDlgStrings[95];
+				ivLightOutputRatio = ivDlgStrings[CLiterals.STR_2_ST_LOR];
 			}		
 			ivSystemFlux = "System Flux";	// Default value
-			if( ivDlgStrings[159] != null)
+			if( ivDlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX] != null)
 			{
-				ivSystemFlux = ivDlgStrings[159];
+				ivSystemFlux = ivDlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
 			}		
 			ivSystemPower = "System Power";	// Default value
-			if( ivDlgStrings[160] != null)
+			if( ivDlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER] != null)
 			{
-				ivSystemPower = ivDlgStrings[160];
+				ivSystemPower = ivDlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
 			}		
 			ivLBH = "LxBxH";	// Default value
-			if( ivDlgStrings[204] != null)
+			if( ivDlgStrings[CLiterals.STR_1_ST_LBH] != null)
 			{
-				ivLBH = ivDlgStrings[204];
+				ivLBH = ivDlgStrings[CLiterals.STR_1_ST_LBH];
 			}		
 			ivHD = "HxD";	// Default value
-			if( ivDlgStrings[205] != null)
+			if( ivDlgStrings[CLiterals.STR_1_ST_HD] != null)
 			{
-				ivHD = ivDlgStrings[205];
+				ivHD = ivDlgStrings[CLiterals.STR_1_ST_HD];
 			}		
 			ivD = "D";	// Default value
-			if( ivDlgStrings[206] != null)
+			if( ivDlgStrings[CLiterals.STR_1_ST_D] != null)
 			{
-				ivD = ivDlgStrings[206];
+				ivD = ivDlgStrings[CLiterals.STR_1_ST_D];
 			}		
 			ivBallast = "";	// Default value
-			if( ivDlgStrings[85] != null)
+			if( ivDlgStrings[CLiterals.STR_2_ST_BALLAST] != null)
 			{
-				ivBallast = ivDlgStrings[85];
+				ivBallast = ivDlgStrings[CLiterals.STR_2_ST_BALLAST];
 				ivBallast = ivBallast.Replace("&", "");
 			}		
 			ivNoDimensions = "No dimensions";	// Default value
-			if( ivDlgStrings[207] != null)
+			if( ivDlgStrings[CLiterals.STR_1_ST_NO_DIMENSIONS] != null)
 			{
-				ivNoDimensions = ivDlgStrings[207];
+				ivNoDimensions = ivDlgStrings[CLiterals.STR_1_ST_NO_DIMENSIONS];
 			}	
 			//UK
 			ivFooter_UK_1 = "© 2018 Calnetec";	// Default value
-			if( ivDlgStrings[283] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_1] != null)
 			{
-				ivFooter_UK_1 = ivDlgStrings[283];
+				ivFooter_UK_1 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_1];
 			}	
 			ivFooter_UK_2 = "All rights reserved.";	// Default value
-			if( ivDlgStrings[284] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_2] != null)
 			{
-				ivFooter_UK_2 = ivDlgStrings[284];
+				ivFooter_UK_2 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_2];
 			}	
 			ivFooter_UK_3 = "Specifications are subject to change without notice. Trademarks are the property of";	// Default value
-			if( ivDlgStrings[285] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_3] != null)
 			{
-				ivFooter_UK_3 = ivDlgStrings[285];
+				ivFooter_UK_3 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_3];
 			}	
 			ivFooter_UK_4 = "Calnetec or their respective owners.";	// Default value
-			if( ivDlgStrings[286] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_4] != null)
 			{
-				ivFooter_UK_4 = ivDlgStrings[286];
+				ivFooter_UK_4 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_4];
 			}	
 			ivFooter_UK_LINK = "www.lighting.zentevik.com";	// Default value
-			if( ivDlgStrings[287] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_LINK] != null)
 			{
-				ivFooter_UK_LINK = ivDlgStrings[287];
+				ivFooter_UK_LINK = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_LINK];
 			}	
 			//DE				
 			ivFooter_DE_1 = "2018 Calnetec";	// Default value
-			if( ivDlgStrings[288] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_1] != null)
 			{
-				ivFooter_DE_1 = ivDlgStrings[288];
+				ivFooter_DE_1 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_1];
 			}	
 			ivFooter_DE_2 = "Alle Rechte vorbehalten.";	// Default value
-			if( ivDlgStrings[289] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_2] != null)
 			{
-				ivFooter_DE_2 = ivDlgStrings[289];
+				ivFooter_DE_2 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_2];
 			}	
 			ivFooter_DE_3 = "Technische Daten können ohne Vorankündigung geändert werden. Calnetec";	// Default value
-			if( ivDlgStrings[290] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_3] != null)
 			{
-				ivFooter_DE_3 = ivDlgStrings[290];
+				ivFooter_DE_3 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_3];
 			}	
 			ivFooter_DE_4 = "und/oder ihre Partner oder Lizenzgeber ist/sind Inhaber aller Urheber-";	// Default value
-			if( ivDlgStrings[291] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_4] != null)
 			{
-				ivFooter_DE_4 = ivDlgStrings[291];
+				ivFooter_DE_4 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_4];
 			}	
 			ivFooter_DE_5 = "(Copyright) und sonstigen Eigentumsrechte an den von Calnetec zur Verfügung gestellten";			// Default value
-			if( ivDlgStrings[292] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_5] != null)
 			{
-				ivFooter_DE_5 = ivDlgStrings[292];
+				ivFooter_DE_5 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_5];
 			}	
 			ivFooter_DE_6 = "Inhalten.";	// Default value
-			if( ivDlgStrings[293] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_6] != null)
 			{
-				ivFooter_DE_6 = ivDlgStrings[293];
+				ivFooter_DE_6 = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_6];
 			}	
 			ivFooter_DE_LINK = "www.lighting.zentevik.com";	// Default value
-			if( ivDlgStrings[294] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_LINK] != null)
 			{
-				ivFooter_DE_LINK = ivDlgStrings[294];
+				ivFooter_DE_LINK = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_LINK];
 			}	
 			ivFooter_UK_CHANGE = "data subject to change";	// Default value
-			if( ivDlgStrings[295] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_CHANGE] != null)
 			{
-				ivFooter_UK_CHANGE = ivDlgStrings[295];
+				ivFooter_UK_CHANGE = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_UK_CHANGE];
 			}	
 			ivFooter_DE_CHANGE = "Änderungen vorbehalten";	// Default value
-			if( ivDlgStrings[296] != null)
+			if( ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_CHANGE] != null)
 			{
-				ivFooter_DE_CHANGE = ivDlgStrings[296];
+				ivFooter_DE_CHANGE = ivDlgStrings[CLiterals.STR_10_ST_FOOTER_DE_CHANGE];
 			}	
 
 		}

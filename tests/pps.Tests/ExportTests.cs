@@ -138,7 +138,7 @@ namespace pps.Tests
             string[] lFiles = Directory.GetFiles(lDirectory).Select(Path.GetFileName).OrderBy(f => f).ToArray();
             Directory.Delete(lDirectory, true);
             Assert.Equal(lNames.Select(n => n.Replace('/', '_') + ".ldt"), lFiles);
-            Assert.Equal(new[] { CPPS.DlgStrings[135] }.Concat(lNames.Select(n => CPPS.DlgStrings[138] + ": " + n)).Concat(new[] { CPPS.DlgStrings[136] }), lLog);
+            Assert.Equal(new[] { CPPS.DlgStrings[CLiterals.STR_6_ST_START] }.Concat(lNames.Select(n => CPPS.DlgStrings[CLiterals.STR_6_ST_CONVERT] + ": " + n)).Concat(new[] { CPPS.DlgStrings[CLiterals.STR_6_ST_END] }), lLog);
         }
 
         [Fact]

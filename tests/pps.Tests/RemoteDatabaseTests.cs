@@ -210,7 +210,7 @@ namespace pps.Tests
             new object[] { new LinkLabelLinkClickedEventArgs(lPath.Links.Cast<LinkLabel.Link>().Single(l => (string)l.LinkData == "2")) });
           // The family screen asks for the creation date (its failure is swallowed) before the
           // description, so Cancel is answered twice.
-          Assert.Equal(new[] { CPPS.DlgStrings[300] }, Ui.Messages.Distinct());
+          Assert.Equal(new[] { CPPS.DlgStrings[CLiterals.STR_5_SWITCH_TO_LOCAL] }, Ui.Messages.Distinct());
           Assert.IsType<DatabaseMdb>(DatabaseData.DbConnection());
           Assert.Equal(LastSettings.LOCAL, Registry.CurrentUser.OpenSubKey(SettingsKey).GetValue("DBLocation"));
           Assert.DoesNotContain(" - remote", w.Text);
@@ -239,7 +239,7 @@ namespace pps.Tests
           Ui.ClickTile(w, "Downlights");
           lServer.Stop();
           Ui.ClickTile(w, "Nova Downlight");
-          Assert.Equal(new[] { CPPS.DlgStrings[300] }, Ui.Messages);
+          Assert.Equal(new[] { CPPS.DlgStrings[CLiterals.STR_5_SWITCH_TO_LOCAL] }, Ui.Messages);
           Assert.IsType<DatabaseMdb>(DatabaseData.DbConnection());
           Assert.StartsWith("Home > Indoor > Downlights > Nova Downlight", Ui.Find<LinkLabel>(w, "ivLlPath2").Text);
           Assert.Equal(2, Ui.Find<DataGridView>(w, "ivDataGridView").Rows.Count);
@@ -262,7 +262,7 @@ namespace pps.Tests
           Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelection1"), "Family Name");
           lServer.Stop();
           Ui.Choose(Ui.Find<ComboBox>(lScreen, "ivDbSelectionValue1"), "Aurora Downlight");
-          Assert.Equal(new[] { CPPS.DlgStrings[300] }, Ui.Messages.Distinct());
+          Assert.Equal(new[] { CPPS.DlgStrings[CLiterals.STR_5_SWITCH_TO_LOCAL] }, Ui.Messages.Distinct());
           Assert.IsType<DatabaseMdb>(DatabaseData.DbConnection());
           Assert.Equal(new[] { "1 X LED24S/840", "1 X LED40S/830" }, Ui.Find<ListBox>(lScreen, "ivLbNrXLamps").Items.Cast<string>());
           Application.DoEvents(); // the screen is built again on the local database

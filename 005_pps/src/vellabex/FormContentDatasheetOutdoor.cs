@@ -338,36 +338,36 @@ namespace pps
     private void SetMultiLanguageStrings()
     {
       // A null entry means no translation, and the designer's English text stays.
-      if (CPPS.DlgStrings[174] != null)
-        ivGrpContentDatasheet.Text = CPPS.DlgStrings[174];
-      if (CPPS.DlgStrings[190] != null)
-        ivLblOutdoorLighting.Text = CPPS.DlgStrings[190];
-      if (CPPS.DlgStrings[176] != null)
-        ivLblPreDefinedTemplates.Text = CPPS.DlgStrings[176];
-      if (CPPS.DlgStrings[191] != null)
-        ivCbPedestrianLighting.Text = CPPS.DlgStrings[191];
-      if (CPPS.DlgStrings[192] != null)
-        ivCbRoadLighting.Text = CPPS.DlgStrings[192];
-      if (CPPS.DlgStrings[193] != null)
-        ivCbFloodLighting.Text = CPPS.DlgStrings[193];
-      if (CPPS.DlgStrings[194] != null)
-        ivCbLightTrespass.Text = CPPS.DlgStrings[194];
-      if (CPPS.DlgStrings[179] != null)
-        ivLblSeparateTemplates.Text = CPPS.DlgStrings[179];
-      if (CPPS.DlgStrings[180] != null)
-        ivCbPolarIntensityDiagram.Text = CPPS.DlgStrings[180];
-      if (CPPS.DlgStrings[181] != null)
-        ivCbCartesianIntensityDiagram.Text = CPPS.DlgStrings[181];
-      if (CPPS.DlgStrings[195] != null)
-        ivCbRelativeIsoluxDiagram.Text = CPPS.DlgStrings[195];
-      if (CPPS.DlgStrings[196] != null)
-        ivCbRoadLightingSchemes.Text = CPPS.DlgStrings[196];
-      if (CPPS.DlgStrings[197] != null)
-        ivCbFloodBeamDiagram.Text = CPPS.DlgStrings[197];
-      if (CPPS.DlgStrings[198] != null)
-        ivCbFloodIsoluxDiagram.Text = CPPS.DlgStrings[198];
-      if (CPPS.DlgStrings[199] != null)
-        ivLblCreateDatasheet.Text = CPPS.DlgStrings[199];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_CONTENT_DATASHEET] != null)
+        ivGrpContentDatasheet.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_CONTENT_DATASHEET];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_OUTDOOR_LIGHTING] != null)
+        ivLblOutdoorLighting.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_OUTDOOR_LIGHTING];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_PRE_DEFINED_TEMPLATES] != null)
+        ivLblPreDefinedTemplates.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_PRE_DEFINED_TEMPLATES];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_PEDESTRIAN_LIGHTING] != null)
+        ivCbPedestrianLighting.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_PEDESTRIAN_LIGHTING];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_ROAD_LIGTHING] != null)
+        ivCbRoadLighting.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_ROAD_LIGTHING];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_FLOOD_LIGHTING] != null)
+        ivCbFloodLighting.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_FLOOD_LIGHTING];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_LIGHT_TRESPASS] != null)
+        ivCbLightTrespass.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_LIGHT_TRESPASS];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_SEPERATE_TEMPLATES] != null)
+        ivLblSeparateTemplates.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_SEPERATE_TEMPLATES];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_POLAR_INTENSITY_DIAGRAM] != null)
+        ivCbPolarIntensityDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_POLAR_INTENSITY_DIAGRAM];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_CARTESIAN_INTENSITY_DIAGRAM] != null)
+        ivCbCartesianIntensityDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_CARTESIAN_INTENSITY_DIAGRAM];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_RELATIVE_ISOLUX_DIAGRAM] != null)
+        ivCbRelativeIsoluxDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_RELATIVE_ISOLUX_DIAGRAM];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_ROAD_LIGHTING_SCHEMES] != null)
+        ivCbRoadLightingSchemes.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_ROAD_LIGHTING_SCHEMES];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_FLOOD_BEAM_DIAGRAM] != null)
+        ivCbFloodBeamDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_FLOOD_BEAM_DIAGRAM];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_FLOOD_ISOLUX_DIAGRAM] != null)
+        ivCbFloodIsoluxDiagram.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_FLOOD_ISOLUX_DIAGRAM];
+      if (CPPS.DlgStrings[CLiterals.STR_6_ST_CREATE_DATASHEET] != null)
+        ivLblCreateDatasheet.Text = CPPS.DlgStrings[CLiterals.STR_6_ST_CREATE_DATASHEET];
     }
 
     /// <summary>

@@ -90,62 +90,62 @@ namespace pps
             base.SetMultiLanguageStrings();
 
             // update strings
-            if (CPPS.DlgStrings[103] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_GB_CURRENT] != null)
             {
-                ivGrpCurrentSelectedLuminaire.Text = CPPS.DlgStrings[103];
+                ivGrpCurrentSelectedLuminaire.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_CURRENT];
             }
 
-            if (CPPS.DlgStrings[104] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_4_GB_REFERENCE_NAME] != null)
             {
-                ivGrpReferenceName.Text = CPPS.DlgStrings[104];
+                ivGrpReferenceName.Text = CPPS.DlgStrings[CLiterals.STR_4_GB_REFERENCE_NAME];
             }
 
-            if (CPPS.DlgStrings[163] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_GB_PRODUCT] != null)
             {
-                ivGrpProduct.Text = CPPS.DlgStrings[163];
+                ivGrpProduct.Text = CPPS.DlgStrings[CLiterals.STR_1_GB_PRODUCT];
             }
 
-            if (CPPS.DlgStrings[161] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_GB_TECHSPEC] != null)
             {
-                ivGrpTechSpec.Text = CPPS.DlgStrings[161];
+                ivGrpTechSpec.Text = CPPS.DlgStrings[CLiterals.STR_1_GB_TECHSPEC];
             }
 
-            if (CPPS.DlgStrings[41] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_LOR] != null)
             {
-                ivLblLOR.Text = CPPS.DlgStrings[41];
+                ivLblLOR.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_LOR];
                 ivLblLORValue.Text = "";
             }
 
-            if (CPPS.DlgStrings[158] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX] != null)
             {
-                ivLblTotalLampFlux.Text = CPPS.DlgStrings[158];
+                ivLblTotalLampFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_TOTAL_LAMP_FLUX];
                 ivLblTotalLampFluxValue.Text = "";
             }
 
-            if (CPPS.DlgStrings[159] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX] != null)
             {
-                ivLblSystemFlux.Text = CPPS.DlgStrings[159];
+                ivLblSystemFlux.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_FLUX];
                 ivLblSystemFluxValue.Text = "";
             }
 
-            if (CPPS.DlgStrings[160] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER] != null)
             {
-                ivLblSystemPower.Text = CPPS.DlgStrings[160];
+                ivLblSystemPower.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_SYSTEM_POWER];
                 ivLblSystemPowerValue.Text = "";
             }
-            if (CPPS.DlgStrings[214] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS] != null)
             {
-                ivLblDimensions.Text = CPPS.DlgStrings[214];
+                ivLblDimensions.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_DIMENSIONS];
             }
 
-            if (CPPS.DlgStrings[21] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_BALLAST] != null)
             {
-                ivLblBallast.Text = CPPS.DlgStrings[21];
+                ivLblBallast.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_BALLAST];
             }
 
-            if (CPPS.DlgStrings[22] != null)
+            if (CPPS.DlgStrings[CLiterals.STR_1_ST_COLOUR] != null)
             {
-                ivLblColour.Text = CPPS.DlgStrings[22];
+                ivLblColour.Text = CPPS.DlgStrings[CLiterals.STR_1_ST_COLOUR];
             }
 
 
