@@ -45,7 +45,7 @@ namespace pps
                 // so this guards a null luminaire object.
                 if (lum == null)
                 {
-                    throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[8]);
+                    throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_READ_LUMINAIRE_ERROR]);
                 }
 
                 lum.GeneralInfo.SourceType = luminaire.ESourceType.GEN_SRC_EXTERNAL_DATABASE;
@@ -126,7 +126,7 @@ namespace pps
                 // Any result other than ERR_PDT_OK becomes an exception carrying the error enum
                 // name as its parameter.
                 if (errorCode != (int)EPdtErrors.ERR_PDT_OK)
-                    throw new CPdtComException(CPPS.ErrStrings[103])
+                    throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR])
                     {
                         Parameters = new string[1] { ((EPdtErrors)errorCode).ToString() }
                     };
@@ -148,7 +148,7 @@ namespace pps
             catch (Exception e)
             {
                 // many problems can cause this, misspelled field name, missing field in the table etc  
-                throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[8], e);
+                throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_READ_LUMINAIRE_ERROR], e);
             }
 
             return lum;
@@ -749,7 +749,7 @@ namespace pps
             catch (OleDbException odbe)
             {
                 btp = null;
-                throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[12], odbe);
+                throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_PICTURE_ERROR], odbe);
             }
             catch (Exception)
             {

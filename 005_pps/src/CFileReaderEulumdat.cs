@@ -219,7 +219,7 @@ namespace pps
 		long lFileLength = new FileInfo( this.ivFileName ).Length ;
 		if ( !ReadString( out this.ivEUL_FileId ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"FileId"} ;
 			throw lException ;
 		}
@@ -230,7 +230,7 @@ namespace pps
 		}
 		if ( !ReadLong( out this.ivEUL_LumType ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LumType"} ;
 			throw lException ;
 		}
@@ -238,7 +238,7 @@ namespace pps
 			 || this.ivEUL_Symmetry < 0
 			 || this.ivEUL_Symmetry > 4 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"Symmetry"} ;
 			throw lException ;
 		}
@@ -248,7 +248,7 @@ namespace pps
 			 || this.ivEUL_NrCPlane < 1
 			 || this.ivEUL_NrCPlane > lFileLength )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"NrCPlane"} ;
 			throw lException ;
 		}
@@ -257,7 +257,7 @@ namespace pps
 			 || this.ivEUL_DeltaC < 0
 			 || this.ivEUL_DeltaC > 360 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"DeltaC"} ;
 			throw lException ;
 		}
@@ -265,7 +265,7 @@ namespace pps
 			 || this.ivEUL_NrGamma < 1
 			 || this.ivEUL_NrGamma > lFileLength )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"NrGamma"} ;
 			throw lException ;
 		}
@@ -273,37 +273,37 @@ namespace pps
 			 || this.ivEUL_DeltaGamma < 0
 			 || this.ivEUL_DeltaGamma > 180 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"DeltaGamma"} ;
 			throw lException ;
 		}
 		if ( !ReadString( out this.ivEUL_MeasProt ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"MeasProt"} ;
 			throw lException ;
 		}
 		if ( !ReadString( out this.ivEUL_LumName ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LumName"} ;
 			throw lException ;
 		}
 		if ( !ReadString( out this.ivEUL_LumNr ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LumNr"} ;
 			throw lException ;
 		}
 		if ( !ReadString( out this.ivEUL_Filename ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"Filename"} ;
 			throw lException ;
 		}
 		if ( !ReadString( out this.ivEUL_DatePerson ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"DatePerson"} ;
 			throw lException ;
 		}
@@ -311,82 +311,82 @@ namespace pps
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_LumLength, 0 )
 			 || this.ivEUL_LumLength < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LumLength"} ;
 			throw lException ;
 		}
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_LumWidth, 0 )
 			 || this.ivEUL_LumWidth < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LumWidth"} ;
 			throw lException ;
 		}
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_LumHeight, 0 )
 			 || this.ivEUL_LumHeight < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LumHeight"} ;
 			throw lException ;
 		}
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_OptLength, 0 )
 			 || this.ivEUL_OptLength < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"OptLength"} ;
 			throw lException ;
 		}
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_OptWidth, 0 )
 			 || this.ivEUL_OptWidth < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"OptWidth"} ;
 			throw lException ;
 		}
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_OptHeightC0, 0 )
 			 || this.ivEUL_OptHeightC0 < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"OptHeightC0"} ;
 			throw lException ;
 		}
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_OptHeightC90, 0 )
 			 || this.ivEUL_OptHeightC90 < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"OptHeightC90"} ;
 			throw lException ;
 		}
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_OptHeightC180, 0 )
 			 || this.ivEUL_OptHeightC180 < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"OptHeightC180"} ;
 			throw lException ;
 		}
 		if ( !ReadDoubleOrEmpty( out this.ivEUL_OptHeightC270, 0 )
 			 || this.ivEUL_OptHeightC270 < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"OptHeightC270"} ;
 			throw lException ;
 		}
 		if ( !ReadDouble( out this.ivEUL_Phiu ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"Phiu"} ;
 			throw lException ;
 		}
 		if ( !ReadDouble( out this.ivEUL_LOR ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LOR"} ;
 			throw lException ;
 		}
 		if (    !ReadDouble( out this.ivEUL_ConvFactor )
 			 || this.ivEUL_ConvFactor < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"ConvFactor"} ;
 			throw lException ;
 		}
@@ -394,14 +394,14 @@ namespace pps
 			 || this.ivEUL_TiltAtMeasurement < -180
 			 || this.ivEUL_TiltAtMeasurement > 180 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"TiltAtMeasurement"} ;
 			throw lException ;
 		}
 		if (    !ReadLong( out this.ivEUL_NrParts )
 			 || this.ivEUL_NrParts < 1 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"NrParts"} ;
 			throw lException ;
 		}
@@ -410,13 +410,13 @@ namespace pps
 		if (    !ReadLong( out this.ivEUL_NrLamps )
 			 || this.ivEUL_NrLamps == 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"NrLamps"} ;
 			throw lException ;
 		}
 		if ( !ReadString( out this.ivEUL_LampName ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LampName"} ;
 			throw lException ;
 		}
@@ -425,26 +425,26 @@ namespace pps
 		if (    !ReadDouble( out this.ivEUL_TotLumFlux )
 			 || this.ivEUL_TotLumFlux < CONSTANTS.SLIGHTLY_MORE_THAN_ZERO )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"TotLumFlux"} ;
 			throw lException ;
 		}
 		if ( !ReadString( out this.ivEUL_LampColor ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"LampColor"} ;
 			throw lException ;
 		}
 		if ( !ReadString( out this.ivEUL_ColorRendering ) )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"ColorRendering"} ;
 			throw lException ;
 		}
 		if (    !ReadDouble( out this.ivEUL_TotLumWatt )
 			 || this.ivEUL_TotLumWatt < 0 )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"TotLumWatt"} ;
 			throw lException ;
 		}
@@ -467,37 +467,37 @@ namespace pps
 
 			if ( !ReadLong( out lLong ) )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"NrLamps"} ;
 				throw lException ;
 			}
 			if ( !ReadString( out lString ) )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"LampName"} ;
 				throw lException ;
 			}
 			if ( !ReadDouble( out lDouble ) )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"TotLumFlux"} ;
 				throw lException ;
 			}
 			if ( !ReadString( out lString1 ) )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"LampColor"} ;
 				throw lException ;
 			}
 			if ( !ReadString( out lString2 ) )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"ColorRendering"} ;
 				throw lException ;
 			}
 			if ( !ReadDouble( out lDouble1 ) )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"TotLumWatt"} ;
 				throw lException ;
 			}
@@ -509,7 +509,7 @@ namespace pps
 		{
 			if ( !ReadDouble( out this.ivEUL_DirectRatio[ lDR ] ) )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"DirectRatio"} ;
 				throw lException ;
 			}
@@ -547,7 +547,7 @@ namespace pps
 		if (    this.ivEUL_NrCPlane + this.ivEUL_NrGamma > lFileLength
 			 || this.ivEUL_FileCPlanes > ( lFileLength - this.ivEUL_NrCPlane - this.ivEUL_NrGamma ) / this.ivEUL_NrGamma )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"ITable"} ;
 			throw lException ;
 		}
@@ -564,7 +564,7 @@ namespace pps
 				 || this.ivEUL_CPlane[ lCPlane ] < 0
 				 || this.ivEUL_CPlane[ lCPlane ] > 360 )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"CPlane"} ;
 				throw lException ;
 			}
@@ -575,7 +575,7 @@ namespace pps
 				 || this.ivEUL_Gamma[ lGamma ] < 0
 				 || this.ivEUL_Gamma[ lGamma ] > 180 )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"Gamma"} ;
 				throw lException ;
 			}
@@ -588,7 +588,7 @@ namespace pps
 			if (    !ReadDouble( out this.ivEUL_ITable[ lITable ] )
 				 || this.ivEUL_ITable[ lITable ] < 0 )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"ITable"} ;
 				throw lException ;
 			}
@@ -598,7 +598,7 @@ namespace pps
 		if (    this.ivEUL_CPlane[ 0 ] < - CONSTANTS.SLIGHTLY_MORE_THAN_ZERO
 			 || this.ivEUL_CPlane[ 0 ] >   CONSTANTS.SLIGHTLY_MORE_THAN_ZERO )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"CPlane"} ;
 			throw lException ;
 		}
@@ -608,7 +608,7 @@ namespace pps
 		{
 			if ( this.ivEUL_CPlane[ lCPlane ] <= this.ivEUL_CPlane[ lCPlane - 1 ] )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"CPlane"} ;
 				throw lException ;
 			}
@@ -640,7 +640,7 @@ namespace pps
 		}
 		if ( !ok )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"CPlane"} ;
 			throw lException ;
 		}
@@ -678,7 +678,7 @@ namespace pps
 			}
 			if ( !ok )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"CPlane"} ;
 				throw lException ;
 			}
@@ -688,7 +688,7 @@ namespace pps
 		if (    this.ivEUL_Gamma[ 0 ] < - CONSTANTS.SLIGHTLY_MORE_THAN_ZERO
 			 || this.ivEUL_Gamma[ 0 ] >   CONSTANTS.SLIGHTLY_MORE_THAN_ZERO )
 		{
-			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+			lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 			lException.Parameters = new string[]{this.ivFileName,"Gamma"} ;
 			throw lException ;
 		}
@@ -698,7 +698,7 @@ namespace pps
 		{
 			if ( this.ivEUL_Gamma[ lGamma ] <= this.ivEUL_Gamma[ lGamma - 1 ] )
 			{
-				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ 83 ] ) ;
+				lException = new CLuminaireFileReadException( CPPS.ErrStrings[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD ] ) ;
 				lException.Parameters = new string[]{this.ivFileName,"Gamma"} ;
 				throw lException ;
 			}

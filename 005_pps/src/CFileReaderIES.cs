@@ -94,7 +94,7 @@ namespace pps
                 {
                     // Any failure while opening or reading is reported as a read error rather than
                     // as "not recognised".
-                    throw new CLuminaireFileReadException(CPPS.ErrStrings[98], e);
+                    throw new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR], e);
                 }
             }
             return lvResult;
@@ -184,7 +184,7 @@ namespace pps
             }
             if (!headerFound)
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Header" };
                 throw lvException;
             }
@@ -244,7 +244,7 @@ namespace pps
             }
             if (!succLabels)
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 if (!EOFoundInLabels)
                 {
                     lvException.Parameters = new string[] { ivFileName, "Label lines" };
@@ -261,7 +261,7 @@ namespace pps
                 // rejected.
                 if ((!ExistLabel("TEST")) || (!ExistLabel("TESTLAB")) || (!ExistLabel("MANUFAC")) || (!ExistLabel("ISSUEDATE")))
                 {
-                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[107]);
+                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_REQUIRED_LABEL_MISSING_IES2002]);
                     lvException.Parameters = new string[] { ivFileName, "Dummy value" };
                     throw lvException;
                 }
@@ -271,7 +271,7 @@ namespace pps
             // must be NONE at the end of the line.
             if (ivIES_Tilt.Substring(ivIES_Tilt.Length - 4, 4).CompareTo("NONE") != 0)
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Tilt" };
                 throw lvException;
             }
@@ -279,7 +279,7 @@ namespace pps
             if ((!ReadLong_2(out ivIES_NrOfLamps)) ||
                 (ivIES_NrOfLamps < 1))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Nr of Lamps" };
                 throw lvException;
             }
@@ -289,28 +289,28 @@ namespace pps
                 (ivIES_LampLumens < -1.0000001192092896) ||
                 ((ivIES_LampLumens > -0.9999998807907104) && (ivIES_LampLumens < 0)))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Lamp Lumens" };
                 throw lvException;
             }
             if ((!ReadDouble_2(out ivIES_CandelaMultiplier)) ||
                 (ivIES_CandelaMultiplier < 0))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Candela Multiplier" };
                 throw lvException;
             }
             if ((!ReadLong_2(out ivIES_NrVertAngles)) ||
                 (ivIES_NrVertAngles < 1))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Nr Vertical Angles" };
                 throw lvException;
             }
             if ((!ReadLong_2(out ivIES_NrHorzAngles)) ||
                 (ivIES_NrHorzAngles < 1))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Nr Horizontal Angles" };
                 throw lvException;
             }
@@ -318,7 +318,7 @@ namespace pps
                 (ivIES_PhotometricType < 1) ||
                 (ivIES_PhotometricType > 2))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Photometric Type" };
                 throw lvException;
             }
@@ -326,59 +326,59 @@ namespace pps
                 (ivIES_UnitsType < 1) ||
                 (ivIES_UnitsType > 2))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Units Type" };
                 throw lvException;
             }
             if (!ReadDouble_2(out ivIES_LumWidth))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Luminaire Width" };
                 throw lvException;
             }
             if (!ReadDouble_2(out ivIES_LumLength))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Luminaire Length" };
                 throw lvException;
             }
             if (!ReadDouble_2(out ivIES_LumHeight))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Luminaire Height" };
                 throw lvException;
             }
             // The three shape dimensions must end the first number line.
             if (!ReadEol())
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[98]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR]);
                 throw lvException;
             }
             // SECOND NUMBER LINE
             if ((!ReadDouble_2(out ivIES_BallastFactor)) ||
                 (ivIES_BallastFactor < 0))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Ballast Factor" };
                 throw lvException;
             }
             if ((!ReadDouble_2(out ivIES_LampFactor)) ||
                 (ivIES_LampFactor < 0))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Lamp Factor" };
                 throw lvException;
             }
             if ((!ReadDouble_2(out ivIES_InputWatts)) ||
                 (ivIES_InputWatts < 0))
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                 lvException.Parameters = new string[] { ivFileName, "Input Watts" };
                 throw lvException;
             }
             if (!ReadEol())
             {
-                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[98]);
+                lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR]);
                 throw lvException;
             }
             // ANGLE VALUES
@@ -390,7 +390,7 @@ namespace pps
                     || (lvValue < -90)
                     || (lvValue > 180))
                 {
-                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                     lvException.Parameters = new string[] { ivFileName, "Vertical Angles" };
                     throw lvException;
                 }
@@ -405,7 +405,7 @@ namespace pps
                     || (lvValue < -90)
                     || (lvValue > 360))
                 {
-                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                     lvException.Parameters = new string[] { ivFileName, "Horizontal Angles" };
                     throw lvException;
                 }
@@ -422,7 +422,7 @@ namespace pps
                 if ((!ReadDouble_2(out lvValue))
                     || (lvValue < 0))
                 {
-                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                     lvException.Parameters = new string[] { ivFileName, "Intensity Values" };
                     throw lvException;
                 }
@@ -435,7 +435,7 @@ namespace pps
             {
                 if (ivIES_VertAngle[i] <= ivIES_VertAngle[i - 1])
                 {
-                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                     lvException.Parameters = new string[] { ivFileName, "Vertical Angles" };
                     throw lvException;
                 }
@@ -445,7 +445,7 @@ namespace pps
             {
                 if (ivIES_HorzAngle[i] <= ivIES_HorzAngle[i - 1])
                 {
-                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[81]);
+                    lvException = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD]);
                     lvException.Parameters = new string[] { ivFileName, "Horizontal Angles" };
                     throw lvException;
                 }
@@ -620,7 +620,7 @@ namespace pps
                     }
                     else
                     {
-                        throw new CLuminaireFileReadException(CPPS.ErrStrings[81])
+                        throw new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD])
                         {
                             Parameters = new string[] { ivFileName, "Vertical Angles" }
                         };
@@ -922,7 +922,7 @@ namespace pps
                 // this point. Any other invalid field rejects the file.
                 if ((lvInvalidFields != EInvalidField.ipInvalidLuminous) && (lvInvalidFields != EInvalidField.ipValid) )
                 {
-                    throw new CLuminaireNotValidException(CPPS.ErrStrings[116])
+                    throw new CLuminaireNotValidException(CPPS.ErrStrings[CErrors.ERR_5_LUMINAIRE_VALIDATION_ERROR])
                     {
                         Parameters = new string[] { CPPS.GetInvalidFieldErrorString(lvInvalidFields) }
                     };
@@ -931,7 +931,7 @@ namespace pps
                 lvMsg = aLuminaire.FillLORsPdtCom();
                 if (lvMsg != (int)EPdtErrors.NoError)
                 {
-                    throw new CPdtComException(CPPS.ErrStrings[103])
+                    throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR])
                     {
                         Parameters = new string[] { ((EPdtErrors)lvMsg).ToString() }
                     };
@@ -961,7 +961,7 @@ namespace pps
                 lvMsg = aLuminaire.RemoveLuminaireFromPdtCom();
                 if (lvMsg != (int)EPdtErrors.NoError)
                 {
-                    throw new CPdtComException(CPPS.ErrStrings[103])
+                    throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR])
                     {
                         Parameters = new string[] { ((EPdtErrors)lvMsg).ToString() }
                     };

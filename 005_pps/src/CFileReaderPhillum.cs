@@ -181,7 +181,7 @@ namespace pps
                 }
                 catch (Exception lEx)
                 {
-                    throw new CLuminaireFileReadException(CPPS.ErrStrings[98], lEx);
+                    throw new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR], lEx);
                 }
             }
             return lRecognized;
@@ -245,7 +245,7 @@ namespace pps
                         float lVersion = float.Parse(lsRight, lUSCulture);
                         if (lVersion >= 3f)
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "VERSION" };
                             throw lEx;
                         }
@@ -417,7 +417,7 @@ namespace pps
                         int li = lsRight.IndexOf((char)34);
                         if (li < 0)
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[23]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_TXTS_TXTF_ERROR]);
                             throw lEx;
                         }
                         lTxt.Append(lsRight.Substring(li + 1, lsRight.Length - li - 1));
@@ -438,7 +438,7 @@ namespace pps
                                 int liChar = ivFile.Read();
                                 if (liChar == -1)
                                 {
-                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[23]);
+                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_TXTS_TXTF_ERROR]);
                                     throw lEx;
                                 }
                                 if (liChar == 34)
@@ -472,7 +472,7 @@ namespace pps
                         // loop.
                         if (lsRight == "")
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "HOUSING" };
                             throw lEx;
                         }
@@ -493,7 +493,7 @@ namespace pps
                         // it is present, it must not be empty.
                         if (lsRight == "")
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "LAMP" };
                             throw lEx;
                         }
@@ -507,7 +507,7 @@ namespace pps
                         ivPHL_LampFlux = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_LampFlux <= 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "LAFLUX" };
                             throw lEx;
                         }
@@ -519,7 +519,7 @@ namespace pps
                         ivPHL_NrOfLamps = Int32.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_NrOfLamps <= 0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "NLPS" };
                             throw lEx;
                         }
@@ -538,7 +538,7 @@ namespace pps
                         ivPHL_LuminaireWattage = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_LuminaireWattage <= 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "INPW" };
                             throw lEx;
                         }
@@ -548,7 +548,7 @@ namespace pps
                         ivPHL_LuminaireVoltage = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_LuminaireVoltage <= 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "INVO" };
                             throw lEx;
                         }
@@ -560,7 +560,7 @@ namespace pps
                         int li = Int32.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (li < 0) || (li > 3))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "GEOTYPE" };
                             throw lEx;
                         }
@@ -578,7 +578,7 @@ namespace pps
                         ivPHL_GeoLength1 = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_GeoLength1 < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "GEOL1" };
                             throw lEx;
                         }
@@ -589,7 +589,7 @@ namespace pps
                         ivPHL_GeoLength2 = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_GeoLength2 < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "GEOL2" };
                             throw lEx;
                         }
@@ -600,7 +600,7 @@ namespace pps
                         ivPHL_GeoLength3 = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_GeoLength3 < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "GEOL3" };
                             throw lEx;
                         }
@@ -612,7 +612,7 @@ namespace pps
                         int li = Int32.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (li < 0) || (li > 3))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "OPTTYPE" };
                             throw lEx;
                         }
@@ -627,7 +627,7 @@ namespace pps
                         ivPHL_OptLength1 = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_OptLength1 < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "OPTL1" };
                             throw lEx;
                         }
@@ -638,7 +638,7 @@ namespace pps
                         ivPHL_OptLength2 = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_OptLength2 < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "OPTL2" };
                             throw lEx;
                         }
@@ -649,7 +649,7 @@ namespace pps
                         ivPHL_OptLength3 = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_OptLength3 < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "OPTL3" };
                             throw lEx;
                         }
@@ -673,7 +673,7 @@ namespace pps
                         // Exactly five numbers are required.
                         if (lsa.Length != 5)
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "CIECODE" };
                             throw lEx;
                         }
@@ -684,7 +684,7 @@ namespace pps
                             ivpPHL_CIECode[it] = Int32.Parse(lsa[it], lUSCulture) / 100f;
                             if (ivpPHL_CIECode[it] < 0.0)
                             {
-                                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                 lEx.Parameters = new string[] { this.ivFileName, "CIECODE" };
                                 throw lEx;
                             }
@@ -695,7 +695,7 @@ namespace pps
                         ivPHL_SpacingHeightRatioLength = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_SpacingHeightRatioLength < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "SHL" };
                             throw lEx;
                         }
@@ -705,7 +705,7 @@ namespace pps
                         ivPHL_SpacingHeightRatioCross = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_SpacingHeightRatioCross < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "SHC" };
                             throw lEx;
                         }
@@ -718,7 +718,7 @@ namespace pps
                         string[] lsa = lsRight.Trim().Split(null);
                         if (lsa.Length != 2)
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "VBA" };
                             throw lEx;
                         }
@@ -729,7 +729,7 @@ namespace pps
                         if ((ivpPHL_VisualBeamAngle[0] < 0.0) || (ivpPHL_VisualBeamAngle[0] > 90.0) ||
                             (ivpPHL_VisualBeamAngle[1] < 0.0) || (ivpPHL_VisualBeamAngle[1] > 90.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "VBA" };
                             throw lEx;
                         }
@@ -741,7 +741,7 @@ namespace pps
                         // CleanUp remains.
                         if ((lsRight == "") || ((ivPHL_KFactor < 1) || (ivPHL_KFactor > 5)))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "KFACTOR" };
                             throw lEx;
                         }
@@ -751,7 +751,7 @@ namespace pps
                         ivpPHL_UTEClassification = lsRight;
                         if (lsRight == "")
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "UTECLASS" };
                             throw lEx;
                         }
@@ -768,7 +768,7 @@ namespace pps
                             (ivPHL_LampColourFactor < 0.0) ||
                             (ivPHL_LampColourFactor > 1f))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "COLORFAC" };
                             throw lEx;
                         }
@@ -778,7 +778,7 @@ namespace pps
                         ivPHL_Surface76 = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_Surface76 < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "SURF76" };
                             throw lEx;
                         }
@@ -788,7 +788,7 @@ namespace pps
                         ivPHL_Surface85 = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_Surface85 < 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "SURF85" };
                             throw lEx;
                         }
@@ -801,7 +801,7 @@ namespace pps
                             (ivPHL_BAngle < -180.0) ||
                             (ivPHL_BAngle > 180.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "BANGLE" };
                             throw lEx;
                         }
@@ -814,7 +814,7 @@ namespace pps
                             (ivPHL_TiltAtMeasurement < -180.0) ||
                             (ivPHL_TiltAtMeasurement > 180.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "TLME" };
                             throw lEx;
                         }
@@ -826,7 +826,7 @@ namespace pps
                         ivPHL_CorrectionFactor = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_CorrectionFactor <= 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "CORR" };
                             throw lEx;
                         }
@@ -848,7 +848,7 @@ namespace pps
                         }
                         else
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "PTYP" };
                             throw lEx;
                         }
@@ -859,7 +859,7 @@ namespace pps
                         ivPHL_LumenBasis = float.Parse(lsRight, lUSCulture);
                         if ((lsRight == "") || (ivPHL_LumenBasis <= 0.0))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "LUBA" };
                             throw lEx;
                         }
@@ -871,7 +871,7 @@ namespace pps
                         // SYMCON must be 3..5.
                         if ((lsRight == "") || ((ivPHL_SymmetryCodeCones < 3) || (ivPHL_SymmetryCodeCones > 5)))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "SYMCON" };
                             throw lEx;
                         }
@@ -883,7 +883,7 @@ namespace pps
                         // SYMPLANE must be 1..5.
                         if ((lsRight == "") || ((ivPHL_SymmetryCodePlanes < 1) || (ivPHL_SymmetryCodePlanes > 5)))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "SYMPLANE" };
                             throw lEx;
                         }
@@ -895,7 +895,7 @@ namespace pps
                         // 1..361 values are allowed, for example 0..360 degrees in 1-degree steps.
                         if ((lsRight == "") || (ivPHL_PlaneAngles <= 0) || (ivPHL_PlaneAngles > 361))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "NPLA" };
                             throw lEx;
                         }
@@ -906,7 +906,7 @@ namespace pps
                         // 1..361 values are allowed, the same limit as for planes.
                         if ((lsRight == "") || (ivPHL_ConeAngles <= 0) || (ivPHL_ConeAngles > 361))
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                             lEx.Parameters = new string[] { this.ivFileName, "NCON" };
                             throw lEx;
                         }
@@ -917,7 +917,7 @@ namespace pps
                         // are read. A CONA line seen first is reported as missing data.
                         if (ivPHL_ConeAngles == 0)
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                             lEx.Parameters = new string[] { this.ivFileName, "CONA" };
                             throw lEx;
                         }
@@ -942,7 +942,7 @@ namespace pps
                                 // read as a middle token.
                                 if ((lii > 0) && (this.ivpPHL_ConeAngle[lii - 1] >= this.ivpPHL_ConeAngle[lii]))
                                 {
-                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                     lEx.Parameters = new string[] { this.ivFileName, "CONA" };
                                     throw lEx;
                                 }
@@ -960,7 +960,7 @@ namespace pps
                                 // its predecessor, so an equal value in that position passes.
                                 if ((lii > 0) && (this.ivpPHL_ConeAngle[lii - 1] > this.ivpPHL_ConeAngle[lii]))
                                 {
-                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                     lEx.Parameters = new string[] { this.ivFileName, "CONA" };
                                     throw lEx;
                                 }
@@ -978,7 +978,7 @@ namespace pps
                                 }
                                 else
                                 {
-                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                     lEx.Parameters = new string[] { this.ivFileName, "CONA" };
                                     throw lEx;
                                 }
@@ -991,7 +991,7 @@ namespace pps
                         // are read. A PLANA line seen first is reported as missing data.
                         if (ivPHL_PlaneAngles == 0)
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                             lEx.Parameters = new string[] { this.ivFileName, "PLANA" };
                             throw lEx;
                         }
@@ -1013,7 +1013,7 @@ namespace pps
                                 // value on a line is only checked for not falling.
                                 if ((lii > 0) && (this.ivpPHL_PlaneAngle[lii - 1] >= this.ivpPHL_PlaneAngle[lii]))
                                 {
-                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                     lEx.Parameters = new string[] { this.ivFileName, "PLANA" };
                                     throw lEx;
                                 }
@@ -1026,7 +1026,7 @@ namespace pps
                                 this.ivpPHL_PlaneAngle[lii] = double.Parse(lsRight, lUSCulture);
                                 if ((lii > 0) && (this.ivpPHL_PlaneAngle[lii - 1] > this.ivpPHL_PlaneAngle[lii]))
                                 {
-                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                     lEx.Parameters = new string[] { this.ivFileName, "PLANA" };
                                     throw lEx;
                                 }
@@ -1044,7 +1044,7 @@ namespace pps
                                 }
                                 else
                                 {
-                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                     lEx.Parameters = new string[] { this.ivFileName, "PLANA" };
                                     throw lEx;
                                 }
@@ -1058,7 +1058,7 @@ namespace pps
                         // as missing, even when they come later.
                         if (ivPHL_ConeAngles == 0 || ivPHL_PlaneAngles == 0)
                         {
-                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                            lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                             lEx.Parameters = new string[] { this.ivFileName, "NCON,NPLA" };
                             throw lEx;
                         }
@@ -1091,7 +1091,7 @@ namespace pps
                                     // Negative intensities are rejected. Zero is allowed.
                                     if (ivpPHL_ITable[liii, lii] < 0.0)
                                     {
-                                        lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                        lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                         lEx.Parameters = new string[] { this.ivFileName, "ITABLE" };
                                         throw lEx;
                                     }
@@ -1109,7 +1109,7 @@ namespace pps
                                     ivpPHL_ITable[liii, lii] = float.Parse(lsRight, lUSCulture);
                                     if (ivpPHL_ITable[liii, lii] < 0.0)
                                     {
-                                        lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                        lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                         lEx.Parameters = new string[] { this.ivFileName, "ITABLE" };
                                         throw lEx;
                                     }
@@ -1134,7 +1134,7 @@ namespace pps
                                     }
                                     else
                                     {
-                                        lEx = new CLuminaireFileReadException(CPPS.ErrStrings[85]);
+                                        lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD]);
                                         lEx.Parameters = new string[] { this.ivFileName, "ITABLE" };
                                         throw lEx;
                                     }
@@ -1160,43 +1160,43 @@ namespace pps
             // uses message 85.
             if (lMandatoryFormat == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "FORMAT" };
                 throw lEx;
             }
             if (lMandatoryVersion == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "VERSION" };
                 throw lEx;
             }
             if (lMandatoryHousing == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "HOUSING" };
                 throw lEx;
             }
             if (lMandatoryFlux == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "LAFLUX" };
                 throw lEx;
             }
             if (lMandatoryNumLamps == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "NLPS" };
                 throw lEx;
             }
             if (lMandatoryPTyp == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "PTYP" };
                 throw lEx;
             }
             if (lMandatoryLuBa == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "LUBA" };
                 throw lEx;
             }
@@ -1204,7 +1204,7 @@ namespace pps
             // strutta geometrica
             if ((ivPHL_GeoType != ELumShape.UNDEFINED) && (lMandatoryGeoL1 == false))
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "GEOL1" };
                 throw lEx;
             }
@@ -1213,14 +1213,14 @@ namespace pps
 
                 if (lMandatoryGeoL2 == false)
                 {
-                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                     lEx.Parameters = new string[] { this.ivFileName, "GEOL2" };
                     throw lEx;
                 }
             }
             if ((ivPHL_GeoType == ELumShape.CUBOID) && (lMandatoryGeoL3 == false))
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "GEOL3" };
                 throw lEx;
             }
@@ -1228,7 +1228,7 @@ namespace pps
             // apertura luminosa
             if (ivPHL_OptType != ELumShape.UNDEFINED && (lMandatoryOptL1 == false))
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "OPTL1" };
                 throw lEx;
             }
@@ -1236,14 +1236,14 @@ namespace pps
             {
                 if (lMandatoryOptL2 == false)
                 {
-                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                    lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                     lEx.Parameters = new string[] { this.ivFileName, "OPTL2" };
                     throw lEx;
                 }
             }
             if (ivPHL_OptType == ELumShape.CUBOID && (lMandatoryOptL3 == false))
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "OPTL3" };
                 throw lEx;
             }
@@ -1251,7 +1251,7 @@ namespace pps
             // SYMCON
             if (lMandatorySymCon == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "SYMCON" };
                 throw lEx;
             }
@@ -1259,7 +1259,7 @@ namespace pps
             // SYMPLANE
             if (lMandatorySymPlane == false)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "SYMPLANE" };
                 throw lEx;
             }
@@ -1268,21 +1268,21 @@ namespace pps
             // always filled to its declared count, because the read fails otherwise.
             if (ivpPHL_ConeAngle == null)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "CONA" };
                 throw lEx;
             }
 
             if (ivpPHL_PlaneAngle == null)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "PLANA" };
                 throw lEx;
             }
 
             if (ivpPHL_ITable == null)
             {
-                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[86]);
+                lEx = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE]);
                 lEx.Parameters = new string[] { this.ivFileName, "ITABLE" };
                 throw lEx;
             }

@@ -145,7 +145,7 @@ namespace pps
 			if ( ivLangStringType == ELangStringType.ERR )
 				readingErrorString = ivStrings[16];
 			else
-				readingErrorString = CPPS.ErrStrings[16];
+				readingErrorString = CPPS.ErrStrings[CErrors.ERR_1_LANGSTRING_LOCATION_ERROR];
 
 			string registryKey = "Software\\Zentevik\\PPS";
 			Microsoft.Win32.RegistryKey localMachine = Registry.LocalMachine.OpenSubKey(registryKey);

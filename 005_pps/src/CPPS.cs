@@ -217,7 +217,7 @@ namespace pps
 
       if (ivPdtComInstance == null)
       {
-        CPPSException e = new CPPSException(ErrStrings[20]);
+        CPPSException e = new CPPSException(ErrStrings[CErrors.ERR_1_PDT_COMPONENT_NOT_FOUND]);
         e.ShowException();
       }
 
@@ -272,7 +272,7 @@ namespace pps
           }
           catch (Exception e)
           {
-            CPPSException lCPPSException = new CPPSException(ErrStrings[99] + " \"" + e.Message + "\"", e);
+            CPPSException lCPPSException = new CPPSException(ErrStrings[CErrors.ERR_2_ERROR] + " \"" + e.Message + "\"", e);
             lCPPSException.ShowException();
           }
         }
@@ -387,20 +387,20 @@ namespace pps
         switch (lKeyFileStatus)
         {
           case EKeyFileStatus.TimeSpanIsOutOfDate:
-            lKeyFileException = new CKeyFileException(ErrStrings[113]);
+            lKeyFileException = new CKeyFileException(ErrStrings[CErrors.ERR_1_KEY_FILE_IS_OUT_OF_DATE]);
             lKeyFileException.Parameters = new string[] { lEndDate };
             break;
           case EKeyFileStatus.Incorrect:
-            lKeyFileException = new CKeyFileException(ErrStrings[112]);
+            lKeyFileException = new CKeyFileException(ErrStrings[CErrors.ERR_1_KEY_FILE_IS_INCORRECT]);
             lKeyFileException.Parameters = new string[] { aKeyPath };
             break;
           case EKeyFileStatus.TimeSpanIsValidButInLastMonth:
-            lKeyFileException = new CKeyFileException(ErrStrings[114]);
+            lKeyFileException = new CKeyFileException(ErrStrings[CErrors.ERR_1_KEY_FILE_IS_ALMOST_OUT_OF_DATE]);
             lKeyFileException.Parameters = new string[] { lEndDate };
             lKeyFileException.Icon = MessageBoxIcon.Warning;
             break;
           case EKeyFileStatus.Unknown:
-            lKeyFileException = new CKeyFileException(ErrStrings[112]);
+            lKeyFileException = new CKeyFileException(ErrStrings[CErrors.ERR_1_KEY_FILE_IS_INCORRECT]);
             lKeyFileException.Parameters = new string[] { aKeyPath };
             break;
         }
@@ -722,45 +722,45 @@ namespace pps
           lResult = "";
           break;
         case EInvalidField.Name:
-          lResult = ErrStrings[94];
+          lResult = ErrStrings[CErrors.ERR_2_STR_LAMP_FLUX];
           break;
         case EInvalidField.Code:
-          lResult = ErrStrings[91];
+          lResult = ErrStrings[CErrors.ERR_2_STR_NUMBER_OF_LAMPS];
           break;
         case EInvalidField.NumberOfLamps:
-          lResult = ErrStrings[117];
+          lResult = ErrStrings[CErrors.ERR_5_STR_MEASUREMENT_SYSTEM];
           break;
         case EInvalidField.LampFlux:
-          lResult = ErrStrings[118];
+          lResult = ErrStrings[CErrors.ERR_5_STR_LUMEN_BASIS];
           break;
         case EInvalidField.LampPower:
-          lResult = ErrStrings[119];
+          lResult = ErrStrings[CErrors.ERR_5_STR_SYMMETRY_CODE_CONES];
           break;
         case EInvalidField.LampType:
-          lResult = ErrStrings[120];
+          lResult = ErrStrings[CErrors.ERR_5_STR_SYMMETRY_CODE_PLANES];
           break;
         case EInvalidField.LuminaireFlux:
         case EInvalidField.LuminairePower:
-          lResult = ErrStrings[121];
+          lResult = ErrStrings[CErrors.ERR_5_STR_PLANE_ANGLES];
           break;
         case EInvalidField.Width:
         case EInvalidField.Length:
-          lResult = ErrStrings[122];
+          lResult = ErrStrings[CErrors.ERR_5_STR_CONE_ANGLES];
           break;
         case EInvalidField.Height:
-          lResult = ErrStrings[123];
+          lResult = ErrStrings[CErrors.ERR_5_STR_INTENSITY_VALUES];
           break;
         case EInvalidField.Diameter:
-          lResult = ErrStrings[124];
+          lResult = ErrStrings[CErrors.ERR_5_STR_B_ANGLE];
           break;
         case EInvalidField.Colour:
-          lResult = ErrStrings[125];
+          lResult = ErrStrings[CErrors.ERR_5_STR_CORRECTION_FACTOR];
           break;
         case EInvalidField.Lor:
-          lResult = ErrStrings[126];
+          lResult = ErrStrings[CErrors.ERR_5_STR_SECURITY_LEVEL];
           break;
         case EInvalidField.Photometry:
-          lResult = ErrStrings[127];
+          lResult = ErrStrings[CErrors.ERR_5_STR_TILT_AT_MEASUREMENT];
           break;
         default:
           lResult = "";

@@ -49,86 +49,86 @@ namespace pps
 
 			// Built-in English defaults. The .err files loaded below overwrite the entries they
 			// contain, by index.
-			ivLangStringErr[  0] = "No Error";
-			ivLangStringErr[  1] = "Database Read Error";
-			ivLangStringErr[  2] = "Database Open Error";
-			ivLangStringErr[  3] = "Database Language Error";
-			ivLangStringErr[  4] = "Database Process Criteria Error";
-			ivLangStringErr[  5] = "Database Select Count Error";
-			ivLangStringErr[  6] = "Database Fill Error";
-			ivLangStringErr[  7] = "Database FillLB Error";
-			ivLangStringErr[  8] = "Database Read Luminaire Error";
-			ivLangStringErr[  9] = "Selection No Selection";
-			ivLangStringErr[ 10] = "Selection No Selection Value";
-			ivLangStringErr[ 11] = "Database Brand Logo Error";
-			ivLangStringErr[ 12] = "Database Picture Error";
-     		ivLangStringErr[ 13] = "Reference name is not unique";
-			ivLangStringErr[ 14] = "Lastsettings Access Error";
-			ivLangStringErr[ 15] = "Database General Error";
-			ivLangStringErr[ 16] = "LangString Location Error";
+			ivLangStringErr[  CErrors.ERR_1_NO_ERROR] = "No Error";
+			ivLangStringErr[  CErrors.ERR_1_DATABASE_READ_ERROR] = "Database Read Error";
+			ivLangStringErr[  CErrors.ERR_1_DATABASE_OPEN_ERROR] = "Database Open Error";
+			ivLangStringErr[  CErrors.ERR_1_DATABASE_LANGUAGE_ERROR] = "Database Language Error";
+			ivLangStringErr[  CErrors.ERR_1_DATABASE_PROCESS_CRITERIA_ERROR] = "Database Process Criteria Error";
+			ivLangStringErr[  CErrors.ERR_1_DATABASE_SELECT_COUNT_ERROR] = "Database Select Count Error";
+			ivLangStringErr[  CErrors.ERR_1_DATABASE_FILL_ERROR] = "Database Fill Error";
+			ivLangStringErr[  CErrors.ERR_1_DATABASE_FILLLB_ERROR] = "Database FillLB Error";
+			ivLangStringErr[  CErrors.ERR_1_DATABASE_READ_LUMINAIRE_ERROR] = "Database Read Luminaire Error";
+			ivLangStringErr[  CErrors.ERR_1_SELECTION_NO_SELECTION] = "Selection No Selection";
+			ivLangStringErr[ CErrors.ERR_1_SELECTION_NO_SELECTION_VALUE] = "Selection No Selection Value";
+			ivLangStringErr[ CErrors.ERR_1_DATABASE_BRAND_LOGO_ERROR] = "Database Brand Logo Error";
+			ivLangStringErr[ CErrors.ERR_1_DATABASE_PICTURE_ERROR] = "Database Picture Error";
+     		ivLangStringErr[ CErrors.ERR_1_LUMINAIRE_DUPLICATION_ERROR] = "Reference name is not unique";
+			ivLangStringErr[ CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR] = "Lastsettings Access Error";
+			ivLangStringErr[ CErrors.ERR_1_DATABASE_GENERAL_ERROR] = "Database General Error";
+			ivLangStringErr[ CErrors.ERR_1_LANGSTRING_LOCATION_ERROR] = "LangString Location Error";
 
-			ivLangStringErr[ 17] = "Database not found";
-			ivLangStringErr[ 18] = "Database version error";
-			ivLangStringErr[ 19] = "Version not accepted";
-			ivLangStringErr[ 20] = "PDT component not found";
-			ivLangStringErr[ 21] = "Creation datae error";
-			ivLangStringErr[ 23] = "Missing double quote after key TXTS/TXTF";
+			ivLangStringErr[ CErrors.ERR_1_DATABASE_NOT_FOUND] = "Database not found";
+			ivLangStringErr[ CErrors.ERR_1_DATABASE_VERSION_ERROR] = "Database version error";
+			ivLangStringErr[ CErrors.ERR_1_VERSION_NOT_ACCEPTED] = "Version not accepted";
+			ivLangStringErr[ CErrors.ERR_1_PDT_COMPONENT_NOT_FOUND] = "PDT component not found";
+			ivLangStringErr[ CErrors.ERR_1_CREATION_DATE_ERROR] = "Creation datae error";
+			ivLangStringErr[ CErrors.ERR_2_TXTS_TXTF_ERROR] = "Missing double quote after key TXTS/TXTF";
 
 			// Entries with {0} and {1} expect the file name as {0} and the parameter as {1} when
 			// both are set. Otherwise the parameter fills {0}.
-			ivLangStringErr[107] = "Required label is missing in IES2002 file '{0}'.";
-			ivLangStringErr[ 81] = "File '{0}'.\n Invalid value for IES field '{1}'";
-			ivLangStringErr[ 82] = "B-beta-system not supported";
-			ivLangStringErr[ 83] = "File '{0}'.\n Invalid value for IES field '{1}'";
-			ivLangStringErr[ 84] = "File '{0}'.\n Invalid value for IES field '{1}'";
-			ivLangStringErr[ 85] = "File '{0}'.\n Invalid value for PHILLUM field '{1}'";
-			ivLangStringErr[ 86] = "File '{0}'.\n Key '{1}' not found";
+			ivLangStringErr[CErrors.ERR_2_REQUIRED_LABEL_MISSING_IES2002] = "Required label is missing in IES2002 file '{0}'.";
+			ivLangStringErr[ CErrors.ERR_2_INVALID_VALUE_FOR_IES_FIELD] = "File '{0}'.\n Invalid value for IES field '{1}'";
+			ivLangStringErr[ CErrors.ERR_2_B_BETA_NOT_SUPPORTED] = "B-beta-system not supported";
+			ivLangStringErr[ CErrors.ERR_2_INVALID_VALUE_FOR_EULUMDAT_FIELD] = "File '{0}'.\n Invalid value for IES field '{1}'";
+			ivLangStringErr[ CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD] = "File '{0}'.\n Invalid value for IES field '{1}'";
+			ivLangStringErr[ CErrors.ERR_2_INVALID_VALUE_FOR_PHILLUM_FIELD] = "File '{0}'.\n Invalid value for PHILLUM field '{1}'";
+			ivLangStringErr[ CErrors.ERR_2_KEY_NOT_FOUND_IN_PHILLUM_FILE] = "File '{0}'.\n Key '{1}' not found";
 			// Code 22 has no default text, so unless an .err file supplies it the message is null.
-			ivLangStringErr[ 87] = "Invalid input in field '{0}'";
+			ivLangStringErr[ CErrors.ERR_2_INVALID_INPUT] = "Invalid input in field '{0}'";
 
-			ivLangStringErr[ 88] = "Housing";
-			ivLangStringErr[ 89] = "Optics";
-			ivLangStringErr[ 90] = "Lamp Name";
-			ivLangStringErr[ 91] = "Number Of Lamps";
-			ivLangStringErr[ 92] = "Ballast";
-			ivLangStringErr[ 93] = "Lamp Colour";
-			ivLangStringErr[ 94] = "Lamp Flux";
-			ivLangStringErr[ 95] = "Rotate CPlanes";
-			ivLangStringErr[ 96] = "Referene Name";
-			ivLangStringErr[ 97] = "Error during change of luminaire content";
-			ivLangStringErr[ 98] = "General read error";
-			ivLangStringErr[ 99] = "Error";
-			ivLangStringErr[100] = "The selected output folder is invalid";
-			ivLangStringErr[101] = @"The following characters are not allowed in file names: \/!*?""<>|";
-			ivLangStringErr[102] = "Could not write the output file";
-			ivLangStringErr[103] = "An error occurred in the PDT component: {0}";
-			ivLangStringErr[104] = @"The following characters are not allowed in the extension: \/!*?""<>|";
-			ivLangStringErr[105] = "Rotation is not possible";
-			ivLangStringErr[106] = "Luminaire Selection";
-			ivLangStringErr[108] = "Rotate CPlanes is not allowed";
-			ivLangStringErr[109] = "No flux given";
-			ivLangStringErr[110] = "Could not open the PDF file";
+			ivLangStringErr[ CErrors.ERR_2_STR_HOUSING] = "Housing";
+			ivLangStringErr[ CErrors.ERR_2_STR_OPTICS] = "Optics";
+			ivLangStringErr[ CErrors.ERR_2_STR_LAMP_NAME] = "Lamp Name";
+			ivLangStringErr[ CErrors.ERR_2_STR_NUMBER_OF_LAMPS] = "Number Of Lamps";
+			ivLangStringErr[ CErrors.ERR_2_STR_BALLAST] = "Ballast";
+			ivLangStringErr[ CErrors.ERR_2_STR_LAMP_COLOUR] = "Lamp Colour";
+			ivLangStringErr[ CErrors.ERR_2_STR_LAMP_FLUX] = "Lamp Flux";
+			ivLangStringErr[ CErrors.ERR_2_STR_ROTATE_CPLANES] = "Rotate CPlanes";
+			ivLangStringErr[ CErrors.ERR_2_STR_REFERENCE_NAME] = "Referene Name";
+			ivLangStringErr[ CErrors.ERR_2_CHANGE_LUMINAIRE_ERROR] = "Error during change of luminaire content";
+			ivLangStringErr[ CErrors.ERR_2_GENERAL_READ_ERROR] = "General read error";
+			ivLangStringErr[ CErrors.ERR_2_ERROR] = "Error";
+			ivLangStringErr[CErrors.ERR_3_OUTPUT_FOLDER_ERROR] = "The selected output folder is invalid";
+			ivLangStringErr[CErrors.ERR_3_FILE_NAME_ERROR] = @"The following characters are not allowed in file names: \/!*?""<>|";
+			ivLangStringErr[CErrors.ERR_3_WRITE_ERROR] = "Could not write the output file";
+			ivLangStringErr[CErrors.ERR_3_PDTCOM_ERROR] = "An error occurred in the PDT component: {0}";
+			ivLangStringErr[CErrors.ERR_3_EXTENSION_ERROR] = @"The following characters are not allowed in the extension: \/!*?""<>|";
+			ivLangStringErr[CErrors.ERR_3_ROTATION_ERROR] = "Rotation is not possible";
+			ivLangStringErr[CErrors.ERR_5_MESSAGEBOX_CAPTION] = "Luminaire Selection";
+			ivLangStringErr[CErrors.ERR_6_NO_ROTATE] = "Rotate CPlanes is not allowed";
+			ivLangStringErr[CErrors.ERR_4_NO_FLUX_GIVEN] = "No flux given";
+			ivLangStringErr[CErrors.ERR_1_PDF_FILE_OPEN_ERROR] = "Could not open the PDF file";
 
-			ivLangStringErr[111] = "Some of the reference names are not unique";
-			ivLangStringErr[112] = "Your key file is incorrect. Remove your key file ({0}) or ask your CalcuLuX - PPS contact person to send a new one";
-			ivLangStringErr[113] = "Your key file cannot be used because it's out of date. Some functionality will not be available. Send this code: {0} to your CalcuLuX - PPS contact person and ask for a new CalcuLuX key file";
-			ivLangStringErr[114] = "Your key file is almost out of date. Send this code: {0} to your CalcuLuX - PPS contact person and ask for a new CalcuLuX key file";
-			ivLangStringErr[115] = "The export of luminaire {0} is not allowed";
-			ivLangStringErr[116] = "The value for '{0}' is not valid in this luminaire";
-			ivLangStringErr[117] = "Measurement System";
-			ivLangStringErr[118] = "Lumen Basis";
-			ivLangStringErr[119] = "Symmetry Code Cones";
-			ivLangStringErr[120] = "Symmetry Code Planes";
-			ivLangStringErr[121] = "Plane Angles";
-			ivLangStringErr[122] = "Cone Angles";
-			ivLangStringErr[123] = "Intensity Values";
-			ivLangStringErr[124] = "B Angle";
-			ivLangStringErr[125] = "Correction Factor";
-			ivLangStringErr[126] = "Security Level";
-			ivLangStringErr[127] = "Tilt At Measurement";
+			ivLangStringErr[CErrors.ERR_3_MULTI_LUMINAIRE_DUPLICATION_ERROR] = "Some of the reference names are not unique";
+			ivLangStringErr[CErrors.ERR_1_KEY_FILE_IS_INCORRECT] = "Your key file is incorrect. Remove your key file ({0}) or ask your CalcuLuX - PPS contact person to send a new one";
+			ivLangStringErr[CErrors.ERR_1_KEY_FILE_IS_OUT_OF_DATE] = "Your key file cannot be used because it's out of date. Some functionality will not be available. Send this code: {0} to your CalcuLuX - PPS contact person and ask for a new CalcuLuX key file";
+			ivLangStringErr[CErrors.ERR_1_KEY_FILE_IS_ALMOST_OUT_OF_DATE] = "Your key file is almost out of date. Send this code: {0} to your CalcuLuX - PPS contact person and ask for a new CalcuLuX key file";
+			ivLangStringErr[CErrors.ERR_4_LUMINAIRE_EXPORT_NOT_ALLOWED] = "The export of luminaire {0} is not allowed";
+			ivLangStringErr[CErrors.ERR_5_LUMINAIRE_VALIDATION_ERROR] = "The value for '{0}' is not valid in this luminaire";
+			ivLangStringErr[CErrors.ERR_5_STR_MEASUREMENT_SYSTEM] = "Measurement System";
+			ivLangStringErr[CErrors.ERR_5_STR_LUMEN_BASIS] = "Lumen Basis";
+			ivLangStringErr[CErrors.ERR_5_STR_SYMMETRY_CODE_CONES] = "Symmetry Code Cones";
+			ivLangStringErr[CErrors.ERR_5_STR_SYMMETRY_CODE_PLANES] = "Symmetry Code Planes";
+			ivLangStringErr[CErrors.ERR_5_STR_PLANE_ANGLES] = "Plane Angles";
+			ivLangStringErr[CErrors.ERR_5_STR_CONE_ANGLES] = "Cone Angles";
+			ivLangStringErr[CErrors.ERR_5_STR_INTENSITY_VALUES] = "Intensity Values";
+			ivLangStringErr[CErrors.ERR_5_STR_B_ANGLE] = "B Angle";
+			ivLangStringErr[CErrors.ERR_5_STR_CORRECTION_FACTOR] = "Correction Factor";
+			ivLangStringErr[CErrors.ERR_5_STR_SECURITY_LEVEL] = "Security Level";
+			ivLangStringErr[CErrors.ERR_5_STR_TILT_AT_MEASUREMENT] = "Tilt At Measurement";
 
 			// Entries with {0} need a parameter set, or the placeholder is shown unfilled.
-			ivLangStringErr[128] = "Your version of {0} is not compatible with the current version of the Zentevik Product Selector. Download and install the latest version of {0} in order to work correctly. The latest version can be downloaded from {1}.";
+			ivLangStringErr[CErrors.ERR_1_CLIENT_NOT_COMPATIBLE] = "Your version of {0} is not compatible with the current version of the Zentevik Product Selector. Download and install the latest version of {0} in order to work correctly. The latest version can be downloaded from {1}.";
 
 			// 1: Determine Language String directory (read from registry)
 			lvRegistryKey = "Software\\Zentevik\\PPS";				
@@ -378,7 +378,7 @@ namespace pps
 							ivPPSErrorFileName, ivPPSErrorParameter);
 
 						// Entry 106 is the dialog title for every message.
-						System.Windows.Forms.MessageBox.Show(lvMessage, ivLangStringErr[106], 
+						System.Windows.Forms.MessageBox.Show(lvMessage, ivLangStringErr[CErrors.ERR_5_MESSAGEBOX_CAPTION], 
 						aMessageBoxButtons, aMessageBoxIcon);
 					}
 					else
@@ -386,13 +386,13 @@ namespace pps
 						string lvMessage = string.Format (ivLangStringErr[ivPPSError], 
 							ivPPSErrorParameter);
 
-						System.Windows.Forms.MessageBox.Show(lvMessage, ivLangStringErr[106], 
+						System.Windows.Forms.MessageBox.Show(lvMessage, ivLangStringErr[CErrors.ERR_5_MESSAGEBOX_CAPTION], 
 							aMessageBoxButtons, aMessageBoxIcon);
 					}
 				}
 				else
 				{
-					System.Windows.Forms.MessageBox.Show(ivLangStringErr[ivPPSError], ivLangStringErr[106], 
+					System.Windows.Forms.MessageBox.Show(ivLangStringErr[ivPPSError], ivLangStringErr[CErrors.ERR_5_MESSAGEBOX_CAPTION], 
 						aMessageBoxButtons, aMessageBoxIcon);
 				}
 				ivPPSError = 0;

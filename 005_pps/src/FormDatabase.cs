@@ -195,7 +195,7 @@ namespace pps
 			}
 			catch (Exception lInnerEx)
 			{
-				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[6], lInnerEx);
+				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_FILL_ERROR], lInnerEx);
 				lEx.ShowException();
 			}
 
@@ -420,7 +420,7 @@ namespace pps
 			}
 			catch (Exception lInnerEx)
 			{
-				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[6], lInnerEx);
+				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_FILL_ERROR], lInnerEx);
 				lEx.ShowException();
 			}
 		}
@@ -511,7 +511,7 @@ namespace pps
 			}
 			catch (Exception lInnerEx)
 			{
-				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[5], lInnerEx);
+				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_SELECT_COUNT_ERROR], lInnerEx);
 				lEx.ShowException();
 			}
 			return lRes;
@@ -971,7 +971,7 @@ namespace pps
 				    if (0 != lFPResult)
 				    {
 					    CPdtComException lEx;
-					    lEx = new CPdtComException(CPPS.ErrStrings[103]);
+					    lEx = new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]);
 				        lEx.Parameters = new string[1];
 				        lEx.Parameters = new string[] { ((EPdtErrors)lFPResult).ToString() };
 				        throw lEx;
@@ -989,7 +989,7 @@ namespace pps
 				if (ivLuminaireTypeSelector.LumTypeIsUsed(lLuminaire))
 				{
 					CPPSException fail;
-					fail = new CPPSException(CPPS.ErrStrings[13]);
+					fail = new CPPSException(CPPS.ErrStrings[CErrors.ERR_1_LUMINAIRE_DUPLICATION_ERROR]);
 					fail.AddToEventLog = false;
 					fail.ShowException();
 				}
@@ -1071,7 +1071,7 @@ namespace pps
                     if (0 != lFPResult)
                     {
 					    CPdtComException lEx;
-					    lEx = new CPdtComException(CPPS.ErrStrings[103]);
+					    lEx = new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]);
 						lEx.Parameters = new string[1];
 						lEx.Parameters = new string[] { ((EPdtErrors)lFPResult).ToString() };
 						throw lEx;
@@ -1318,7 +1318,7 @@ namespace pps
 			}
 			catch (Exception lInnerEx)
 			{
-				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[7], lInnerEx);
+				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_FILLLB_ERROR], lInnerEx);
 				lEx.ShowException();
 			}
 		}
@@ -1394,7 +1394,7 @@ namespace pps
 			}
 			catch (Exception lInnerEx)
 			{
-				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[7], lInnerEx);
+				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_FILLLB_ERROR], lInnerEx);
 				lEx.ShowException();
 			}
 		}
@@ -1450,7 +1450,7 @@ namespace pps
 			}
 			catch (Exception lInnerEx)
 			{
-				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[7], lInnerEx);
+				CDatabaseException lEx = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_FILLLB_ERROR], lInnerEx);
 				lEx.ShowException();
 			}
 		}

@@ -446,7 +446,7 @@ namespace pps
 			}
 			catch (OleDbException e)
 			{
-				throw new CDatabaseException(CPPS.ErrStrings[15], e);
+				throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], e);
 			}
 			catch (CCommunicationException)
 			{
@@ -611,7 +611,7 @@ namespace pps
 					// OleDbException, so it leaves the setter unchanged.
 					if (ivDBVersion == CDbQuery.EDBVersions.DBVersion_None)
 					{
-						throw new CDatabaseException(CPPS.ErrStrings[19]);
+						throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_VERSION_NOT_ACCEPTED]);
 					}
 					ivCreationDate = GetCreationDate();
 					DateTime lCreatioNDateTime = GetCreatioDateTime();
@@ -635,7 +635,7 @@ namespace pps
 				}
 				catch (OleDbException)
 				{
-					throw new CDatabaseException(CPPS.ErrStrings[2]);
+					throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_OPEN_ERROR]);
 				}
 			}
 		}
@@ -658,7 +658,7 @@ namespace pps
 			}
 			catch (Exception)
 			{
-				throw new CDatabaseException(CPPS.ErrStrings[21]);
+				throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_CREATION_DATE_ERROR]);
 			}
 			
 			return lCD;
@@ -682,7 +682,7 @@ namespace pps
 			}
 			catch (Exception)
 			{
-				throw new CDatabaseException(CPPS.ErrStrings[3]);
+				throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_LANGUAGE_ERROR]);
 			}
 		
 			// ArrayList.IndexOf uses Equals, so the match is exact and case-sensitive.
@@ -715,7 +715,7 @@ namespace pps
 			}
 			catch (Exception)
 			{
-				throw new CDatabaseException(CPPS.ErrStrings[18]);
+				throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_VERSION_ERROR]);
 			}
 			return lDBVersion;
 		}
@@ -738,7 +738,7 @@ namespace pps
 			}
 			catch (Exception)
 			{
-				throw new CDatabaseException(CPPS.ErrStrings[21]);
+				throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_CREATION_DATE_ERROR]);
 			}
 			DateTime lCreationDateTime;
 			// The result of TryParseExact is not checked. An empty or differently formatted value
@@ -774,7 +774,7 @@ namespace pps
 			catch (OleDbException e)
 			{
 				lPictureBitmap = null;
-				throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[12], e);
+				throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_PICTURE_ERROR], e);
 			}
 			catch (CCommunicationException e)
 			{
@@ -1113,7 +1113,7 @@ namespace pps
 			}
 			catch (Exception e)
 			{
-				CDatabaseException ex = new CDatabaseException(pps.CPPS.ErrStrings[4], e);
+				CDatabaseException ex = new CDatabaseException(pps.CPPS.ErrStrings[CErrors.ERR_1_DATABASE_PROCESS_CRITERIA_ERROR], e);
 				ex.ShowException();
 			}
 		}
@@ -1151,7 +1151,7 @@ namespace pps
 			}
 			catch (Exception e)
 			{
-                CDatabaseException ex = new CDatabaseException(CPPS.ErrStrings[15], e);
+                CDatabaseException ex = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], e);
                 ex.ShowException();
 			}
 		}
@@ -1179,7 +1179,7 @@ namespace pps
 			}
 			catch (Exception e)
 			{
-				CDatabaseException ex = new CDatabaseException(CPPS.ErrStrings[15], e);
+				CDatabaseException ex = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], e);
 				ex.ShowException();
 			}
 			return lDescription;
@@ -1215,7 +1215,7 @@ namespace pps
 
 					if (ivSelectedDbCriteria[0] == null)
 					{
-						throw new CSelectionException(CPPS.ErrStrings[9]);
+						throw new CSelectionException(CPPS.ErrStrings[CErrors.ERR_1_SELECTION_NO_SELECTION]);
 					}
 					EnableCriteria(ivDbSelection2, ivDbSelectionValue2, false);
 					EnableCriteria(ivDbSelection3, ivDbSelectionValue3, false);
@@ -1265,11 +1265,11 @@ namespace pps
 
 					if (ivSelectedDbCriteria[0] == null || ivSelectedDbCriteria[1] == null)
 					{
-						throw new CSelectionException(CPPS.ErrStrings[9]);
+						throw new CSelectionException(CPPS.ErrStrings[CErrors.ERR_1_SELECTION_NO_SELECTION]);
 					}
 					if (ivSelectedDbCriteria[0].Values == null)
 					{
-						throw new CSelectionException(CPPS.ErrStrings[10]);
+						throw new CSelectionException(CPPS.ErrStrings[CErrors.ERR_1_SELECTION_NO_SELECTION_VALUE]);
 					}
 					
 					EnableCriteria(ivDbSelection3, ivDbSelectionValue3, false);
@@ -1316,15 +1316,15 @@ namespace pps
 					}
 					if (ivSelectedDbCriteria[0] == null || ivSelectedDbCriteria[1] == null || ivSelectedDbCriteria[2] == null)
 					{
-						throw new CSelectionException(CPPS.ErrStrings[9]);
+						throw new CSelectionException(CPPS.ErrStrings[CErrors.ERR_1_SELECTION_NO_SELECTION]);
 					}
 					if (ivSelectedDbCriteria[0].Values == null)
 					{
-						throw new CSelectionException(CPPS.ErrStrings[10]);
+						throw new CSelectionException(CPPS.ErrStrings[CErrors.ERR_1_SELECTION_NO_SELECTION_VALUE]);
 					}
 					if (ivSelectedDbCriteria[1].Values == null)
 					{
-						throw new CSelectionException(CPPS.ErrStrings[9]);
+						throw new CSelectionException(CPPS.ErrStrings[CErrors.ERR_1_SELECTION_NO_SELECTION]);
 					}
 
 					EnableCriteriaValue(ivDbSelectionValue3, true);
@@ -1364,7 +1364,7 @@ namespace pps
 			}
 			catch (OleDbException error)
 			{
-				CDatabaseException ex = new CDatabaseException(CPPS.ErrStrings[15], error);
+				CDatabaseException ex = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], error);
 				ex.ShowException();
 			}
 
@@ -1766,7 +1766,7 @@ namespace pps
 			}
 			catch (System.ComponentModel.Win32Exception ex)
 			{
-				CPPSException ne = new CPPSException(CPPS.ErrStrings[110], ex);
+				CPPSException ne = new CPPSException(CPPS.ErrStrings[CErrors.ERR_1_PDF_FILE_OPEN_ERROR], ex);
 				ne.ShowException();
 			}
 

@@ -125,7 +125,7 @@ namespace pps
             }
             catch (OleDbException exception2)
             {
-                throw new CDatabaseException(CPPS.ErrStrings[15], exception2);
+                throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], exception2);
             }
             // A Level outside 1 to 4 builds no grid.
             if (pps.FormDatabaseVisual.ivSelection.Level == 1)
@@ -250,7 +250,7 @@ namespace pps
             }
             catch (Exception)
             {
-                throw new CDatabaseException(CPPS.ErrStrings[21]);
+                throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_CREATION_DATE_ERROR]);
             }
             DateTime result;
             // If the text is not exactly "yyyy-MM-dd", TryParseExact leaves result as

@@ -126,7 +126,7 @@ namespace pps
         }
         catch(OleDbException ex)
         {
-          throw new CDatabaseException(CPPS.ErrStrings[15], ex);
+          throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], ex);
         }
 
         ivLastSettings               = new LastSettings();
@@ -686,7 +686,7 @@ namespace pps
                 ivDBVersion = CheckVersion();
                 // An unsupported version is turned into an exception here.
                 if (ivDBVersion == CDbQuery.EDBVersions.DBVersion_None)
-                  throw new CDatabaseException(CPPS.ErrStrings[19]); // Database version is not supported
+                  throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_VERSION_NOT_ACCEPTED]); // Database version is not supported
             }
             catch (CCommunicationException)
             {
@@ -711,12 +711,12 @@ namespace pps
       catch (OleDbException exc)
       {
         lBitmap = null;
-        throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[12], exc);
+        throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_PICTURE_ERROR], exc);
       }
       catch(CCommunicationException exc)
       {
         lBitmap = null;
-        throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[12], exc);
+        throw new CLuminaireDatabaseReadException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_PICTURE_ERROR], exc);
       }
       catch (Exception)
       {
@@ -800,7 +800,7 @@ namespace pps
       }
       catch (Exception ex)
       {
-        CDatabaseException myEx = new CDatabaseException(CPPS.ErrStrings[15], ex);
+        CDatabaseException myEx = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], ex);
         myEx.ShowException();
       }
     }
@@ -814,7 +814,7 @@ namespace pps
           }
           catch (Exception ex)
           {
-            CDatabaseException myEx = new CDatabaseException(CPPS.ErrStrings[15], ex);
+            CDatabaseException myEx = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], ex);
             myEx.ShowException();
           }
 
@@ -962,7 +962,7 @@ namespace pps
       }
       catch (Exception)
       {
-        throw new CDatabaseException(CPPS.ErrStrings[18]); // Unable to read mdb version number
+        throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_VERSION_ERROR]); // Unable to read mdb version number
       }
       return lRetVal;
     }
@@ -1408,11 +1408,11 @@ namespace pps
           Cursor.Current = Cursors.Default;
           ivPBarAddLum.Visible = false;
 
-          // ErrStrings[111] is shown once after the loop when any row was skipped or failed.
+          // ErrStrings[CErrors.ERR_3_MULTI_LUMINAIRE_DUPLICATION_ERROR] is shown once after the loop when any row was skipped or failed.
           // Per-row errors were already shown inside AddLuminaire.
           if(!lCompletedWithoutMessage)
           {
-            CPPSException lException = new CPPSException(CPPS.ErrStrings[111]);
+            CPPSException lException = new CPPSException(CPPS.ErrStrings[CErrors.ERR_3_MULTI_LUMINAIRE_DUPLICATION_ERROR]);
             lException.ShowException();
           }
         }
@@ -1444,7 +1444,7 @@ namespace pps
             int lRval = lLuminaire.FillLORsPdtCom();
             if (lRval != 0)
             {
-              CPdtComException lException = new CPdtComException(CPPS.ErrStrings[103]);
+              CPdtComException lException = new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]);
               lException.Parameters = new string[] { ((EPdtErrors)lRval).ToString() };
               throw lException;
             }
@@ -1569,7 +1569,7 @@ namespace pps
             int lRval = lLuminaire.FillLORsPdtCom();
             if (lRval != 0)
             {
-              CPdtComException lException = new CPdtComException(CPPS.ErrStrings[103]);
+              CPdtComException lException = new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]);
               lException.Parameters = new string[] { ((EPdtErrors)lRval).ToString() };
               throw lException;
             }
@@ -1582,7 +1582,7 @@ namespace pps
           // event log.
           if (ivLuminaireTypeSelector.LumTypeIsUsed(lLuminaire) == true)
           {
-            CPPSException lException = new CPPSException(CPPS.ErrStrings[13]);
+            CPPSException lException = new CPPSException(CPPS.ErrStrings[CErrors.ERR_1_LUMINAIRE_DUPLICATION_ERROR]);
             lException.AddToEventLog = false;
             lException.ShowException();
           }
@@ -1630,7 +1630,7 @@ namespace pps
             int lRval = lLuminaire.FillLORsPdtCom();
             if (lRval != 0)
             {
-              CPdtComException lException = new CPdtComException(CPPS.ErrStrings[103]);
+              CPdtComException lException = new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]);
               lException.Parameters = new string[] { ((EPdtErrors)lRval).ToString() };
               throw lException;
             }

@@ -44,7 +44,7 @@ namespace pps
         protected LastSettings ivLastSettings;
 
         /// <summary>
-        /// characters that are not allowed in file names, those ErrStrings[101] and [104] name;
+        /// characters that are not allowed in file names, those ErrStrings[CErrors.ERR_3_FILE_NAME_ERROR] and [104] name;
         /// ReplaceAnyOf turns them into '_'
         /// </summary>
         protected char[] AnyOf = new char[] { '\\', '/', '!', '*', '?', '"', '<', '>', '|' };
@@ -389,7 +389,7 @@ namespace pps
                 }
                 catch (Exception ex)
                 {
-                    throw new CPPSException(CPPS.ErrStrings[102], ex);
+                    throw new CPPSException(CPPS.ErrStrings[CErrors.ERR_3_WRITE_ERROR], ex);
                 }
             }
             catch (CPPSException ex)
@@ -556,11 +556,11 @@ namespace pps
             int lErrorNum = ((CLuminaire)aLuminaire).CreateLuminaireFileString(lIESVersion, lRotation, aFormat, out lFileString);
             if (lErrorNum == PDT_ERROR_ROTATION_NOT_POSSIBLE)
             {
-                throw new CPdtComException(CPPS.ErrStrings[105]);
+                throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_ROTATION_ERROR]);
             }
             if (lErrorNum != (int)EPdtErrors.EOk)
             {
-                throw new CPdtComException(CPPS.ErrStrings[103]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
+                throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
             }
             return lFileString;
         }
@@ -580,7 +580,7 @@ namespace pps
             string lModelFile = "ModelMAX\\" + aLuminaire.HousingOptic.Model3DCode + ".max";
             if ((aLuminaire.HousingOptic.Model3DCode == "") || !DatabaseData.DbConnection().FileExists(lDatabaseFolder, lModelFile))
             {
-                throw new CPPSException(CPPS.ErrStrings[129]);
+                throw new CPPSException(CPPS.ErrStrings[CErrors.ERR_3_NO_MAX_FILE]);
             }
 
             string lOutputFile = OutputFilePath(aLuminaire, aSourceFile, aMultiple);
@@ -598,7 +598,7 @@ namespace pps
             }
             catch (Exception ex)
             {
-                throw new CPPSException(CPPS.ErrStrings[102], ex);
+                throw new CPPSException(CPPS.ErrStrings[CErrors.ERR_3_WRITE_ERROR], ex);
             }
         }
 
@@ -612,7 +612,7 @@ namespace pps
             string lDirectory = ivEdtOutputDirectory.Text;
             if (!Directory.Exists(lDirectory))
             {
-                throw new CInvalidInputException(CPPS.ErrStrings[100]);
+                throw new CInvalidInputException(CPPS.ErrStrings[CErrors.ERR_3_OUTPUT_FOLDER_ERROR]);
             }
 
             string lFileName;
@@ -631,13 +631,13 @@ namespace pps
             }
             if ((lFileName == "") || (lFileName.IndexOfAny(AnyOf) >= 0))
             {
-                throw new CInvalidInputException(CPPS.ErrStrings[101]);
+                throw new CInvalidInputException(CPPS.ErrStrings[CErrors.ERR_3_FILE_NAME_ERROR]);
             }
 
             string lExtension = ivEdtExtension.Text;
             if (lExtension.IndexOfAny(AnyOf) >= 0)
             {
-                throw new CInvalidInputException(CPPS.ErrStrings[104]);
+                throw new CInvalidInputException(CPPS.ErrStrings[CErrors.ERR_3_EXTENSION_ERROR]);
             }
             if (lExtension != "")
             {

@@ -227,7 +227,7 @@ namespace pps
         String l_InvalidFieldsStr = CPPS.GetInvalidFieldErrorString(l_InvalidFields);
         if (l_InvalidFields != EInvalidField.OK)
         {
-          throw new pps.Exceptions.CLuminaireNotValidException(CPPS.ErrStrings[116]) // "Luminaire does not pass Validity check."
+          throw new pps.Exceptions.CLuminaireNotValidException(CPPS.ErrStrings[CErrors.ERR_5_LUMINAIRE_VALIDATION_ERROR]) // "Luminaire does not pass Validity check."
           {
             Parameters = new string[] { CPPS.GetInvalidFieldErrorString(l_InvalidFields) }
           };
@@ -238,7 +238,7 @@ namespace pps
           int l_Res = l_Luminaire.FillLORsPdtCom();
           if (l_Res != 0)
           {
-            throw new Exceptions.CPdtComException(CPPS.ErrStrings[103]) // "Can't compute luminaire beam angles."
+            throw new Exceptions.CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]) // "Can't compute luminaire beam angles."
             {
               Parameters = new string[] { ((EPdtErrors)l_Res).ToString() }
             };
@@ -255,7 +255,7 @@ namespace pps
       }
       catch (System.Exception e)
       {
-        throw new Exceptions.CLuminaireFileReadException(CPPS.ErrStrings[98], e); // "Unable to read file."
+        throw new Exceptions.CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR], e); // "Unable to read file."
       }
       return l_Luminaire;
     }
@@ -639,15 +639,15 @@ namespace pps
           } // try
           catch (Exceptions.CLuminaireDatabaseReadException)
           {
-            l_Messages.Add("+->" + CPPS.ErrStrings[8]);
+            l_Messages.Add("+->" + CPPS.ErrStrings[CErrors.ERR_1_DATABASE_READ_LUMINAIRE_ERROR]);
           }
           catch (Exceptions.CPdtComException)
           {
-            l_Messages.Add("+->" + CPPS.ErrStrings[8]);
+            l_Messages.Add("+->" + CPPS.ErrStrings[CErrors.ERR_1_DATABASE_READ_LUMINAIRE_ERROR]);
           }
           catch (Exceptions.CCommunicationException)
           {
-            l_Messages.Add("+->" + CPPS.ErrStrings[132]);
+            l_Messages.Add("+->" + CPPS.ErrStrings[CErrors.ERR_5_INTERNET_COMMUNICATION_ERROR]);
             // Moving the counter to the end stops the loop after a communication failure. No later
             // entries are attempted.
             l_ShrLampCounter = l_Count;
@@ -727,9 +727,9 @@ namespace pps
       try
       {
         l_Error_Message = "The LDT Range option is only possible if:\n- Only one optic is selected\n- The \"LED-HB\" file is selected\n- Lumen packages selected are included in the range mentioned in the name of the \"LED-HB\" photometry.";
-        if (CPPS.ErrStrings[130] != null)
+        if (CPPS.ErrStrings[CErrors.ERR_4_NOT_CONTINUUS] != null)
         {
-          l_Error_Message = CPPS.ErrStrings[130];
+          l_Error_Message = CPPS.ErrStrings[CErrors.ERR_4_NOT_CONTINUUS];
         }
 
         // A non-continuous range is rejected before the selection is even examined.

@@ -480,22 +480,22 @@ namespace pps
                 // throw, and that ends up in the general catch below.
                 try
                 {
-                    lErrorString = CPPS.ErrStrings[88];
+                    lErrorString = CPPS.ErrStrings[CErrors.ERR_2_STR_HOUSING];
                     if (ivEdtHousing.Text.Length > 30)
                         throw new CInvalidInputException(lErrorString);
 
                     // check if optics is valid
-                    lErrorString = CPPS.ErrStrings[89];
+                    lErrorString = CPPS.ErrStrings[CErrors.ERR_2_STR_OPTICS];
                     if (ivEdtOptics.Text.Length > 30)
                         throw new CInvalidInputException(lErrorString);
 
                     // check if lampname is valid
-                    lErrorString = CPPS.ErrStrings[90];
+                    lErrorString = CPPS.ErrStrings[CErrors.ERR_2_STR_LAMP_NAME];
                     if (ivEdtLampName.Text.Length > 30)
                         throw new CInvalidInputException(lErrorString);
 
                     // check if number of lamps is valid
-                    lErrorString = CPPS.ErrStrings[91];
+                    lErrorString = CPPS.ErrStrings[CErrors.ERR_2_STR_NUMBER_OF_LAMPS];
                     string lString = ivEdtNumberOfLamps.Text;
 
                     int lNrOfLamps = Int32.Parse(lString,lCultInfo);
@@ -505,17 +505,17 @@ namespace pps
             
             
                     // check if ballast is valid
-                    lErrorString = CPPS.ErrStrings[92];
+                    lErrorString = CPPS.ErrStrings[CErrors.ERR_2_STR_BALLAST];
                     if (ivEdtBallast.Text.Length > 35)
                         throw new CInvalidInputException(lErrorString);
 
                     // check if lampcolour is valid
-                    lErrorString = CPPS.ErrStrings[93];
+                    lErrorString = CPPS.ErrStrings[CErrors.ERR_2_STR_LAMP_COLOUR];
                     if (ivEdtLampColour.Text.Length > 12)
                         throw new CInvalidInputException(lErrorString);
             
                     // check if lampflux is valid
-                    lErrorString = CPPS.ErrStrings[94];
+                    lErrorString = CPPS.ErrStrings[CErrors.ERR_2_STR_LAMP_FLUX];
                     lString = ivEdtLampFlux.Text;
 
                     // An empty flux is invalid; the accepted range is 0 to 999999.9.
@@ -532,7 +532,7 @@ namespace pps
                     }
                 
                     // checkif reference name is valid
-                    lErrorString = CPPS.ErrStrings[96];
+                    lErrorString = CPPS.ErrStrings[CErrors.ERR_2_STR_REFERENCE_NAME];
                     if (ivEdtReferenceName.Text.Length > 60)
                         throw new CInvalidInputException(lErrorString);
             
@@ -541,7 +541,7 @@ namespace pps
                 {
                     if (!lSuppresErrorMessage)
                     {
-                        string lFurtherDescription = CPPS.ErrStrings[87];
+                        string lFurtherDescription = CPPS.ErrStrings[CErrors.ERR_2_INVALID_INPUT];
                         // The field message is passed as a parameter of the general message. This
                         // error is not written to the event log.
                         CInvalidInputException lEx = new CInvalidInputException(lFurtherDescription, ex);
@@ -811,13 +811,13 @@ namespace pps
                 ((CLuminaire)aLuminaire).RotateDistribution(lSelectedItem.Value(), out lErrorNum);
 
                 if (lErrorNum != (int)EPdtErrors.EOk)
-                    throw new CPdtComException(CPPS.ErrStrings[103]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
+                    throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
 
                 if (!aLuminaire.PhotometricPerformance.CIECode.Defined())
                 {
                     lErrorNum = aLuminaire.FillLORsPdtCom();
                     if (lErrorNum != (int)EPdtErrors.EOk)
-                        throw new CPdtComException(CPPS.ErrStrings[103]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
+                        throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
                 }
             }
             catch (CPdtComException ex)
@@ -854,7 +854,7 @@ namespace pps
                     }
                     catch (Exception lEx)
                     {
-                        CLuminaireNotValidException ex = new CLuminaireNotValidException(CPPS.ErrStrings[97]
+                        CLuminaireNotValidException ex = new CLuminaireNotValidException(CPPS.ErrStrings[CErrors.ERR_2_CHANGE_LUMINAIRE_ERROR]
                                 , (Exception)lEx);
                         ex.ShowException();
                         lReturn = false;
@@ -887,7 +887,7 @@ namespace pps
                     // renaming it.
                     if (ivLuminaireTypeSelector.LumTypeIsUsed(lLuminaireAdd))
                     {
-                        CPPSException lEx = new pps.Exceptions.CPPSException(CPPS.ErrStrings[13]);
+                        CPPSException lEx = new pps.Exceptions.CPPSException(CPPS.ErrStrings[CErrors.ERR_1_LUMINAIRE_DUPLICATION_ERROR]);
                         lEx.AddToEventLog = false;
                         lEx.ShowException();
 
@@ -966,12 +966,12 @@ namespace pps
                 {
                     ((CLuminaire)lLuminaireToRotate).RotateDistribution(lSelectedItem.Value(), out lErrorNum);
                     if (lErrorNum != (int)EPdtErrors.EOk)
-                        throw new CPdtComException(CPPS.ErrStrings[103]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
+                        throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
                     if (!lLuminaireToRotate.PhotometricPerformance.CIECode.Defined())
                     {
                         lErrorNum = lLuminaireToRotate.FillLORsPdtCom();
                         if (lErrorNum != (int)EPdtErrors.EOk)
-                            throw new CPdtComException(CPPS.ErrStrings[103]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
+                            throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]) { Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() } };
                     }
                 }
                 catch (CPdtComException ex)
@@ -1006,7 +1006,7 @@ namespace pps
                     }
                     catch (Exception ex)
                     {
-                        CLuminaireNotValidException ex1 = new CLuminaireNotValidException(CPPS.ErrStrings[97]
+                        CLuminaireNotValidException ex1 = new CLuminaireNotValidException(CPPS.ErrStrings[CErrors.ERR_2_CHANGE_LUMINAIRE_ERROR]
                                     , (Exception)ex);
                         ex1.ShowException();
                     }
@@ -1062,7 +1062,7 @@ namespace pps
                     }
                     catch (Exception ex)
                     {
-                        CLuminaireNotValidException ex1 = new CLuminaireNotValidException(CPPS.ErrStrings[97]
+                        CLuminaireNotValidException ex1 = new CLuminaireNotValidException(CPPS.ErrStrings[CErrors.ERR_2_CHANGE_LUMINAIRE_ERROR]
                                     , (Exception)ex);
                         ex1.ShowException();
                     }

@@ -293,7 +293,7 @@ namespace pps
                 EInvalidField lInvalidField = ((CLuminaire)lLuminaire).IsValid();
                 if (lInvalidField != EInvalidField.OK)
                 {
-                    throw new CLuminaireNotValidException(CPPS.ErrStrings[116])
+                    throw new CLuminaireNotValidException(CPPS.ErrStrings[CErrors.ERR_5_LUMINAIRE_VALIDATION_ERROR])
                     {
                         Parameters = new string[] { CPPS.GetInvalidFieldErrorString(lInvalidField) }
                     };
@@ -304,7 +304,7 @@ namespace pps
                     int lErrorNum = lLuminaire.FillLORsPdtCom();
                     if (lErrorNum != (int)EPdtErrors.EOk)
                     {
-                        throw new CPdtComException(CPPS.ErrStrings[103])
+                        throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR])
                         {
                             Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() }
                         };
@@ -325,7 +325,7 @@ namespace pps
             }
             catch (Exception ex)
             {
-                throw new CLuminaireFileReadException(CPPS.ErrStrings[98], ex);
+                throw new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR], ex);
             }
             aValidFile = true;
             return lLuminaire;

@@ -496,14 +496,14 @@ namespace pps
                                 ((CLuminaire)lLuminaire).RotateDistribution(selectedItem.Value(), out lError);
                                 if (lError != 0)
                                 {
-                                    string str = string.Format(CPPS.ErrStrings[0x67], ((EPdtErrors)lError).ToString());
+                                    string str = string.Format(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR], ((EPdtErrors)lError).ToString());
                                     aLog.Add("+->" + str);
                                 }
                             }
                         }
                         if (!flag2)
                         {
-                            aLog.Add("+->" + CPPS.ErrStrings[0x6c]);
+                            aLog.Add("+->" + CPPS.ErrStrings[CErrors.ERR_6_NO_ROTATE]);
                         }
                     }
                 }
@@ -533,7 +533,7 @@ namespace pps
                         // A luminaire type already in use is logged and not added again.
                         if (this.ivLuminaireTypeSelector.LumTypeIsUsed(lLuminaire))
                         {
-                            aLog.Add("+-> " + CPPS.ErrStrings[13]);
+                            aLog.Add("+-> " + CPPS.ErrStrings[CErrors.ERR_1_LUMINAIRE_DUPLICATION_ERROR]);
                         }
                         else
                         {
@@ -670,45 +670,45 @@ namespace pps
             string testString = "";
             try
             {
-                testString = CPPS.ErrStrings[0x58];
+                testString = CPPS.ErrStrings[CErrors.ERR_2_STR_HOUSING];
                 if (aLuminaire.Housing.Name.Length > 30)
                 {
                     throw new Exception(testString);
                 }
-                testString = CPPS.ErrStrings[0x59];
+                testString = CPPS.ErrStrings[CErrors.ERR_2_STR_OPTICS];
                 if (aLuminaire.HousingOptic.Name.Length > 30)
                 {
                     throw new Exception(testString);
                 }
-                testString = CPPS.ErrStrings[0x5a];
+                testString = CPPS.ErrStrings[CErrors.ERR_2_STR_LAMP_NAME];
                 if (aLuminaire.Lamp.Name.Length > 30)
                 {
                     throw new Exception(testString);
                 }
-                testString = CPPS.ErrStrings[0x5b];
+                testString = CPPS.ErrStrings[CErrors.ERR_2_STR_NUMBER_OF_LAMPS];
                 int nrOfLamps = aLuminaire.PhotometricProduct.NrOfLamps;
                 if ((nrOfLamps < 0) || (nrOfLamps > 0x270f))
                 {
                     throw new Exception(testString);
                 }
-                testString = CPPS.ErrStrings[0x5c];
+                testString = CPPS.ErrStrings[CErrors.ERR_2_STR_BALLAST];
                 if (aLuminaire.PhotometricProduct.GearName.Length > 0x23)
                 {
                     throw new Exception(testString);
                 }
-                testString = CPPS.ErrStrings[0x5d];
+                testString = CPPS.ErrStrings[CErrors.ERR_2_STR_LAMP_COLOUR];
                 if (aLuminaire.Lamp.ColourCode.Length > 12)
                 {
                     throw new Exception(testString);
                 }
-                testString = CPPS.ErrStrings[0x5e];
+                testString = CPPS.ErrStrings[CErrors.ERR_2_STR_LAMP_FLUX];
                 // Flux is cast to float before the range check.
                 float num3 = (float)aLuminaire.PhotometricProduct.Flux;
                 if ((num3 < 0f) || (num3 > 999999.9))
                 {
                     throw new Exception(testString);
                 }
-                testString = CPPS.ErrStrings[0x60];
+                testString = CPPS.ErrStrings[CErrors.ERR_2_STR_REFERENCE_NAME];
                 if (aLuminaire.GeneralInfo.ReferenceName.Length > 60)
                 {
                     throw new Exception(testString);

@@ -142,7 +142,7 @@ namespace pps
 			}
 			catch(Exception e)
 			{
-				throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+				throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
 			}
 
             // Assigned only after the per-user load succeeds, so a failed Initialize leaves the
@@ -196,7 +196,7 @@ namespace pps
             }
             catch (Exception e)
             {
-                throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+                throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
             }
 
 		}
@@ -214,7 +214,7 @@ namespace pps
 			}
 			catch(Exception e)
 			{
-				throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+				throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
 			}
 		}
 
@@ -239,7 +239,7 @@ namespace pps
 				}
 				catch(Exception e)
 				{
-					throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+					throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
 				}
 			}
 			get{return ivCriteria[0];}
@@ -256,7 +256,7 @@ namespace pps
 				}
 				catch(Exception e)
 				{
-                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
 				}
 			}
 			get{return ivCriteria[1];}
@@ -273,7 +273,7 @@ namespace pps
 				}
 				catch(Exception e)
 				{
-					throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+					throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
 				}
 			}
 			get{return ivCriteria[2];}
@@ -291,7 +291,7 @@ namespace pps
 				}
 				catch(Exception e)
 				{
-					throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+					throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
 				}
 			}
 			get{return ivInitialDirectoryOpenFileDialog;}
@@ -309,7 +309,7 @@ namespace pps
                 }
                 catch (Exception e)
                 {
-                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
                 }
             }
 
@@ -327,7 +327,7 @@ namespace pps
                 }
                 catch (Exception e)
                 {
-                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
                 }
             }
             get { return ivOutputDirectoryExportFile; }
@@ -344,7 +344,7 @@ namespace pps
                 }
                 catch (Exception e)
                 {
-                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
                 }
             }
             get{return ivMultipleSelect;}
@@ -363,7 +363,7 @@ namespace pps
                 }
                 catch (Exception e)
                 {
-                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
                 }
             }
             get { return ivLanguageCode; }
@@ -379,7 +379,7 @@ namespace pps
                 }
                 catch (Exception e)
                 {
-                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
                 }
             }
             get { return ivDBLocation; }
@@ -398,7 +398,7 @@ namespace pps
                 }
                 catch (Exception e)
                 {
-                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[14], e);
+                    throw new Exceptions.CRegistryAccessException(CPPS.ErrStrings[CErrors.ERR_1_LASTSETTINGS_ACCESS_ERROR], e);
                 }
             }
             get { return ivRegion; }

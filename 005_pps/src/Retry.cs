@@ -33,7 +33,7 @@ namespace pps
                 {
                     // Cancel wraps the last failure in CCommunicationException so callers see the
                     // original cause.
-                    DialogResult result = MessageBox.Show(CPPS.DlgStrings[CLiterals.STR_5_SWITCH_TO_LOCAL], CPPS.ErrStrings[132], MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
+                    DialogResult result = MessageBox.Show(CPPS.DlgStrings[CLiterals.STR_5_SWITCH_TO_LOCAL], CPPS.ErrStrings[CErrors.ERR_5_INTERNET_COMMUNICATION_ERROR], MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     if (result == DialogResult.Cancel)
                         throw new CCommunicationException("ApiException", exception);
                 }

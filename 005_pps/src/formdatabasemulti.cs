@@ -887,7 +887,7 @@ namespace pps
             }
             catch (Exception e)
             {
-                CDatabaseException de = new CDatabaseException(CPPS.ErrStrings[5], e);
+                CDatabaseException de = new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_SELECT_COUNT_ERROR], e);
                 de.ShowException();
             }
             return count;
@@ -935,7 +935,7 @@ namespace pps
             // already reports it.
             if (ok == false && kill == false)
             {
-                CPPSException pe = new CPPSException(CPPS.ErrStrings[111]);
+                CPPSException pe = new CPPSException(CPPS.ErrStrings[CErrors.ERR_3_MULTI_LUMINAIRE_DUPLICATION_ERROR]);
                 pe.ShowException();
             }
         }
@@ -1021,7 +1021,7 @@ namespace pps
                 {
                     int pdtComRC = lum.FillLORsPdtCom();
                     if (pdtComRC != 0)
-                        throw new CPdtComException(CPPS.ErrStrings[103]) { Parameters = new string[] { ((EPdtErrors)pdtComRC).ToString() } };
+                        throw new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]) { Parameters = new string[] { ((EPdtErrors)pdtComRC).ToString() } };
                 }
 
                 // Models over 1 MiB (1,048,576 bytes) are never sent, whether or not the checkbox

@@ -16,7 +16,7 @@ namespace pps
 			int lErrorNum = ivLuminaire.GetLuminaireDiagram(aTemplateId, aWidth, aHeight, out lBitmap);
 			if ((lErrorNum != (int)EPdtErrors.EOk) || (lBitmap == null))
 			{
-				CPdtComException lEx = new CPdtComException(CPPS.ErrStrings[103]);
+				CPdtComException lEx = new CPdtComException(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR]);
 				lEx.Parameters = new string[] { ((EPdtErrors)lErrorNum).ToString() };
 				lEx.ShowException();
 

@@ -178,7 +178,7 @@ namespace pps.Tests
         Assert.Equal("Choose luminaire type", lLabel.Text);
         Ui.Choose(Ui.Find<ComboBox>(w, "ivDbLanguage"), "NL");
         Assert.Equal("Kies het type armatuur", lLabel.Text);
-        Assert.Equal("De referentienaam is niet uniek", CPPS.ErrStrings[13]);
+        Assert.Equal("De referentienaam is niet uniek", CPPS.ErrStrings[CErrors.ERR_1_LUMINAIRE_DUPLICATION_ERROR]);
         ClickTile(w, "Binnen");
         Assert.Contains(Ui.All(w).OfType<TextBox>(), t => t.Text == "Inbouwarmaturen");
         Assert.Equal("NL", CPPS.PdtComLanguageCode.ToUpper());

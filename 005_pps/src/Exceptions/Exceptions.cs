@@ -87,7 +87,7 @@ namespace pps.Exceptions
             if (CPPS.ErrStrings != null)
             {
                 //string interface errors resource:
-                lCaption = CPPS.ErrStrings[106];    //message box caption
+                lCaption = CPPS.ErrStrings[CErrors.ERR_5_MESSAGEBOX_CAPTION];    //message box caption
             }
             if (ivAddToEventLog)
             {

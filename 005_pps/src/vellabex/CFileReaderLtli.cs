@@ -115,7 +115,7 @@ namespace pps
                 {
                     // Any failure while opening or reading the header is rethrown with the
                     // standard read-error message and the original exception as inner exception.
-                    throw new pps.Exceptions.CLuminaireFileReadException(pps.CPPS.ErrStrings[98], ex);
+                    throw new pps.Exceptions.CLuminaireFileReadException(pps.CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR], ex);
                 }
             }
             return lvIsLTLI;
@@ -198,7 +198,7 @@ namespace pps
         {
             if (!aValid)
             {
-                throw new pps.Exceptions.CLuminaireFileReadException(CPPS.ErrStrings[84]) { Parameters = new string[] { ivFileName, aField } };
+                throw new pps.Exceptions.CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]) { Parameters = new string[] { ivFileName, aField } };
             }
         }
 

@@ -212,7 +212,7 @@ namespace pps
 					// Any failure while probing, including open errors, is reported as a read
 					// exception rather than as "not recognized".
 					throw new CLuminaireFileReadException(
-						CPPS.ErrStrings[98],  e );
+						CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR],  e );
 				}
 			}
 			return lBool;
@@ -244,50 +244,50 @@ namespace pps
             // Substring from throwing on a shorter line.
             if (! ReadString(out ivTM14_Header) || ! ivTM14_Header.Substring(0, Math.Min(ivTM14_Header.Length, 7)).Equals("CIBSE/1"))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "Header" };
                 throw e;
             }
 
             if (! ReadString(out ivTM14_TestReport))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "TestReport" };
                 throw e;
             }
             if (! ReadString(out ivTM14_CatalogId))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "CatalogId" };
                 throw e;
             }
             if (! ReadString(out ivTM14_LuminaireDescr))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "LuminaireDescr" };
                 throw e;
             }
             if (! ReadString(out ivTM14_LampDescr))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "LampDescr" };
                 throw e;
             }
             if (! ReadString(out ivTM14_LampOther))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "LampOther" };
                 throw e;
             }
             if (! ReadString(out ivTM14_Line7))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "Line7" };
                 throw e;
             }
             if (! ReadString(out ivTM14_Line8))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "Line8" };
                 throw e;
             }
@@ -296,45 +296,45 @@ namespace pps
             // once, naming the field, so later fields are never read.
             if (! ReadLong(out ivTM14_NrOfLamps) || ivTM14_NrOfLamps < 1)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "NrOfLamps" };
                 throw e;
             }
             // Only 1 and 2 are accepted. Later code maps 1 to the C system and 2 to the B system.
             if (! ReadLong(out ivTM14_PhotometryType) || ivTM14_PhotometryType < 1 || ivTM14_PhotometryType > 2)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "PhotometryType" };
                 throw e;
             }
 
             if (! ReadDouble(out ivTM14_Width) || ivTM14_Width < 0.0)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "Width" };
                 throw e;
             }
             if (! ReadDouble(out ivTM14_Length) || ivTM14_Length < 0.0)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "Length" };
                 throw e;
             }
             if (! ReadDouble(out ivTM14_Height) || ivTM14_Height < 0.0)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "Height" };
                 throw e;
             }
             if (! ReadDouble(out ivTM14_BallastFactor) || ivTM14_BallastFactor < 0.0)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "BallastFactor" };
                 throw e;
             }
             if (! ReadDouble(out ivTM14_InputPower) || ivTM14_InputPower < 0.0)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "InputPower" };
                 throw e;
             }
@@ -342,14 +342,14 @@ namespace pps
             // itself must succeed.
             if (! ReadDouble(out ivTM14_InputVA))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "InputVA" };
                 throw e;
             }
 
             if (! ReadDouble(out ivTM14_DesignAttitude))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "DesignAttitude" };
                 throw e;
             }
@@ -358,7 +358,7 @@ namespace pps
             // the last index are always valid.
             if (! ReadLong(out ivTM14_NrVertAngles) || ivTM14_NrVertAngles < 1 || ivTM14_NrVertAngles > int.MaxValue)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "NrVertAngles" };
                 throw e;
             }
@@ -368,7 +368,7 @@ namespace pps
             if (! ReadLong(out ivTM14_NrHorzAngles) || ivTM14_NrHorzAngles < 1 || ivTM14_NrHorzAngles >= Int16.MaxValue
              || ivTM14_NrVertAngles * ivTM14_NrHorzAngles > int.MaxValue)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "NrHorzAngles" };
                 throw e;
             }
@@ -382,21 +382,21 @@ namespace pps
             for (int i = 0; i < ivTM14_NrVertAngles; ++i)
                 if (! ReadDouble(out ivTM14_VertAngle[i]))
                 {
-                    e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                    e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                     e.Parameters = new String[] { ivFileName, "VertAngle" };
                     throw e;
                 }
             for (int i = 0; i < ivTM14_NrHorzAngles; ++i)
                 if (! ReadDouble(out ivTM14_HorzAngle[i]))
                 {
-                    e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                    e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                     e.Parameters = new String[] { ivFileName, "HorzAngle" };
                     throw e;
                 }
             for (int i = 0; i < ivTM14_NrHorzAngles * ivTM14_NrVertAngles; ++i)
                 if (! ReadDouble(out ivTM14_Intensity[i]))
                 {
-                    e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                    e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                     e.Parameters = new String[] { ivFileName, "Intensity" };
                     throw e;
                 }
@@ -404,7 +404,7 @@ namespace pps
             // shape in CreateLuminaire.
             if (! ReadLong(out ivTM14_GlareShape))
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "GlareShape" };
                 throw e;
             }
@@ -412,19 +412,19 @@ namespace pps
             // A tiny negative area down to -SingleEps is tolerated as rounding noise.
             if (! ReadDouble(out ivTM14_OptAreaBase) || ivTM14_OptAreaBase < - SingleEps)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "OptAreaBase" };
                 throw e;
             }
             if (! ReadDouble(out ivTM14_OptAreaSide) || ivTM14_OptAreaSide < - SingleEps)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "OptAreaSide" };
                 throw e;
             }
             if (! ReadDouble(out ivTM14_OptAreaEnd) || ivTM14_OptAreaEnd < - SingleEps)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "OptAreaEnd" };
                 throw e;
             }
@@ -433,7 +433,7 @@ namespace pps
             for (int i = 1; i < ivTM14_NrVertAngles; ++i)
                 if (ivTM14_VertAngle[i] <= ivTM14_VertAngle[i - 1])
                 {
-                    e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                    e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                     e.Parameters = new String[] { ivFileName, "VertAngle" };
                     throw e;
                 }
@@ -453,12 +453,12 @@ namespace pps
                     lIsOK = lIsOK || (ivTM14_VertAngle[0] >= -90.0 - SingleEps && ivTM14_VertAngle[0] <= -90.0 + SingleEps && ivTM14_VertAngle[ivTM14_NrVertAngles - 1] >= 90.0 - SingleEps && ivTM14_VertAngle[ivTM14_NrVertAngles - 1] <= 90.0 + SingleEps);
                     break;
                 default: // should never happen
-                    e = new CLuminaireFileReadException(CPPS.ErrStrings[98]);
+                    e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_GENERAL_READ_ERROR]);
                     throw e;
             }
             if (! lIsOK)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "VertAngle" };
                 throw e;
             }
@@ -494,7 +494,7 @@ namespace pps
 
             if (! lIsOK)
             {
-                e = new CLuminaireFileReadException(CPPS.ErrStrings[84]);
+                e = new CLuminaireFileReadException(CPPS.ErrStrings[CErrors.ERR_2_INVALID_VALUE_FOR_TM14_FIELD]);
                 e.Parameters = new String[] { ivFileName, "HorzAngle" };
                 throw e;
             }
