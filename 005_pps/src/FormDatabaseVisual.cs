@@ -123,9 +123,9 @@ namespace pps
                 CDbTranslation translation = new CDbTranslation(pps.FormDatabaseVisual.ivConnection, "SELECT DISTINCT ProductSubCatCode, ProductSubCatName FROM ProductSubCategory", languageCode);
                 pps.FormDatabaseVisual.ivDbTranslations.Add(EDbTranslation.PRODUCTSUBCATEGORY, translation);
             }
-            catch (OleDbException exception2)
+            catch (OleDbException lOleDbException)
             {
-                throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], exception2);
+                throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_GENERAL_ERROR], lOleDbException);
             }
             // A Level outside 1 to 4 builds no grid.
             if (pps.FormDatabaseVisual.ivSelection.Level == 1)
@@ -221,16 +221,16 @@ namespace pps
         private void OpenMdb()
         {
             CPassword.SetScrambledPassword("SCRAMBLED_PASSWORD_PLACEHOLDER");
-            CPassword password1 = CPassword.CreatePassword();
+            CPassword lPassword = CPassword.CreatePassword();
             this.ivDatabaseFile = this.ivLuminaireTypeSelector.Location;
             try
             {
                 pps.FormDatabaseVisual.ivConnection = new OleDbConnection();
-                pps.FormDatabaseVisual.ivConnection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + this.ivDatabaseFile + "; Jet Oledb:Database Password=" + password1.Password;
+                pps.FormDatabaseVisual.ivConnection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + this.ivDatabaseFile + "; Jet Oledb:Database Password=" + lPassword.Password;
                 pps.FormDatabaseVisual.ivConnection.Open();
 
                 // Connection to the new Database class
-                DatabaseData.DbConnection().Password = password1.Password;
+                DatabaseData.DbConnection().Password = lPassword.Password;
                 DatabaseData.DbConnection().DataSource = this.ivDatabaseFile;
 
                 DateTime creationDate = GetCreatioDateTime();
@@ -316,16 +316,15 @@ namespace pps
                             // at index 5, so the group is "ALPHA". A comma at index 0 or 1 is
                             // kept, so "A," stays "A,".
                             lFamilyGroupName = lFamilyGroupName.Split(new char[] { ' ' })[0];
-                            int num1 = lFamilyGroupName.LastIndexOf(',');
-                            if (num1 > 1)
+                            int lCommaIndex = lFamilyGroupName.LastIndexOf(',');
+                            if (lCommaIndex > 1)
                             {
-                                lFamilyGroupName = lFamilyGroupName.Remove(num1);
+                                lFamilyGroupName = lFamilyGroupName.Remove(lCommaIndex);
                             }
                             // Grouping ignores case because names are compared in upper case. The
                             // first family of each group supplies the code, id and full name.
                             // Later members only raise the count at the same index.
-                            bool flag1 = !this.ivFamilyGroupNames.Contains(lFamilyGroupName.ToUpper());
-                            if (flag1)
+                            if (!this.ivFamilyGroupNames.Contains(lFamilyGroupName.ToUpper()))
                             {
                                 this.ivFamilyCodes.Add(lFamilyGroupCode);
                                 this.ivFamilyNames.Add(famCodeName.FamilyName);
@@ -362,10 +361,10 @@ namespace pps
                     string lFamilyGroupName = famCodeName.FamilyName;
                     int lFamilyId = famCodeName.FamilyId;
                     lFamilyGroupName = lFamilyGroupName.Split(new char[] { ' ' })[0];
-                    int num1 = lFamilyGroupName.LastIndexOf(',');
-                    if (num1 > 1)
+                    int lCommaIndex = lFamilyGroupName.LastIndexOf(',');
+                    if (lCommaIndex > 1)
                     {
-                        lFamilyGroupName = lFamilyGroupName.Remove(num1);
+                        lFamilyGroupName = lFamilyGroupName.Remove(lCommaIndex);
                     }
 
                     // Only families whose upper-cased group name equals aFamilyGroupName are kept.
@@ -408,26 +407,26 @@ namespace pps
         /// </summary>
         protected Bitmap GetPictureFromDatabase(string aPictureCode, int aWidth, int aHeight)
         {
-            Bitmap bitmap1 = null;
+            Bitmap lBitmap = null;
             try
             {
-                bitmap1 = DatabaseData.DbConnection().PictureByCode(aPictureCode, aWidth, aHeight);
+                lBitmap = DatabaseData.DbConnection().PictureByCode(aPictureCode, aWidth, aHeight);
             }
-            catch (OleDbException exception1)
+            catch (OleDbException lOleDbException)
             {
-                bitmap1 = null;
-                MessageBox.Show(exception1.Message);
+                lBitmap = null;
+                MessageBox.Show(lOleDbException.Message);
             }
             catch (CCommunicationException)
             {
-                bitmap1 = null;
+                lBitmap = null;
             }
             catch (Exception)
             {
-                bitmap1 = null;
+                lBitmap = null;
             }
 
-            return bitmap1;
+            return lBitmap;
         }
         /// <summary>
         /// Builds the breadcrumb text from the shared selection and rebuilds the LinkLabel links to
@@ -553,17 +552,17 @@ namespace pps
             {
                 indoorCatName = CPPS.DlgStrings[EDialogStrings.INDOOR];
             }
-            SpecificPanel0 panel1 = new SpecificPanel0(indoorCatName, IconsLocation.GetIconsLocation + this.ivIndoorInfo.PictureName, "indoor", new SpecificPanel0.MyEventHandler(this.pictureBox_Click), new SpecificPanel0.MyEventHandler(this.textbox_Click));
+            SpecificPanel0 lIndoorPanel = new SpecificPanel0(indoorCatName, IconsLocation.GetIconsLocation + this.ivIndoorInfo.PictureName, "indoor", new SpecificPanel0.MyEventHandler(this.pictureBox_Click), new SpecificPanel0.MyEventHandler(this.textbox_Click));
 
             indoorCatName = this.ivOutdoorInfo.ProductSubCatCode;
             if (CPPS.DlgStrings[EDialogStrings.OUTDOOR] != null)
             {
                 indoorCatName = CPPS.DlgStrings[EDialogStrings.OUTDOOR];
             }
-            SpecificPanel1 panel2 = new SpecificPanel1(indoorCatName, IconsLocation.GetIconsLocation + this.ivOutdoorInfo.PictureName, "outdoor", new SpecificPanel1.MyEventHandler(this.pictureBox_Click), new SpecificPanel1.MyEventHandler(this.textbox_Click));
+            SpecificPanel1 lOutdoorPanel = new SpecificPanel1(indoorCatName, IconsLocation.GetIconsLocation + this.ivOutdoorInfo.PictureName, "outdoor", new SpecificPanel1.MyEventHandler(this.pictureBox_Click), new SpecificPanel1.MyEventHandler(this.textbox_Click));
 
-            this.tableLayoutPanel1.Controls.Add(panel1.GetPanel(), 0, 0);
-            this.tableLayoutPanel1.Controls.Add(panel2.GetPanel(), 1, 0);
+            this.tableLayoutPanel1.Controls.Add(lIndoorPanel.GetPanel(), 0, 0);
+            this.tableLayoutPanel1.Controls.Add(lOutdoorPanel.GetPanel(), 1, 0);
         }
 
         private bool FindProductSubCatCode(IconInformation icon)
@@ -584,45 +583,45 @@ namespace pps
             this.tableLayoutPanel1.ColumnCount = 6;
             this.tableLayoutPanel1.RowCount = ((controlCount - 1) / 6) + 1;
 
-            IconInformation icon2;
-            for (int num1 = 0; num1 < controlCount; num1++)
+            IconInformation lIcon;
+            for (int lIndex = 0; lIndex < controlCount; lIndex++)
             {
 
                 // IDtoFind is a field because FindProductSubCatCode, used as the Find predicate,
                 // reads it. It must be set before each Find.
-                this.IDtoFind = this.ivProductSubCatCodeList[num1];
-                IconInformation info1;
+                this.IDtoFind = this.ivProductSubCatCodeList[lIndex];
+                IconInformation lFoundIcon;
                 if (pps.FormDatabaseVisual.ivSelection.ProductCatCode == "IND")
                 {
-                    info1 = this.IndoorIconList.Find(new Predicate<IconInformation>(this.FindProductSubCatCode));
+                    lFoundIcon = this.IndoorIconList.Find(new Predicate<IconInformation>(this.FindProductSubCatCode));
                 }
                 else
                 {
-                    info1 = this.OutdoorIconList.Find(new Predicate<IconInformation>(this.FindProductSubCatCode));
+                    lFoundIcon = this.OutdoorIconList.Find(new Predicate<IconInformation>(this.FindProductSubCatCode));
                 }
 
-                if (info1 == null)
+                if (lFoundIcon == null)
                 {
                     this.IDtoFind = "";
                     if (pps.FormDatabaseVisual.ivSelection.ProductCatCode == "IND")
                     {
-                        info1 = this.IndoorIconList.Find(new Predicate<IconInformation>(this.FindProductSubCatCode));
+                        lFoundIcon = this.IndoorIconList.Find(new Predicate<IconInformation>(this.FindProductSubCatCode));
                     }
                     else
                     {
-                        info1 = this.OutdoorIconList.Find(new Predicate<IconInformation>(this.FindProductSubCatCode));
+                        lFoundIcon = this.OutdoorIconList.Find(new Predicate<IconInformation>(this.FindProductSubCatCode));
                     }
-                    icon2 = new IconInformation(info1.ProductSubCatCode, info1.PictureName);
-                    icon2.ProductSubCatCode = this.ivProductSubCatCodeList[num1];
+                    lIcon = new IconInformation(lFoundIcon.ProductSubCatCode, lFoundIcon.PictureName);
+                    lIcon.ProductSubCatCode = this.ivProductSubCatCodeList[lIndex];
                 }
                 else
                 {
-                    icon2 = new IconInformation(info1.ProductSubCatCode, info1.PictureName);
+                    lIcon = new IconInformation(lFoundIcon.ProductSubCatCode, lFoundIcon.PictureName);
                 }
                 string lLuminaireCategory = "";
-                TranslateProductSubCatCode(icon2.ProductSubCatCode, out lLuminaireCategory);
-                SpecificPanel panel1 = new SpecificPanel(lLuminaireCategory, IconsLocation.GetIconsLocation + icon2.PictureName, icon2.ProductSubCatCode, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
-                this.tableLayoutPanel1.Controls.Add(panel1.GetPanel(), (int)(num1 % 6), (int)(num1 / 6));
+                TranslateProductSubCatCode(lIcon.ProductSubCatCode, out lLuminaireCategory);
+                SpecificPanel lPanel = new SpecificPanel(lLuminaireCategory, IconsLocation.GetIconsLocation + lIcon.PictureName, lIcon.ProductSubCatCode, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
+                this.tableLayoutPanel1.Controls.Add(lPanel.GetPanel(), lIndex % 6, lIndex / 6);
             }
         }
 
@@ -637,35 +636,35 @@ namespace pps
             this.tableLayoutPanel1.ColumnCount = 6;
             this.tableLayoutPanel1.RowCount = ((controlCount - 1) / 6) + 1;
 
-            for (int num1 = 0; num1 < controlCount; num1++)
+            for (int lIndex = 0; lIndex < controlCount; lIndex++)
             {
-                string text1 = this.ivFamilyCodes[num1];
-                string text2 = this.GetPictureCode(text1);
-                string text3 = this.ivFamilyGroupNames[num1];
-                string text4 = "demo";
+                string lFamilyCode = this.ivFamilyCodes[lIndex];
+                string lPictureCode = this.GetPictureCode(lFamilyCode);
+                string lTileText = this.ivFamilyGroupNames[lIndex];
+                string lTileName = "demo";
                 // A group with a single member shows its full family name and carries "demo", so a
                 // click opens the details. A larger group is prefixed with '>', which
                 // HandlePictureOrtextBoxClick uses to drill into the group instead.
-                if (this.ivFamilyGroupCount[num1] == 1)
+                if (this.ivFamilyGroupCount[lIndex] == 1)
                 {
-                    text3 = this.ivFamilyNames[num1];
+                    lTileText = this.ivFamilyNames[lIndex];
                 }
-                else if (this.ivFamilyGroupCount[num1] > 1)
+                else if (this.ivFamilyGroupCount[lIndex] > 1)
                 {
-                    text3 = '>' + text3;
-                    text4 = text3;
+                    lTileText = '>' + lTileText;
+                    lTileName = lTileText;
                 }
-                if (text2 == "")
+                if (lPictureCode == "")
                 {
-                    SpecificPanel panel1 = new SpecificPanel(text3, IconsLocation.GetIconsLocation + "noimageavailable.gif", text4, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
-                    this.tableLayoutPanel1.Controls.Add(panel1.GetPanel(), (int)(num1 % 6), (int)(num1 / 6));
+                    SpecificPanel lNoImagePanel = new SpecificPanel(lTileText, IconsLocation.GetIconsLocation + "noimageavailable.gif", lTileName, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
+                    this.tableLayoutPanel1.Controls.Add(lNoImagePanel.GetPanel(), lIndex % 6, lIndex / 6);
                 }
                 else
                 {
                     // The picture is requested at 107 by 72 pixels.
-                    Bitmap bitmap1 = this.GetPictureFromDatabase(text2, 0x6b, 0x48);
-                    SpecificPanel panel2 = new SpecificPanel(text3, bitmap1, text4, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
-                    this.tableLayoutPanel1.Controls.Add(panel2.GetPanel(), (int)(num1 % 6), (int)(num1 / 6));
+                    Bitmap lBitmap = this.GetPictureFromDatabase(lPictureCode, 0x6b, 0x48);
+                    SpecificPanel lPicturePanel = new SpecificPanel(lTileText, lBitmap, lTileName, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
+                    this.tableLayoutPanel1.Controls.Add(lPicturePanel.GetPanel(), lIndex % 6, lIndex / 6);
                 }
             }
         }
@@ -681,22 +680,22 @@ namespace pps
             this.tableLayoutPanel1.ColumnCount = 6;
             this.tableLayoutPanel1.RowCount = ((controlCount - 1) / 6) + 1;
 
-            for (int num1 = 0; num1 < controlCount; num1++)
+            for (int lIndex = 0; lIndex < controlCount; lIndex++)
             {
-                string text1 = this.ivFamilyCodes[num1];
-                string text2 = this.GetPictureCode(text1);
-                string text3 = this.ivFamilyGroupNames[num1];
-                string text4 = "demo";
-                if (text2 == "")
+                string lFamilyCode = this.ivFamilyCodes[lIndex];
+                string lPictureCode = this.GetPictureCode(lFamilyCode);
+                string lTileText = this.ivFamilyGroupNames[lIndex];
+                string lTileName = "demo";
+                if (lPictureCode == "")
                 {
-                    SpecificPanel panel1 = new SpecificPanel(text3, IconsLocation.GetIconsLocation + "noimageavailable.gif", text4, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
-                    this.tableLayoutPanel1.Controls.Add(panel1.GetPanel(), (int)(num1 % 6), (int)(num1 / 6));
+                    SpecificPanel lNoImagePanel = new SpecificPanel(lTileText, IconsLocation.GetIconsLocation + "noimageavailable.gif", lTileName, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
+                    this.tableLayoutPanel1.Controls.Add(lNoImagePanel.GetPanel(), lIndex % 6, lIndex / 6);
                 }
                 else
                 {
-                    Bitmap bitmap1 = this.GetPictureFromDatabase(text2, 0x6b, 0x48);
-                    SpecificPanel panel2 = new SpecificPanel(text3, bitmap1, text4, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
-                    this.tableLayoutPanel1.Controls.Add(panel2.GetPanel(), (int)(num1 % 6), (int)(num1 / 6));
+                    Bitmap lBitmap = this.GetPictureFromDatabase(lPictureCode, 0x6b, 0x48);
+                    SpecificPanel lPicturePanel = new SpecificPanel(lTileText, lBitmap, lTileName, new SpecificPanel.MyEventHandler(this.pictureBox_Click), new SpecificPanel.MyEventHandler(this.textbox_Click));
+                    this.tableLayoutPanel1.Controls.Add(lPicturePanel.GetPanel(), lIndex % 6, lIndex / 6);
                 }
             }
         }
@@ -727,14 +726,13 @@ namespace pps
             }
             else if (aName != "demo")
             {
-                bool flag1 = aName.Contains(">");
-                if (!flag1)
+                if (!aName.Contains(">"))
                 {
                     pps.FormDatabaseVisual.ivSelection.ProductSubCatCode = aName;
                     pps.FormDatabaseVisual.ivSelection.FamilyGroupName = "";
                     pps.FormDatabaseVisual.ivSelection.Level = 3;
-                    string text1 = "";
-                    FormDatabaseVisual.TranslateProductSubCatCode(pps.FormDatabaseVisual.ivSelection.ProductSubCatCode, out text1);
+                    string lLuminaireCategory = "";
+                    FormDatabaseVisual.TranslateProductSubCatCode(pps.FormDatabaseVisual.ivSelection.ProductSubCatCode, out lLuminaireCategory);
                     this.InitFamilyNamesTableLayout();
                 }
                 else
@@ -749,7 +747,7 @@ namespace pps
             }
             else
             {
-                string text4 = aSearch;
+                string lFamilyName = aSearch;
                 // Choosing a family moves one level down and resets the saved criteria before the
                 // details form is loaded with the family name.
                 pps.FormDatabaseVisual.ivSelection.Level += 1;
@@ -758,7 +756,7 @@ namespace pps
                 this.ivLastSettings.LastCriteria0 = 1;
                 this.ivLastSettings.LastCriteria1 = -1;
                 this.ivLastSettings.LastCriteria2 = -1;
-                this.ivParent.LoadForm(false, text4);
+                this.ivParent.LoadForm(false, lFamilyName);
             }
         }
         private void pictureBox_Click(object sender, EventArgs e)
@@ -773,15 +771,15 @@ namespace pps
         }
         private void ivLlPath_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string text1 = e.Link.LinkData as string;
-            int num1 = int.Parse(text1);
+            string lLinkData = e.Link.LinkData as string;
+            int lLinkIndex = int.Parse(lLinkData);
             // Clicking the segment of the level already on screen does nothing. Only indexes 0 to
             // 2 rebuild a view, and each one clears the selection below its level.
-            if (pps.FormDatabaseVisual.ivSelection.Level == (num1 + 1))
+            if (pps.FormDatabaseVisual.ivSelection.Level == (lLinkIndex + 1))
             {
                 return;
             }
-            if (text1 == "0")
+            if (lLinkData == "0")
             {
                 pps.FormDatabaseVisual.ivSelection.ProductCatCode = "";
                 pps.FormDatabaseVisual.ivSelection.ProductSubCatCode = "";
@@ -789,14 +787,14 @@ namespace pps
                 pps.FormDatabaseVisual.ivSelection.Level = 1;
                 this.InitIndoorOutDoorTableLayout();
             }
-            else if (text1 == "1")
+            else if (lLinkData == "1")
             {
                 pps.FormDatabaseVisual.ivSelection.ProductSubCatCode = "";
                 pps.FormDatabaseVisual.ivSelection.FamilyGroupName = "";
                 pps.FormDatabaseVisual.ivSelection.Level = 2;
                 this.InitLuminaireCategoriesTableLayout();
             }
-            else if (text1 == "2")
+            else if (lLinkData == "2")
             {
                 pps.FormDatabaseVisual.ivSelection.FamilyGroupName = "";
                 pps.FormDatabaseVisual.ivSelection.Level = 3;
