@@ -123,33 +123,33 @@ namespace pps
             }
             // The empty first entry means "unsorted". Entries 1 to 4 must stay in the same order
             // as the SelectedIndex branches in UpdateListOfLuminaireFiles.
-            string str = "";
-            string str2 = "-Name";
-            string str3 = "-Date";
-            string str4 = "-Type";
-            string str5 = "-Size";
+            string lEmptyString = "";
+            string lSortByName = "-Name";
+            string lSortByDate = "-Date";
+            string lSortByType = "-Type";
+            string lSortBySize = "-Size";
             if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_NAME] != null)
             {
-                str2 = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_NAME];
+                lSortByName = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_NAME];
             }
             if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_DATE] != null)
             {
-                str3 = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_DATE];
+                lSortByDate = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_DATE];
             }
             if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_TYPE] != null)
             {
-                str4 = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_TYPE];
+                lSortByType = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_TYPE];
             }
             if (CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_SIZE] != null)
             {
-                str5 = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_SIZE];
+                lSortBySize = CPPS.DlgStrings[CLiterals.STR_2_ST_SORT_BY_SIZE];
             }
             this.ivDbSortBy.Items.Clear();
-            this.ivDbSortBy.Items.Add(str);
-            this.ivDbSortBy.Items.Add(str2);
-            this.ivDbSortBy.Items.Add(str3);
-            this.ivDbSortBy.Items.Add(str4);
-            this.ivDbSortBy.Items.Add(str5);
+            this.ivDbSortBy.Items.Add(lEmptyString);
+            this.ivDbSortBy.Items.Add(lSortByName);
+            this.ivDbSortBy.Items.Add(lSortByDate);
+            this.ivDbSortBy.Items.Add(lSortByType);
+            this.ivDbSortBy.Items.Add(lSortBySize);
             this.ivDbSortBy.SelectedIndex = 0;
             if ((this.ivParent != null) && (CPPS.DlgStrings[CLiterals.STR_2_ST_PARENT_FORM_TEXT] != null))
             {
@@ -230,8 +230,8 @@ namespace pps
             {
                 this.ivLbListOfLuminaireFiles.BeginUpdate();
                 this.ivLbListOfLuminaireFiles.Items.Clear();
-                DirectoryInfo directoryInfo = new DirectoryInfo(aDirectory);
-                if (directoryInfo.Exists)
+                DirectoryInfo lFolderInfo = new DirectoryInfo(aDirectory);
+                if (lFolderInfo.Exists)
                 {
                     List<string> lExtensions = new List<string>();
                     if (this.ivCbPhillum.Checked)
@@ -252,9 +252,9 @@ namespace pps
                         lExtensions.Add(".tm14");
                         lExtensions.Add(".cib");
                     }
-                    List<FileInfo> list = new List<FileInfo>();
-                    list.AddRange(directoryInfo.GetFiles());
-                    list = list.FindAll(delegate (FileInfo f)
+                    List<FileInfo> lFiles = new List<FileInfo>();
+                    lFiles.AddRange(lFolderInfo.GetFiles());
+                    lFiles = lFiles.FindAll(delegate (FileInfo f)
                     {
                         // The extension is lower-cased, so ".IES" matches ".ies".
                         return lExtensions.Contains(f.Extension.ToLower());
@@ -264,7 +264,7 @@ namespace pps
                     // with equal keys (same type, size or time) may come in any order.
                     if (this.ivDbSortBy.SelectedIndex == 1)
                     {
-                        list.Sort(delegate (FileInfo f1, FileInfo f2)
+                        lFiles.Sort(delegate (FileInfo f1, FileInfo f2)
                         {
                             return f1.Name.CompareTo(f2.Name);
                         }
@@ -272,7 +272,7 @@ namespace pps
                     }
                     if (this.ivDbSortBy.SelectedIndex == 2)
                     {
-                        list.Sort(delegate (FileInfo f1, FileInfo f2)
+                        lFiles.Sort(delegate (FileInfo f1, FileInfo f2)
                         {
                             return f1.LastWriteTime.CompareTo(f2.LastWriteTime);
                         }
@@ -280,7 +280,7 @@ namespace pps
                     }
                     if (this.ivDbSortBy.SelectedIndex == 3)
                     {
-                        list.Sort(delegate (FileInfo f1, FileInfo f2)
+                        lFiles.Sort(delegate (FileInfo f1, FileInfo f2)
                         {
                             return f1.Extension.CompareTo(f2.Extension);
                         }
@@ -288,15 +288,15 @@ namespace pps
                     }
                     if (this.ivDbSortBy.SelectedIndex == 4)
                     {
-                        list.Sort(delegate (FileInfo f1, FileInfo f2)
+                        lFiles.Sort(delegate (FileInfo f1, FileInfo f2)
                         {
                             return f1.Length.CompareTo(f2.Length);
                         }
                         );
                     }
-                    foreach (FileInfo info2 in list)
+                    foreach (FileInfo lFile in lFiles)
                     {
-                        this.ivLbListOfLuminaireFiles.Items.Add(info2.Name);
+                        this.ivLbListOfLuminaireFiles.Items.Add(lFile.Name);
                     }
                 }
                 this.ivLbListOfLuminaireFiles.EndUpdate();
@@ -320,9 +320,9 @@ namespace pps
                 {
                     base.ivLastSettings.InitialDirectoryOpenFileDialog = this.ivInitialDirectoryOpenFileDialog;
                 }
-                catch (CRegistryAccessException exception)
+                catch (CRegistryAccessException ex)
                 {
-                    exception.ShowException();
+                    ex.ShowException();
                 }
                 // Setting the text raises ivEdtInputDirectory_TextChanged, which lists the folder
                 // and stores the setting a second time.
@@ -372,38 +372,38 @@ namespace pps
             ILuminaire lLuminaire = new CLuminaire(CPPS.PdtComInstance);
             // Built from the last directory that existed, not from the text box, which may hold a
             // path that does not exist.
-            string fileName = this.ivInitialDirectoryOpenFileDialog + @"\" + aFileName;
-            myProgressBar p = null;
-            // The constructor hands back the inner bar through p. The window is hidden at the end
+            string lFilePath = this.ivInitialDirectoryOpenFileDialog + @"\" + aFileName;
+            myProgressBar lProgressBar = null;
+            // The constructor hands back the inner bar through lProgressBar. The window is hidden at the end
             // whether or not the read succeeded.
-            BarProgress barProgress = new BarProgress(out p);
-            barProgress.Show();
-            p.Refresh();
-            bool flag2 = File.Exists(fileName);
-            if (flag2)
+            BarProgress lBarProgress = new BarProgress(out lProgressBar);
+            lBarProgress.Show();
+            lProgressBar.Refresh();
+            bool lFileExists = File.Exists(lFilePath);
+            if (lFileExists)
             {
                 try
                 {
-                    lLuminaire = base.ReadLuminaireFile(fileName, out lValidFile);
-                    p.Value += 100;
-                    p.Refresh();
+                    lLuminaire = base.ReadLuminaireFile(lFilePath, out lValidFile);
+                    lProgressBar.Value += 100;
+                    lProgressBar.Refresh();
                 }
-                catch (CLuminaireFileReadException exception)
+                catch (CLuminaireFileReadException ex)
                 {
-                    exception.ShowException();
+                    ex.ShowException();
                 }
-                catch (CPdtComException exception2)
+                catch (CPdtComException ex)
                 {
-                    exception2.ShowException();
+                    ex.ShowException();
                 }
-                catch (CLuminaireNotValidException exception3)
+                catch (CLuminaireNotValidException ex)
                 {
-                    exception3.ShowException();
+                    ex.ShowException();
                 }
             }
             // Only a file that exists and read as valid updates the preview. Otherwise the preview
             // is reset.
-            if (lValidFile && (flag2 != false))
+            if (lValidFile && (lFileExists != false))
             {
                 this.UpdateLuminaireInfo(lLuminaire);
                 this.UpdatePolarIntensityNormalDiagram(lLuminaire);
@@ -413,7 +413,7 @@ namespace pps
             {
                 this.InitLuminaireInfo();
             }
-            barProgress.Hide();
+            lBarProgress.Hide();
             return lValidFile;
         }
 
@@ -439,27 +439,27 @@ namespace pps
         private void AddLuminaire(string aFileName, ArrayList aLog)
         {
             bool lValidFile = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            bool flag4 = File.Exists(aFileName);
+            bool lRotateAllowed = false;
+            bool lRotateRequested = false;
+            bool lFileExists = File.Exists(aFileName);
             ILuminaire lLuminaire = new CLuminaire(CPPS.PdtComInstance);
-            if (flag4)
+            if (lFileExists)
             {
                 try
                 {
                     lLuminaire = base.ReadLuminaireFile(aFileName, out lValidFile);
                 }
-                catch (CLuminaireFileReadException exception)
+                catch (CLuminaireFileReadException ex)
                 {
-                    aLog.Add("+->" + exception.Message);
+                    aLog.Add("+->" + ex.Message);
                 }
-                catch (CPdtComException exception2)
+                catch (CPdtComException ex)
                 {
-                    aLog.Add("+->" + exception2.Message);
+                    aLog.Add("+->" + ex.Message);
                 }
-                catch (CLuminaireNotValidException exception3)
+                catch (CLuminaireNotValidException ex)
                 {
-                    aLog.Add("+->" + exception3.Message);
+                    aLog.Add("+->" + ex.Message);
                 }
                 if (lValidFile)
                 {
@@ -468,40 +468,40 @@ namespace pps
                 }
             }
             // One rotation choice applies to every selected file.
-            AddItem selectedItem = (AddItem)this.ivDbRotateCPlanes2.SelectedItem;
-            if (selectedItem.Value() != 0)
+            AddItem lSelectedItem = (AddItem)this.ivDbRotateCPlanes2.SelectedItem;
+            if (lSelectedItem.Value() != 0)
             {
-                flag3 = true;
+                lRotateRequested = true;
             }
             if (lValidFile)
             {
-                if (flag4)
+                if (lFileExists)
                 {
-                    if (flag3)
+                    if (lRotateRequested)
                     {
                         // Rotation is refused for Type B data, and for Type C Phillum data whose
                         // tilt at measurement is not zero, as in FormFile. A tilt within about
-                        // 1.2e-7 of zero counts as zero. A refusal leaves flag2 false and logs the
+                        // 1.2e-7 of zero counts as zero. A refusal leaves lRotateAllowed false and logs the
                         // message below.
                         if ((lLuminaire.Measurement.System == EMeasurementSystem.pdtmsTypeB) || (((lLuminaire.Measurement.System == EMeasurementSystem.pdtmsTypeC) && this.ivFileIsPhillum) && (Math.Abs(lLuminaire.Measurement.TiltAtMeasurement) > 1.1920928955078125e-07)))
                         {
-                            flag2 = false;
+                            lRotateAllowed = false;
                         }
                         else
                         {
-                            flag2 = ((CLuminaire)lLuminaire).RotateDistributionAllowed(selectedItem.Value());
-                            if (flag2)
+                            lRotateAllowed = ((CLuminaire)lLuminaire).RotateDistributionAllowed(lSelectedItem.Value());
+                            if (lRotateAllowed)
                             {
                                 int lError = 0;
-                                ((CLuminaire)lLuminaire).RotateDistribution(selectedItem.Value(), out lError);
+                                ((CLuminaire)lLuminaire).RotateDistribution(lSelectedItem.Value(), out lError);
                                 if (lError != 0)
                                 {
-                                    string str = string.Format(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR], ((EPdtErrors)lError).ToString());
-                                    aLog.Add("+->" + str);
+                                    string lErrorString = string.Format(CPPS.ErrStrings[CErrors.ERR_3_PDTCOM_ERROR], ((EPdtErrors)lError).ToString());
+                                    aLog.Add("+->" + lErrorString);
                                 }
                             }
                         }
-                        if (!flag2)
+                        if (!lRotateAllowed)
                         {
                             aLog.Add("+->" + CPPS.ErrStrings[CErrors.ERR_6_NO_ROTATE]);
                         }
@@ -510,12 +510,12 @@ namespace pps
             }
             if (lValidFile)
             {
-                if (flag4)
+                if (lFileExists)
                 {
                     // The luminaire is added only when no rotation was asked for or the rotation
                     // was allowed. An error code from RotateDistribution is logged but does not
                     // stop the add.
-                    if (!flag3 || (flag3 && (flag2 != false)))
+                    if (!lRotateRequested || (lRotateRequested && (lRotateAllowed != false)))
                     {
                         try
                         {
@@ -525,9 +525,9 @@ namespace pps
                             // settings hold.
                             base.ivLastSettings.PhotometricProductId = base.ivLastSettings.PhotometricProductId + 1;
                         }
-                        catch (CRegistryAccessException exception4)
+                        catch (CRegistryAccessException ex)
                         {
-                            exception4.ShowException();
+                            ex.ShowException();
                         }
                         lLuminaire.PhotometricProduct.ID = base.ivLastSettings.PhotometricProductId;
                         // A luminaire type already in use is logged and not added again.
@@ -549,29 +549,29 @@ namespace pps
             // The log opens and closes with fixed lines. Each file's line is followed by any
             // messages AddLuminaire added for it.
             Cursor.Current = Cursors.WaitCursor;
-            ArrayList list = new ArrayList();
-            list.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_START]);
-            int index = 0;
+            ArrayList lLog = new ArrayList();
+            lLog.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_START]);
+            int lIndex = 0;
             while (true)
             {
-                if (index >= this.ivLbListOfLuminaireFiles.SelectedItems.Count)
+                if (lIndex >= this.ivLbListOfLuminaireFiles.SelectedItems.Count)
                 {
-                    list.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_END]);
+                    lLog.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_END]);
                     Cursor.Current = Cursors.Default;
-                    string title = "Log Dialog: Add Input Files";
+                    string lTitle = "Log Dialog: Add Input Files";
                     if (CPPS.DlgStrings[CLiterals.STR_6_ST_ADD_LOG] != null)
                     {
-                        title = CPPS.DlgStrings[CLiterals.STR_6_ST_ADD_LOG];
+                        lTitle = CPPS.DlgStrings[CLiterals.STR_6_ST_ADD_LOG];
                     }
-                    FormLog log = new FormLog(list, title);
-                    log.ShowDialog();
+                    FormLog lFormLog = new FormLog(lLog, lTitle);
+                    lFormLog.ShowDialog();
                     break;
                 }
                 // Paths here use the text box text, unlike the preview, which uses
                 // ivInitialDirectoryOpenFileDialog.
-                list.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_ADD] + ": " + this.ivEdtInputDirectory.Text + @"\" + (string)this.ivLbListOfLuminaireFiles.SelectedItems[index]);
-                this.AddLuminaire(this.ivEdtInputDirectory.Text + @"\" + (string)this.ivLbListOfLuminaireFiles.SelectedItems[index], list);
-                index++;
+                lLog.Add(CPPS.DlgStrings[CLiterals.STR_6_ST_ADD] + ": " + this.ivEdtInputDirectory.Text + @"\" + (string)this.ivLbListOfLuminaireFiles.SelectedItems[lIndex]);
+                this.AddLuminaire(this.ivEdtInputDirectory.Text + @"\" + (string)this.ivLbListOfLuminaireFiles.SelectedItems[lIndex], lLog);
+                lIndex++;
             }
         }
 
@@ -593,9 +593,9 @@ namespace pps
                 {
                     base.ivLastSettings.InitialDirectoryOpenFileDialog = this.ivInitialDirectoryOpenFileDialog;
                 }
-                catch (CRegistryAccessException exception)
+                catch (CRegistryAccessException ex)
                 {
-                    exception.ShowException();
+                    ex.ShowException();
                 }
             }
             this.UpdateListOfLuminaireFiles(this.ivEdtInputDirectory.Text);
@@ -603,56 +603,56 @@ namespace pps
 
         private void lstBox_DrawItem(object sender, DrawItemEventArgs e)
         {
-            Brush black;
+            Brush lTextBrush;
             if (e.Index != -1)
             {
-                bool flag = false;
+                bool lThisItemIsSelected = false;
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
-                    flag = true;
+                    lThisItemIsSelected = true;
                     // Clearing the Selected bit stops DrawBackground from painting the system
-                    // highlight. flag keeps the selection for the colours below.
+                    // highlight. lThisItemIsSelected keeps the selection for the colours below.
                     e = new DrawItemEventArgs(e.Graphics, e.Font, e.Bounds, e.Index, e.State ^ DrawItemState.Selected, e.ForeColor, e.BackColor);
                 }
                 // The pinned Properties item gets its own background: dark when selected, light
                 // grey otherwise.
                 if (e.Index == this.ivLbListOfLuminaireFiles_PropertiesIndex)
                 {
-                    if (flag)
+                    if (lThisItemIsSelected)
                     {
                         e = new DrawItemEventArgs(e.Graphics, e.Font, e.Bounds, e.Index, e.State, e.ForeColor, Color.FromArgb(0, 0, 0x33));
-                        black = Brushes.White;
+                        lTextBrush = Brushes.White;
                     }
                     else
                     {
                         e = new DrawItemEventArgs(e.Graphics, e.Font, e.Bounds, e.Index, e.State, e.ForeColor, Color.LightGray);
-                        black = Brushes.Black;
+                        lTextBrush = Brushes.Black;
                     }
                 }
-                else if (flag)
+                else if (lThisItemIsSelected)
                 {
                     e = new DrawItemEventArgs(e.Graphics, e.Font, e.Bounds, e.Index, e.State, e.ForeColor, Color.FromArgb(0x88, 0xc4, 0xfe));
-                    black = Brushes.White;
+                    lTextBrush = Brushes.White;
                 }
                 else
                 {
                     e = new DrawItemEventArgs(e.Graphics, e.Font, e.Bounds, e.Index, e.State, e.ForeColor, Color.White);
-                    black = Brushes.Black;
+                    lTextBrush = Brushes.Black;
                 }
                 e.DrawBackground();
-                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, black, e.Bounds, StringFormat.GenericDefault);
+                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, lTextBrush, e.Bounds, StringFormat.GenericDefault);
                 e.DrawFocusRectangle();
                 // The outline stays until the context menu closes and ivCmsLuminaireFile_Closing
                 // resets the index.
                 if (e.Index == this.ivLbListOfLuminaireFiles_RightClickIndex)
                 {
-                    Pen pen = new Pen(Brushes.Red, 1f);
-                    pen.DashStyle = DashStyle.Dot;
-                    Rectangle rect = e.Bounds;
+                    Pen lPen = new Pen(Brushes.Red, 1f);
+                    lPen.DashStyle = DashStyle.Dot;
+                    Rectangle lBounds = e.Bounds;
                     // Width and height are reduced by 1 so the dotted rectangle stays inside the
                     // item bounds.
-                    Rectangle rectangle = new Rectangle(rect.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
-                    e.Graphics.DrawRectangle(pen, rectangle);
+                    Rectangle lOutline = new Rectangle(lBounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
+                    e.Graphics.DrawRectangle(lPen, lOutline);
                 }
             }
         }
@@ -666,7 +666,7 @@ namespace pps
         /// </summary>
         private bool ValidateLuminaire(ILuminaire aLuminaire, ArrayList aLog)
         {
-            int num = 0;
+            int lErrorNum = 0;
             string testString = "";
             try
             {
@@ -686,8 +686,8 @@ namespace pps
                     throw new Exception(testString);
                 }
                 testString = CPPS.ErrStrings[CErrors.ERR_2_STR_NUMBER_OF_LAMPS];
-                int nrOfLamps = aLuminaire.PhotometricProduct.NrOfLamps;
-                if ((nrOfLamps < 0) || (nrOfLamps > 0x270f))
+                int lNrOfLamps = aLuminaire.PhotometricProduct.NrOfLamps;
+                if ((lNrOfLamps < 0) || (lNrOfLamps > 0x270f))
                 {
                     throw new Exception(testString);
                 }
@@ -703,8 +703,8 @@ namespace pps
                 }
                 testString = CPPS.ErrStrings[CErrors.ERR_2_STR_LAMP_FLUX];
                 // Flux is cast to float before the range check.
-                float num3 = (float)aLuminaire.PhotometricProduct.Flux;
-                if ((num3 < 0f) || (num3 > 999999.9))
+                float lLampFlux = (float)aLuminaire.PhotometricProduct.Flux;
+                if ((lLampFlux < 0f) || (lLampFlux > 999999.9))
                 {
                     throw new Exception(testString);
                 }
@@ -714,14 +714,14 @@ namespace pps
                     throw new Exception(testString);
                 }
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                testString = exception.Message;
-                num = 0x57;
-                string str2 = string.Format(CPPS.ErrStrings[num], testString);
-                aLog.Add("+-> " + str2);
+                testString = ex.Message;
+                lErrorNum = 0x57;
+                string lErrorString = string.Format(CPPS.ErrStrings[lErrorNum], testString);
+                aLog.Add("+-> " + lErrorString);
             }
-            return (num == 0);
+            return (lErrorNum == 0);
         }
 
         /// <summary>
@@ -733,22 +733,22 @@ namespace pps
             this.ivLuminaireTypeSelector.SharedLuminaires.Clear();
             if (this.ivInitialDirectoryOpenFileDialog != "")
             {
-                int index = 0;
+                int lIndex = 0;
                 while (true)
                 {
-                    if (index >= this.ivLbListOfLuminaireFiles.SelectedItems.Count)
+                    if (lIndex >= this.ivLbListOfLuminaireFiles.SelectedItems.Count)
                     {
                         break;
                     }
-                    string item = (string)this.ivLbListOfLuminaireFiles.SelectedItems[index];
-                    string fileName = this.ivEdtInputDirectory.Text + @"\" + item;
-                    CSharedLuminaire luminaire = new CSharedLuminaire(fileName, this.ivAllowedInputFormats);
-                    if (this.ivFileNameFluxList.ContainsKey(item))
+                    string lFileName = (string)this.ivLbListOfLuminaireFiles.SelectedItems[lIndex];
+                    string lFilePath = this.ivEdtInputDirectory.Text + @"\" + lFileName;
+                    CSharedLuminaire lSharedLuminaire = new CSharedLuminaire(lFilePath, this.ivAllowedInputFormats);
+                    if (this.ivFileNameFluxList.ContainsKey(lFileName))
                     {
-                        luminaire.LampFlux = this.ivFileNameFluxList[item];
+                        lSharedLuminaire.LampFlux = this.ivFileNameFluxList[lFileName];
                     }
-                    this.ivLuminaireTypeSelector.SharedLuminaires.Add(luminaire);
-                    index++;
+                    this.ivLuminaireTypeSelector.SharedLuminaires.Add(lSharedLuminaire);
+                    lIndex++;
                 }
             }
         }
@@ -760,8 +760,8 @@ namespace pps
         private void ivPbExport_Click(object sender, EventArgs e)
         {
             this.AddLuminairesToTypeSelector();
-            FormExportMulti multi = new FormExportMulti(this.ivLuminaireTypeSelector, this.ivParent);
-            multi.ShowDialog(this);
+            FormExportMulti lFormExportMulti = new FormExportMulti(this.ivLuminaireTypeSelector, this.ivParent);
+            lFormExportMulti.ShowDialog(this);
         }
 
         private void ivCbFileFormat_CheckedChanged(object sender, EventArgs e)
@@ -779,12 +779,12 @@ namespace pps
             {
                 this.ivTsmiRcLumFilesDeselectAll.Enabled = this.ivLbListOfLuminaireFiles.SelectedItems.Count != 0;
                 this.ivTsmiRcLumFilesSelectAll.Enabled = this.ivLbListOfLuminaireFiles.SelectedItems.Count != this.ivLbListOfLuminaireFiles.Items.Count;
-                int index = this.ivLbListOfLuminaireFiles.IndexFromPoint(e.Location);
-                if (index != -1)
+                int lIndex = this.ivLbListOfLuminaireFiles.IndexFromPoint(e.Location);
+                if (lIndex != -1)
                 {
                     this.ivTsmiRcLumFilesProperties.Enabled = true;
-                    this.ivLbListOfLuminaireFiles_RightClickIndex = index;
-                    this.ivLbListOfLuminaireFiles_MaybePropertiesIndex = index;
+                    this.ivLbListOfLuminaireFiles_RightClickIndex = lIndex;
+                    this.ivLbListOfLuminaireFiles_MaybePropertiesIndex = lIndex;
                     this.ivLbListOfLuminaireFiles.Invalidate();
                 }
                 else
@@ -799,24 +799,24 @@ namespace pps
             this.ivLbListOfLuminaireFiles.BeginUpdate();
             // IndexFromPoint(0, 0) gives the first visible item. TopIndex is restored so the
             // SetSelected loop does not leave the list scrolled.
-            int topIndex = this.ivLbListOfLuminaireFiles.IndexFromPoint(0, 0);
+            int lTopIndex = this.ivLbListOfLuminaireFiles.IndexFromPoint(0, 0);
             for (int i = 0; i < this.ivLbListOfLuminaireFiles.Items.Count; i++)
             {
                 this.ivLbListOfLuminaireFiles.SetSelected(i, true);
             }
-            this.ivLbListOfLuminaireFiles.TopIndex = topIndex;
+            this.ivLbListOfLuminaireFiles.TopIndex = lTopIndex;
             this.ivLbListOfLuminaireFiles.EndUpdate();
         }
 
         private void ivTsmiRcLumFilesDeselectAll_Click(object sender, EventArgs e)
         {
             this.ivLbListOfLuminaireFiles.BeginUpdate();
-            int topIndex = this.ivLbListOfLuminaireFiles.IndexFromPoint(0, 0);
+            int lTopIndex = this.ivLbListOfLuminaireFiles.IndexFromPoint(0, 0);
             for (int i = 0; i < this.ivLbListOfLuminaireFiles.Items.Count; i++)
             {
                 this.ivLbListOfLuminaireFiles.SetSelected(i, false);
             }
-            this.ivLbListOfLuminaireFiles.TopIndex = topIndex;
+            this.ivLbListOfLuminaireFiles.TopIndex = lTopIndex;
             this.ivLbListOfLuminaireFiles.EndUpdate();
         }
 
@@ -824,23 +824,23 @@ namespace pps
         {
             // Uses the item captured at right-click time, since the menu may have been opened over
             // an item that is not selected.
-            string aFileName = this.ivLbListOfLuminaireFiles.Items[this.ivLbListOfLuminaireFiles_MaybePropertiesIndex].ToString();
-            if (this.ReadLuminaireAndUpdateDialog(aFileName))
+            string lFileName = this.ivLbListOfLuminaireFiles.Items[this.ivLbListOfLuminaireFiles_MaybePropertiesIndex].ToString();
+            if (this.ReadLuminaireAndUpdateDialog(lFileName))
             {
                 this.ivLbListOfLuminaireFiles_PropertiesIndex = this.ivLbListOfLuminaireFiles_MaybePropertiesIndex;
                 this.ivLbListOfLuminaireFiles.Invalidate();
                 // Parsed with en-US rules and "." as separator, whatever the user's culture.
-                CultureInfo provider = new CultureInfo("en-US");
-                provider.NumberFormat.NumberDecimalSeparator = ".";
-                float key = float.Parse(this.ivEdtLampFlux.Text, provider);
+                CultureInfo lCultInfo = new CultureInfo("en-US");
+                lCultInfo.NumberFormat.NumberDecimalSeparator = ".";
+                float lLampFlux = float.Parse(this.ivEdtLampFlux.Text, lCultInfo);
                 // A file opened again through Properties overwrites its earlier flux.
-                if (!this.ivFileNameFluxList.ContainsKey(aFileName))
+                if (!this.ivFileNameFluxList.ContainsKey(lFileName))
                 {
-                    this.ivFileNameFluxList.Add(aFileName, key);
+                    this.ivFileNameFluxList.Add(lFileName, lLampFlux);
                 }
                 else
                 {
-                    this.ivFileNameFluxList[aFileName] = key;
+                    this.ivFileNameFluxList[lFileName] = lLampFlux;
                 }
             }
         }
@@ -865,8 +865,8 @@ namespace pps
                 // The preview shows exactly one selected file. None or several clears it.
                 if (this.ivLbListOfLuminaireFiles.SelectedItems.Count == 1)
                 {
-                    string aFileName = this.ivLbListOfLuminaireFiles.Items[this.ivLbListOfLuminaireFiles.SelectedIndex].ToString();
-                    this.ReadLuminaireAndUpdateDialog(aFileName);
+                    string lFileName = this.ivLbListOfLuminaireFiles.Items[this.ivLbListOfLuminaireFiles.SelectedIndex].ToString();
+                    this.ReadLuminaireAndUpdateDialog(lFileName);
                 }
                 else
                 {
