@@ -567,7 +567,7 @@ namespace pps
 								// When no text row exists, FullDescription is left unchanged. A DB
 								// null becomes an empty string.
 								lvLuminaire.FullDescription = (lvOleDbDataReader.IsDBNull(0) == false) ?
-									(String) lvOleDbDataReader.GetString(0): "";
+									lvOleDbDataReader.GetString(0): "";
 							}
 							lvOleDbDataReader.Close();
 						}
