@@ -68,9 +68,10 @@ namespace pps
                 tableRelation.Copy(criteria);
                 ivTableRelations.Add(tableRelation);
             }
-            ivValues = aCriteria.Values == null ? null : new string[aCriteria.Values.Length];
-            if (ivValues != null)
+            ivValues = null;
+            if (aCriteria.Values != null)
             {
+                ivValues = new string[aCriteria.Values.Length];
                 aCriteria.Values.CopyTo(ivValues, 0);
             }
         }
