@@ -328,8 +328,7 @@ namespace pps
 
 		/// <summary>
 		/// Returns null when no row matches, when the connection is closed, or when the main query
-		/// fails. aErrorCode is a by-value parameter, so the codes set here do not reach the
-		/// caller.
+		/// fails. aErrorCode tells these apart: 0, or -1 when the main query failed.
 		/// </summary>
 		public static CLuminaire ReadLuminaireFromDatabase (
 			System.Data.OleDb.OleDbConnection aDatabase,
@@ -346,7 +345,7 @@ namespace pps
 			int		aLevel,
 			string  aNewReferenceName,
 			System.Drawing.Bitmap aBitmap,		
-			int aErrorCode)
+			out int aErrorCode)
 		{
 
 			CLuminaire lvLuminaire = null;

@@ -717,9 +717,9 @@ namespace pps
                         lSysC = 4;
                         lSysP = (Int16)ivTM14_NrHorzAngles;
 
-                        // For a type 1 full set of planes with no 0° entry, one extra plane is
-                        // added. Lines 716 and 737 fill it as a closing plane.
-                        if (!  AngleInHorzAngleTable(360.0))
+                        // For a type 1 full set of planes that does not end at 360°, one extra
+                        // plane is added. The code below fills it as the closing plane.
+                        if (! (ivTM14_HorzAngle[ivTM14_NrHorzAngles - 1] > 360.0 - SingleEps))
                         {
                             ++lSysP;
                         }
@@ -777,7 +777,7 @@ namespace pps
             if(ivTM14_HorzAngle[0] > (270.0 - SingleEps) && ivTM14_HorzAngle[0] < (270.0 + SingleEps)  && ivTM14_HorzAngle[ivTM14_NrHorzAngles-1] > (90.0 - SingleEps) && ivTM14_HorzAngle[ivTM14_NrHorzAngles-1] < (90.0 + SingleEps))
             {
                 for(int cp=0;cp<this.ivTM14_NrHorzAngles;++cp)
-                    aLuminaire.IntensityTable.ListPlaneAngles[cp] = System.Math.IEEERemainder(ivTM14_HorzAngle[cp] + 180.0,360)/CONSTANTS.RAD_TO_DEGREE;
+                    aLuminaire.IntensityTable.ListPlaneAngles[cp] = ((ivTM14_HorzAngle[cp] + 180.0) % 360.0)/CONSTANTS.RAD_TO_DEGREE;
             }else
             {
                 for(int cp=0;cp<this.ivTM14_NrHorzAngles;++cp)

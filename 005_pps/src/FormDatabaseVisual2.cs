@@ -182,8 +182,9 @@ namespace pps
 
 
       // The table can be filled only after ivFiltersAndContextMenu has been created with
-      // references to the lists.
-      ivFiltersAndContextMenu.InitializeTable();
+      // references to the lists. A failure shown above leaves it unmade and the table empty.
+      if (ivFiltersAndContextMenu != null)
+        ivFiltersAndContextMenu.InitializeTable();
 
       // The first row is selected and loaded only when the family has at least one fixture.
       if (ivSelectedLuminairesDB.Count > 0)
@@ -694,8 +695,9 @@ namespace pps
                 // rest of the constructor reads, and builds this screen again on it.
                 ivParent.PressCommunicationPicture();
             }
-            catch (Exception)
+            catch (OleDbException)
             {
+                throw new CDatabaseException(CPPS.ErrStrings[CErrors.ERR_1_DATABASE_OPEN_ERROR]);
             }
         }
 
@@ -1099,6 +1101,9 @@ namespace pps
     /// </summary>
     private void ivDataGridView_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
     {
+      // After a construction failure, which the constructor showed, there are no filters to open.
+      if (ivFiltersAndContextMenu == null)
+        return;
       if (e.Button == MouseButtons.Left)
         if (e.ColumnIndex == 0)
         {

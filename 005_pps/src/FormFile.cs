@@ -654,8 +654,8 @@ namespace pps
             {
                 e.Handled = true;
                 SystemSounds.Beep.Play();
-                // rollback last change -> revalidate textbox!
-                ivLuminaireToAdd.PhotometricProduct.Flux = -1;
+                // A refused key leaves the text unchanged, so the flux that
+                // ivLuminaireInfo_TextChanged took from it stays.
             }
         }
         

@@ -71,6 +71,20 @@ namespace pps.Tests
             Assert.Equal(new[] { 0.6, 0.3, 0.1 }, new[] { lShape.Length, lShape.Width, lShape.Height }.Select(x => Math.Round(x, 6)));
         }
 
+        // TM14 type C planes as the file gives them: a set from 0 that stops short of 360 gets
+        // the closing plane C360 (the values of C0); a set from 270 through 0 to 90 is turned
+        // by 180 into C90 to C270, its planes in reverse order.
+        [Theory]
+        [InlineData("0 90 180 270\n300 200 10\n300 150 5\n300 100 2\n300 120 4", new[] { 0.0, 90, 180, 270, 360 }, new[] { 200.0, 150, 100, 120, 200 })]
+        [InlineData("270 0 90\n300 150 5\n300 200 10\n300 100 2", new[] { 90.0, 180, 270 }, new[] { 100.0, 200, 150 })]
+        public void Tm14PlanesFollowTheFilesHorizontalAngles(string aPlanes, double[] aDegrees, double[] aAt45)
+        {
+            int lCount = aPlanes.Split('\n')[0].Split(' ').Length;
+            IIntensityTable lTable = ReadChanged("sample.tm14", "3 2\n0 45 90\n0 90\n300 200 10\n300 150 5", "3 " + lCount + "\n0 45 90\n" + aPlanes).IntensityTable;
+            Assert.Equal(aDegrees, Degrees(lTable.ListPlaneAngles));
+            Assert.Equal(aAt45, Enumerable.Range(0, aDegrees.Length).Select(j => lTable.ListIntensityValues[1, j]));
+        }
+
         [Theory]
         [InlineData("sample.phl", "NLPS=1", "NLPS=0", "NLPS")]
         [InlineData("sample.ies", "TILT=NONE", "TILT=INCLUDE", "Tilt")]

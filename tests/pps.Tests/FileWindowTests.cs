@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using luminaire;
 using Microsoft.Win32;
@@ -84,6 +85,10 @@ namespace pps.Tests
                 Assert.Equal("1513 lm", Text(s, "ivLblSystemFluxValue"));
                 Bitmap lDiagram = (Bitmap)Ui.Find<PictureBox>(s, "ivPctPolarIntensity").Image;
                 Assert.True(Enumerable.Range(0, lDiagram.Width).Select(x => lDiagram.GetPixel(x, lDiagram.Height / 2)).Distinct().Count() > 1);
+                // A key the flux box refuses (a letter) changes neither the text nor the flux.
+                TextBox lFlux = Ui.Find<TextBox>(s, "ivEdtLampFlux");
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lFlux, new object[] { Message.Create(lFlux.Handle, 0x102, (IntPtr)'a', IntPtr.Zero) }); // WM_CHAR
+                Assert.Equal("2000", lFlux.Text);
 
                 Ui.Find<Button>(s, "ivPbAdd").PerformClick();
             });

@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Mono.Data.Sqlite;
 using luminaire;
 using Xunit;
 
@@ -29,9 +30,9 @@ namespace pps.Tests
       FormPPSMainTabs.ivTimerStarted = false;
     }
 
-    void Run(Action<FormPPSMainTabs> aSteps)
+    void Run(Action<FormPPSMainTabs> aSteps, string aDatabase = null)
     {
-      Ui.Run<FormPPSMainTabs>(() => ivCaller.StartAddLuminaires(CPPS.EInputFormat.Database_And_AnyFile, Ui.SampleDatabase, new List<ILuminaire>()), aSteps);
+      Ui.Run<FormPPSMainTabs>(() => ivCaller.StartAddLuminaires(CPPS.EInputFormat.Database_And_AnyFile, aDatabase ?? Ui.SampleDatabase, new List<ILuminaire>()), aSteps);
     }
 
     /// <summary>Calls a control's protected event raiser (OnClick, OnSelectionChangeCommitted...), as a user action does.</summary>
@@ -90,6 +91,36 @@ namespace pps.Tests
         Assert.Equal("Home > Indoor > Downlights", Ui.Find<LinkLabel>(Screen<FormDatabaseVisual>(w), "ivLlPath").Text);
         Assert.Contains(Ui.All(w).OfType<TextBox>(), t => t.Text == "Nova Downlight");
       });
+    }
+
+    [Fact]
+    public void FamilyGridOfAnotherDatabaseVersionShowsTheErrorAndNoRows()
+    {
+      string lDatabase = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mdb");
+      File.Copy(Ui.SampleDatabase, lDatabase);
+      try
+      {
+        using (SqliteConnection lConnection = new SqliteConnection("Data Source=" + lDatabase))
+        {
+          lConnection.Open();
+          SqliteCommand lCommand = new SqliteCommand("UPDATE Version SET Version = @Version", lConnection);
+          lCommand.Parameters.AddWithValue("@Version", "4.9");
+          lCommand.ExecuteNonQuery();
+        }
+        Run(w =>
+        {
+          DataGridView lGrid = null;
+          Ui.Answering(() => lGrid = OpenAurora(w));
+          Assert.Equal(0, lGrid.Rows.Count);
+          // With no rows there is nothing to filter: a header click opens no menu.
+          Raise(lGrid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(2, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+        }, lDatabase);
+        Assert.Equal(new[] { "Database version not accepted" }, Ui.Messages);
+      }
+      finally
+      {
+        File.Delete(lDatabase);
+      }
     }
 
     [Fact]
